@@ -1,0 +1,5 @@
+namespace TaskManager.API.Shared.DTO
+{
+    
+    public record AddModuleDocumentDTO( int ModuleId, string ModuleDocumentName, string ModuleDocumentLink);
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using TaskManager.API.Shared.Entities;
+using TaskManager.API.Shared.Infrastructure;
+
+namespace TaskManager.API.Shared.DTO
+{
+    public class TasksFilterDTO: PageStateBase
+    {
+        public string Search { get; set; }
+        public List<GetProjectsViewModel> Projects { get; set; }
+        public List<IdNameDTO> Roles { get; set; }
+        public List<Sprint> Sprints { get; set; }
+    }
+}

@@ -1,0 +1,56 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace TaskManager.API.Shared.Entities
+{
+    public class TaskDTO
+    {
+        public int Id { get; set; }
+
+        public int IdInProject { get; set; }
+
+        public string Title { get; set; }
+
+        public string Priority { get; set; }
+
+        public string State { get; set; }
+
+        public string Type { get; set; }
+
+        public string Module { get; set; }
+
+        public string TargetVersion { get; set; }
+
+        public string Version { get; set; }
+
+        public string RequestedByCustomer { get; set; }
+
+        public string Submitter { get; set; }
+
+        public string Fixer { get; set; }
+
+        public string Tester { get; set; }
+
+        public string ProjectName { get; set; }
+
+        public string Resolution { get; set; }
+
+        public int ProjectId { get; set; }
+
+        public bool ReplyAwaited { get; set; }
+
+        public bool? IsApprovalNeeded { get; set; }
+
+        public bool? Approved { get; set; }
+
+        public int? IsPricingNeeded { get; set; }
+
+    }
+
+    public class TaskIdDTO
+    {
+        [Key]
+        public int TaskId { get; set; }
+
+    }
+
+}

@@ -1,0 +1,9 @@
+using TaskManager.API.Shared.Entities;
+
+namespace TaskManager.API.Shared.REQMs
+{
+    public class DeleteUserSpentTimeREQM
+    {
+        public int SpentTimeId { get; set; }
+    }
+}

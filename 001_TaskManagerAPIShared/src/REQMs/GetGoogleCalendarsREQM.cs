@@ -1,0 +1,7 @@
+namespace TaskManager.API.Shared.REQMs
+{
+    public class GetGoogleCalendarsREQM
+    {
+        public string Token { get; set; }
+    }
+}

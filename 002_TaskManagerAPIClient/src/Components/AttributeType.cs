@@ -1,0 +1,8 @@
+namespace TaskManager.API.Client.Components
+{
+    public enum AttributeType
+    {
+        Class,
+        Style
+    }
+}

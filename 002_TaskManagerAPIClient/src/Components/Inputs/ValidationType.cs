@@ -1,0 +1,8 @@
+namespace TaskManager.API.Client.Components.Inputs
+{
+    public enum ValidationType
+    {
+        Other,
+        Reguired,
+    }
+}

@@ -1,0 +1,13 @@
+using Microsoft.AspNetCore.Components;
+
+namespace TaskManager.API.Client.Components.Modals
+{
+    public partial class CustomModalFooter : ProjectComponent
+    {
+        [Parameter]
+        public RenderFragment ChildContent { get; set; }
+
+        [CascadingParameter]
+        public CustomModal CustomModal { get; set; }
+    }
+}

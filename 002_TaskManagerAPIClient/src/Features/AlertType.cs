@@ -1,0 +1,10 @@
+namespace TaskManager.API.Client.Features
+{
+    public enum AlertType
+    {
+        Error,
+        Warning,
+        Information,
+        Success
+    }
+}

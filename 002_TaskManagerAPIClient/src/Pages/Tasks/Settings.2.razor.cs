@@ -1,0 +1,77 @@
+using Microsoft.AspNetCore.Components;
+using Microsoft.JSInterop;
+using TaskManager.API.Client.Interfaces;
+using TaskManager.API.Client.Services;
+using TaskManager.API.Client.Shared;
+using TaskManager.API.Shared;
+using TaskManager.API.Shared.Constants;
+using TaskManager.API.Shared.DataContracts;
+using TaskManager.API.Shared.DataContracts.Google;
+using TaskManager.API.Shared.DataContracts.Logging;
+using TaskManager.API.Shared.Models.Enums;
+using TaskManager.API.Shared.Models.FilterModels;
+using TaskManager.API.Shared.ViewModels;
+using Tools;
+
+namespace TaskManager.API.Client.Pages.Tasks
+{
+    public partial class Settings : SettingsBase
+    {
+        [Inject]
+        private EncryptionService EncryptionService { get; set; }
+
+        [Inject]
+        private VersionReportPDFService VersionReportPDFService { get; set; }
+
+        [Inject]
+        private NavigationService NavigationService { get; set; }
+
+        [Inject]
+        private LoadingService LoadingService { get; set; }
+
+        [Inject]
+        private IVersionREST VersionREST { get; set; }
+
+        [Inject]
+        private IGoogleRest GoogleRest { get; set; }
+
+        [Inject]
+        private IProjectRest ProjectRest { get; set; }
+
+        [Inject]
+        private NavigationManager Navigation { get; set; }
+
+        [Inject]
+        private LocalStorageService LocalStorageService { get; set; }
+
+        [Inject]
+        private ITaskRest TaskRest { get; set; }
+
+        [Inject]
+        private IFilterRest FilterRest { get; set; }
+
+        [Inject]
+        private IJSInteropService JSInteropService { get; set; }
+
+        [Inject]
+        private AlertService AlertService { get; set; }
+
+        [Inject]
+        private IJSRuntime JSRuntime { get; set; }
+
+        [Inject]
+        private ITaskExcelService TaskExcelService { get; set; }
+
+        [Inject]
+        private IFileRest FileRest { get; set; }
+
+        [Inject]
+        private IUserRest UserRest { get; set; }
+
+        [Inject]
+        private IModuleDocumentRest ModuleDocumentRest { get; set; }
+
+        [Inject]
+        private IJSRuntime JSRunTime { get; set; }
+    }
+}
