@@ -4,11 +4,9 @@ using TaskManager.API.Shared.Infrastructure;
 
 namespace TaskManager.API.Shared.DTO
 {
-    public class TasksFilterDTO: PageStateBase
+    public partial class TasksFilterDTO: PageStateBase
     {
         public string Search { get; set; }
-        public List<GetProjectsViewModel> Projects { get; set; }
         public List<IdNameDTO> Roles { get; set; }
-        public List<Sprint> Sprints { get; set; }
     }
 }

@@ -4,7 +4,7 @@ using TaskManager.API.Shared.Infrastructure;
 
 namespace TaskManager.API.Shared.DTO
 {
-    public class TasksFilterDTO : PageStateBase
+    public partial class TasksFilterDTO : PageStateBase
     {
 
         public List<int> tasksIds { get; set; } = new List<int>();

@@ -5,13 +5,8 @@ using TaskManager.API.Shared.DTO;
 using TaskManager.API.Shared.Entities;
 using TaskManager.API.Shared.Filters;
 using TaskManager.API.Shared.Models;
-using TaskManager.API.Shared.Models.IssueLink;
 using TaskManager.API.Shared.Models.Reports;
-using TaskManager.API.Shared.Models.Task;
-using TaskManager.API.Shared.Models.WaitListTask;
-using TaskManager.API.Shared.Models.WaitListTask.ListView;
 using TaskManager.API.Shared.REQMs;
-using TaskManager.API.Shared.ResponseModels;
 
 namespace TaskManager.API.Client.Interfaces
 {

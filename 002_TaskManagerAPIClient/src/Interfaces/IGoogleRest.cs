@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using TaskManager.API.Client.Models.Google;
 using TaskManager.API.Shared.Entities;
-using TaskManager.API.Shared.Infrastructure.Converters;
 using TaskManager.API.Shared.Models;
 using TaskManager.API.Shared.REQMs;
 

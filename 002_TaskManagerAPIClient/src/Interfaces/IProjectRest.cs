@@ -87,7 +87,7 @@ namespace TaskManager.API.Client.Interfaces
         Task<List<IdNameDTO>> GetProjectVersions(int projectId);
 
         [Get("/api/Projects/GetProjectSites/{projectId}")]
-        Task<List<Shared.Entities.Site>> GetProjectSites(int projectId);
+        Task<List<TaskManager.API.Shared.Entities.Site>> GetProjectSites(int projectId);
 
         [Get("/api/Projects/AddVersion/{projectId}/{versionName}")]
         Task<List<IdNameDTO>> AddVersion(int projectId, string versionName);
@@ -96,10 +96,10 @@ namespace TaskManager.API.Client.Interfaces
         Task<List<IdNameDTO>> RemoveVersion(int projectId, int versionId);
 
         [Get("/api/Projects/AddSite/{projectId}/{siteName}")]
-        Task<List<Shared.Entities.Site>> AddSite(int projectId, string siteName);
+        Task<List<TaskManager.API.Shared.Entities.Site>> AddSite(int projectId, string siteName);
 
         [Get("/api/Projects/RemoveSite/{projectId}/{siteId}")]
-        Task<List<Shared.Entities.Site>> RemoveSite(int projectId, int siteId);
+        Task<List<TaskManager.API.Shared.Entities.Site>> RemoveSite(int projectId, int siteId);
 
         [Post("/api/Projects/AddSprint")]
         Task<int> AddSprint(AddSprintDTO addSprintDTO);
@@ -120,7 +120,7 @@ namespace TaskManager.API.Client.Interfaces
         Task<List<IdNameExtended>> GetProjectModules(int projectId);
 
         [Get("/api/Projects/GetTaskProjectModules/{projectId}")]
-        Task<List<Shared.Entities.Module>> GetTaskProjectModules(int projectId);
+        Task<List<TaskManager.API.Shared.Entities.Module>> GetTaskProjectModules(int projectId);
 
         [Get("/api/Projects/GetAdminOrganizations")]
         Task<List<IdNameDTO>> GetAdminOrganizations();
@@ -144,19 +144,19 @@ namespace TaskManager.API.Client.Interfaces
         Task RenameOrganizations(int organizationsId, string organizationsName);
 
         [Get("/api/Projects/AddOrganization/{organizationName}")]
-        Task<List<Shared.Entities.IdNameDTO>> AddOrganization(string organizationName);
+        Task<List<TaskManager.API.Shared.Entities.IdNameDTO>> AddOrganization(string organizationName);
 
         [Get("/api/Projects/RemoveOrganization/{organizationId}")]
-        Task<List<Shared.Entities.IdNameDTO>> RemoveOrganization(int organizationId);
+        Task<List<TaskManager.API.Shared.Entities.IdNameDTO>> RemoveOrganization(int organizationId);
 
         [Get("/api/Projects/GetProjectRates/{projectId}")]
-        Task<List<Shared.Entities.Rate>> GetProjectRates(int projectId);
+        Task<List<TaskManager.API.Shared.Entities.Rate>> GetProjectRates(int projectId);
 
         [Get("/api/Projects/AddRate")]
-        Task<List<Shared.Entities.Rate>> AddRate(int customerId, int projectId, int? moduleId, int? taskTypeId, int? userId, decimal value);
+        Task<List<TaskManager.API.Shared.Entities.Rate>> AddRate(int customerId, int projectId, int? moduleId, int? taskTypeId, int? userId, decimal value);
 
         [Get("/api/Projects/RemoveRate/{projectId}/{rateId}")]
-        Task<List<Shared.Entities.Rate>> RemoveRate(int projectId, int rateId);
+        Task<List<TaskManager.API.Shared.Entities.Rate>> RemoveRate(int projectId, int rateId);
         
         [Get("/api/Projects/GetProjectBySprint/{sprintId}")]
         Task<IdNameDTO> GetProjectBySprint(int sprintId);

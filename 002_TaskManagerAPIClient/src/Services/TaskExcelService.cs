@@ -22,22 +22,22 @@ namespace TaskManager.API.Client.Services
             this.jSRuntime = jSRuntime;
         }
 
-        public async Task Download(List<Shared.Entities.ReportDTO> reports, string fileName)
+        public async Task Download(List<TaskManager.API.Shared.Entities.ReportDTO> reports, string fileName)
         {
-            List<ExcelColumnInfo<Shared.Entities.ReportDTO>> excelColumns = new List<ExcelColumnInfo<Shared.Entities.ReportDTO>>()
+            List<ExcelColumnInfo<TaskManager.API.Shared.Entities.ReportDTO>> excelColumns = new List<ExcelColumnInfo<TaskManager.API.Shared.Entities.ReportDTO>>()
             {
-                new ExcelColumnInfo<Shared.Entities.ReportDTO>("Project Name", r => r.ProjectName, CellValues.InlineString),
-                new ExcelColumnInfo<Shared.Entities.ReportDTO>("Id In Project", r => r.IdInProject, CellValues.Number),
-                new ExcelColumnInfo<Shared.Entities.ReportDTO>("Title", r => r.Title, CellValues.InlineString),
-                new ExcelColumnInfo<Shared.Entities.ReportDTO>("Module", r => r.Module, CellValues.InlineString),
-                new ExcelColumnInfo<Shared.Entities.ReportDTO>("Type", r => r.Type, CellValues.InlineString),
-                new ExcelColumnInfo<Shared.Entities.ReportDTO>("Target Version", r => r.TargetVersion, CellValues.InlineString),
-                new ExcelColumnInfo<Shared.Entities.ReportDTO>("Customer", r => r.Customer, CellValues.InlineString),
-                new ExcelColumnInfo<Shared.Entities.ReportDTO>("Submitter", r => r.Submitter, CellValues.InlineString),
-                new ExcelColumnInfo<Shared.Entities.ReportDTO>("Fixer", r => r.Fixer, CellValues.InlineString),
-                new ExcelColumnInfo<Shared.Entities.ReportDTO>("Spent Time", r => ConvertMinutesToDecimalHours(r.SpentTime), CellValues.Number),
-                new ExcelColumnInfo<Shared.Entities.ReportDTO>("Rate", r => r.Rate, CellValues.Number),
-                new ExcelColumnInfo<Shared.Entities.ReportDTO>("Sum", r => r.Sum, CellValues.Number)
+                new ExcelColumnInfo<TaskManager.API.Shared.Entities.ReportDTO>("Project Name", r => r.ProjectName, CellValues.InlineString),
+                new ExcelColumnInfo<TaskManager.API.Shared.Entities.ReportDTO>("Id In Project", r => r.IdInProject, CellValues.Number),
+                new ExcelColumnInfo<TaskManager.API.Shared.Entities.ReportDTO>("Title", r => r.Title, CellValues.InlineString),
+                new ExcelColumnInfo<TaskManager.API.Shared.Entities.ReportDTO>("Module", r => r.Module, CellValues.InlineString),
+                new ExcelColumnInfo<TaskManager.API.Shared.Entities.ReportDTO>("Type", r => r.Type, CellValues.InlineString),
+                new ExcelColumnInfo<TaskManager.API.Shared.Entities.ReportDTO>("Target Version", r => r.TargetVersion, CellValues.InlineString),
+                new ExcelColumnInfo<TaskManager.API.Shared.Entities.ReportDTO>("Customer", r => r.Customer, CellValues.InlineString),
+                new ExcelColumnInfo<TaskManager.API.Shared.Entities.ReportDTO>("Submitter", r => r.Submitter, CellValues.InlineString),
+                new ExcelColumnInfo<TaskManager.API.Shared.Entities.ReportDTO>("Fixer", r => r.Fixer, CellValues.InlineString),
+                new ExcelColumnInfo<TaskManager.API.Shared.Entities.ReportDTO>("Spent Time", r => ConvertMinutesToDecimalHours(r.SpentTime), CellValues.Number),
+                new ExcelColumnInfo<TaskManager.API.Shared.Entities.ReportDTO>("Rate", r => r.Rate, CellValues.Number),
+                new ExcelColumnInfo<TaskManager.API.Shared.Entities.ReportDTO>("Sum", r => r.Sum, CellValues.Number)
 
             };
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using TaskManager.API.Client.Interfaces;
-using TaskManager.API.Client.Pages.Versions;
 using TaskManager.API.Client.Templates;
 using TaskManager.API.Shared.Entities;
 using TaskManager.API.Shared.Filters;

@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Components.Web;
 using System;
 using System.Security.Claims;
 using System.Threading.Tasks;
-using Tools.Blazor;
 using TaskManager.API.Shared.Entities;
 using TaskManager.API.Client.Pages;
 using Microsoft.JSInterop;

@@ -1,0 +1,6 @@
+namespace TaskManager.API.Shared.DTO.ApiModels
+{
+    public class AgileBoardMobileFilter
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaskManager.API.Shared.DTO
+{
+    public class UserVM
+    {
+        public int UserId { get; set; }
+    }
+}

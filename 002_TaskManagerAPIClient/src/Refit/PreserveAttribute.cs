@@ -1,0 +1,9 @@
+using System;
+
+namespace TaskManager.API.ClientRefitInternalGenerated
+{
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    sealed class PreserveAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,72 @@
+// Stand-in of the task manager API server's database: the data lives in memory, seeded at start.
+using TaskManager.API.Shared.Entities;
+
+namespace TaskManager.API.Stub
+{
+    public class StubUser
+    {
+        public int Id { get; set; }
+        public string Email { get; set; }
+        public string Password { get; set; }
+        public string Name { get; set; }
+        public string Surname { get; set; }
+        public bool IsGlobalAdmin { get; set; }
+    }
+
+    public class StubTask
+    {
+        public int Id { get; set; }
+        public int ProjectId { get; set; }
+        public int IdInProject { get; set; }
+        public string Title { get; set; }
+        public int ModuleId { get; set; }
+        public int StateId { get; set; }
+        public int TypeId { get; set; }
+        public int PriorityId { get; set; }
+        public int? SprintId { get; set; }
+        public int SubmitterId { get; set; }
+        public int? FixerId { get; set; }
+    }
+
+    public class Store
+    {
+        public const string SeedEmail = "admin@example.com";
+        public const string SeedPassword = "Admin123!";
+
+        public object Lock { get; } = new object();
+        public List<StubUser> Users { get; } = new();
+        public List<Project> Projects { get; } = new();
+        public Dictionary<int, List<Module>> Modules { get; } = new();
+        public List<State> States { get; } = new();
+        public List<TaskType> Types { get; } = new();
+        public List<TaskPriority> Priorities { get; } = new();
+        public List<Sprint> Sprints { get; } = new();
+        public List<StubTask> Tasks { get; } = new();
+        public List<Comment> Comments { get; } = new();
+
+        public static Store Seed()
+        {
+            var store = new Store();
+            store.Users.Add(new StubUser { Id = 1, Email = SeedEmail, Password = SeedPassword, Name = "Ada", Surname = "Admin", IsGlobalAdmin = true });
+            store.Projects.Add(new Project { Id = 1, Name = "Demo project", CreatedDate = DateTime.Today.AddMonths(-2), OwnerId = 1 });
+            store.Modules[1] = new List<Module> { new Module { Id = 1, Name = "Backend" }, new Module { Id = 2, Name = "Frontend" } };
+            string[] states = { "New", "In progress", "Testing", "Fixed", "Closed" };
+            for (int i = 0; i < states.Length; i++)
+                store.States.Add(new State { Id = i + 1, Name = states[i], Sort = i + 1 });
+            store.Types.AddRange(new[] { new TaskType { Id = 1, Name = "Bug" }, new TaskType { Id = 2, Name = "Feature" } });
+            store.Priorities.AddRange(new[] { new TaskPriority { Id = 1, Name = "High" }, new TaskPriority { Id = 2, Name = "Normal" }, new TaskPriority { Id = 3, Name = "Low" } });
+            store.Sprints.Add(new Sprint { Id = 1, ProjectId = 1, Name = "Sprint 1", StartDate = DateTime.Today.AddDays(-7), EndDate = DateTime.Today.AddDays(7) });
+            store.Tasks.Add(new StubTask { Id = 1, ProjectId = 1, IdInProject = 1, Title = "Login page shows no error", ModuleId = 2, StateId = 1, TypeId = 1, PriorityId = 1, SprintId = 1, SubmitterId = 1, FixerId = 1 });
+            store.Tasks.Add(new StubTask { Id = 2, ProjectId = 1, IdInProject = 2, Title = "Export issues to Excel", ModuleId = 1, StateId = 2, TypeId = 2, PriorityId = 2, SprintId = 1, SubmitterId = 1, FixerId = 1 });
+            store.Tasks.Add(new StubTask { Id = 3, ProjectId = 1, IdInProject = 3, Title = "Plan the next release", ModuleId = 1, StateId = 1, TypeId = 2, PriorityId = 3, SprintId = null, SubmitterId = 1 });
+            store.Comments.Add(new Comment { Id = 1, TaskId = 1, UserId = 1, UserName = SeedEmail, SubmitTime = DateTime.Now.AddHours(-3), Text = "Can you check this?", ReplyAwaited = true, Recipients = "1" });
+            store.Comments.Add(new Comment { Id = 2, TaskId = 2, UserId = 1, UserName = SeedEmail, SubmitTime = DateTime.Now.AddHours(-1), Text = "Started on it.", ReplyAwaited = false, Recipients = "1" });
+            return store;
+        }
+
+        public static bool IsRecipient(Comment comment, int userId)
+        {
+            return (comment.Recipients ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries).Any(r => r.Trim() == userId.ToString());
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using Bunit;
+using Microsoft.AspNetCore.Hosting.Server;
+using Microsoft.AspNetCore.Hosting.Server.Features;
+using TaskManager.API.Stub;
+
+namespace TaskManager.API.Client.Tests
+{
+    /// <summary>
+    /// The API stand-in, started in the test process on a free loopback port.
+    /// </summary>
+    public sealed class StubServer : IAsyncLifetime
+    {
+        private WebApplication app;
+        public string Url { get; private set; }
+
+        public async Task InitializeAsync()
+        {
+            app = ApiStub.Create(new[] { "--urls", "http://127.0.0.1:0" });
+            await app.StartAsync();
+            Url = app.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>().Addresses.First() + "/";
+        }
+
+        public async Task DisposeAsync() => await app.DisposeAsync();
+
+        /// <summary>
+        /// A bunit context holding the client's services as Program registers them, pointed at this server.
+        /// </summary>
+        public BunitContext NewContext()
+        {
+            var context = new BunitContext();
+            context.JSInterop.Mode = JSRuntimeMode.Loose;
+            Program.AddServices(context.Services, Url, Url + "hubs/tasks");
+            return context;
+        }
+    }
+}
