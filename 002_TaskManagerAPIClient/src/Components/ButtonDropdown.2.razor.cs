@@ -5,7 +5,6 @@ using Microsoft.JSInterop;
 using System;
 using System.Linq.Expressions;
 using TaskManager.API.Client.Services;
-using TaskManager.API.Client.Helper;
 using TaskManager.API.Client.Interfaces;
 using System.Linq;
 

@@ -9,7 +9,6 @@ using TaskManager.API.Client.Interfaces;
 using TaskManager.API.Client.Services;
 using Refit;
 using Microsoft.AspNetCore.Components;
-using TaskManager.API.Client.Helper;
 using TaskManager.API.Client;
 
 namespace TaskManager.API.Client.Components

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using Microsoft.JSInterop;
 using TaskManager.API.Client.Services;
-using TaskManager.API.Client.Helper;
 using TaskManager.API.Client.Interfaces;
 using TaskManager.API.Client;
 

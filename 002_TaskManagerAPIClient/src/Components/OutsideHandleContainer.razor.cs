@@ -9,13 +9,8 @@ using Microsoft.JSInterop;
 using TaskManager.API.Client.Interfaces;
 using TaskManager.API.Client.Services;
 using System.Net.Http;
-using TaskManager.API.Client.Data;
-using TaskManager.API.Model.Data;
-using static TaskManager.API.Client.Data.Enums;
-using TaskManager.API.Client.HelperMethods;
 using TaskManager.API.Client.Pages;
 using Microsoft.AspNetCore.Components.Web;
-using Tools.Blazor.ReusableRenderFragments;
 
 namespace TaskManager.API.Client.Components
 {

@@ -6,17 +6,12 @@
  */
 using TaskManager.API.Client.Interfaces;
 using TaskManager.API.Client.Services;
-using TaskManager.API.Client.Data;
 
 using Microsoft.AspNetCore.Components;
 using Microsoft.JSInterop;
-using static TaskManager.API.Client.Data.Enums;
 using System.Net.Http;
-using TaskManager.API.Model.Data;
-using TaskManager.API.Client.HelperMethods;
 using TaskManager.API.Client.Pages;
 using Microsoft.AspNetCore.Components.Web;
-using Tools.Blazor.ReusableRenderFragments;
 
 namespace TaskManager.API.Client.Components
 {

@@ -20,12 +20,9 @@ using TaskManager.API.Client.Components.Headers;
 using TaskManager.API.Client.Components.Loaders;
 using TaskManager.API.Client.Components.Modals;
 using TaskManager.API.Client.Components.ParticialView;
-using TaskManager.API.Client.Extensions.Enums;
 using TaskManager.API.Client.Interfaces;
-using TaskManager.API.Client.Interfaces.ObserverPatten;
 using TaskManager.API.Client.Models;
 using TaskManager.API.Client.Services;
-using TaskManager.API.Shared.EntityModels;
 using TaskManager.API.Shared.Models;
 
 namespace TaskManager.API.Client.Pages

@@ -3,32 +3,18 @@
  * routes and a set of injected services.
  */
 using TaskManager.API.Client.Services;
-using TaskManager.API.Client.Pages.Administration;
 using TaskManager.API.Client.Pages.Reports;
-using TaskManager.API.Shared.Models.Emails;
 using System.Net.Http.Json;
 using System.Net.Http;
-using TaskManager.API.Client.Services.ImportExport;
 using Microsoft.AspNetCore.Components;
 using Microsoft.JSInterop;
 using TaskManager.API.Client.Models;
-using TaskManager.API.Client.Services.Models;
 using TaskManager.API.Shared.Models;
 using System.Text.Json;
 using Microsoft.AspNetCore.Components.Authorization;
 using TaskManager.API.Client.Interfaces;
 using System.Text.Json.Serialization;
-using TaskManager.API.Shared.EntityModels;
 using TaskManager.API.Client.Components.Modals;
-using TaskManager.API.Client.Pages.Admin;
-using TaskManager.API.Client.Pages.Admin.AgileWorkflowConfig;
-using TaskManager.API.Client.Pages.Exceptions;
-using TaskManager.API.Client.Pages.ComponentPages;
-using TaskManager.API.Client.Pages.ComponentPages.OrganisationSets;
-using TaskManager.API.Client.Pages.ComponentPages.TimeSets;
-using TaskManager.API.Client.Pages.OrganisationSets;
-using TaskManager.API.Client.Extensions.JSInterop;
-using TaskManager.API.Client.Infrastructure.JSInteropModules.Refresh;
 
 namespace TaskManager.API.Client.Pages
 {

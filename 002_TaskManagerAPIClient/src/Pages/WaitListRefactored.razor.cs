@@ -9,9 +9,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using TaskManager.API.Client.Components.Forms;
 using TaskManager.API.Client.Components.Inputs.Checkbox;
-using TaskManager.API.Client.Components.Inputs.DateControls;
 using TaskManager.API.Client.Components.ParticialView;
-using TaskManager.API.Client.Components.Windows;
 using TaskManager.API.Client.Features;
 using TaskManager.API.Client.Interfaces;
 using TaskManager.API.Client.Models;
@@ -19,12 +17,10 @@ using TaskManager.API.Client.Services;
 using TaskManager.API.Shared;
 using TaskManager.API.Shared.DTO;
 using TaskManager.API.Shared.Entities;
-using TaskManager.API.Shared.Enums;
 using TaskManager.API.Shared.Filters;
 using TaskManager.API.Shared.Infrastructure;
 using TaskManager.API.Shared.Models;
 using TaskManager.API.Shared.REQMs;
-using Tools;
 
 namespace TaskManager.API.Client.Pages
 {
@@ -32,25 +28,6 @@ namespace TaskManager.API.Client.Pages
     [Microsoft.AspNetCore.Components.Route("/Inbox")]
     public partial class WaitListRefactored
     {
-        [Inject] EncryptionService EncryptionService { get; set; }
-        [Inject] VersionReportPDFService VersionReportPDFService { get; set; }
-        [Inject] NavigationService NavigationService { get; set; }
-        [Inject] LoadingService LoadingService { get; set; }
-        [Inject] IVersionREST VersionREST { get; set; }
-        [Inject] IGoogleRest GoogleRest { get; set; }
-        [Inject] IProjectRest ProjectRest { get; set; }
-        [Inject] NavigationManager Navigation { get; set; }
-        [Inject] LocalStorageService LocalStorageService { get; set; }
-        [Inject] ITaskRest TaskRest { get; set; }
-        [Inject] IFilterRest FilterRest { get; set; }
-        [Inject] IJSInteropService JSInteropService { get; set; }
-        [Inject] AlertService AlertService { get; set; }
-        [Inject] IJSRuntime JSRuntime { get; set; }
-        [Inject] ITaskExcelService TaskExcelService { get; set; }
-        [Inject] IFileRest FileRest { get; set; }
-        [Inject] IUserRest UserRest { get; set; }
-        [Inject] IModuleDocumentRest ModuleDocumentRest { get; set; }
-        [Inject] IJSRuntime JSRunTime { get; set; }
 
 
 

@@ -9,7 +9,6 @@ using Microsoft.JSInterop;
 using TaskManager.API.Client.Components;
 using TaskManager.API.Client.Interfaces;
 using TaskManager.API.Client.Services;
-using TaskManager.API.Client.TDB;
 using TaskManager.API.Shared.DTO;
 using TaskManager.API.Shared.Entities;
 

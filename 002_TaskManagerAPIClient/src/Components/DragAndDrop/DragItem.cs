@@ -11,7 +11,6 @@ using Microsoft.JSInterop;
 using TaskManager.API.Client.Interfaces;
 using TaskManager.API.Client.Services;
 using TaskManager.API.Shared;
-using TaskManager.API.Shared.Enums;
 using TaskManager.API.Shared.Models;
 using System.Linq.Expressions;
 using Microsoft.AspNetCore.Components.Web;

@@ -12,7 +12,6 @@ using Microsoft.JSInterop;
 using TaskManager.API.Client.Interfaces;
 using TaskManager.API.Client.Services;
 using TaskManager.API.Shared;
-using TaskManager.API.Shared.Enums;
 using TaskManager.API.Shared.Models;
 using Microsoft.AspNetCore.Components.Web;
 using System.Text.Json.Serialization;

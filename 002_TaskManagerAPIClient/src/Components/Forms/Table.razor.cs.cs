@@ -19,7 +19,6 @@ using TaskManager.API.Client.Interfaces;
 using TaskManager.API.Client.Services;
 using TaskManager.API.Shared.DTO;
 using TaskManager.API.Shared.Models;
-using TaskManager.API.Shared.Wrappers;
 
 namespace TaskManager.API.Client.Components.Forms
 {

@@ -12,6 +12,10 @@ namespace TaskManager.API.Client.Components.Inputs
 {
     public class BaseInput<T> : ProjectComponent, IDisposable
     {
+        /// <summary>
+        /// The input's element id, which is also its key in ValidationTrigger.
+        /// </summary>
+        protected InputAttributes Attributes { get; } = new InputAttributes();
 
         private ValidationBuilder<T> validationBuilder = new ValidationBuilder<T>();
 
@@ -158,5 +162,10 @@ namespace TaskManager.API.Client.Components.Inputs
                 this.ValidationTrigger.ValidatesFunctions.Remove(this.Attributes.Id);
             }
         }
+    }
+
+    public class InputAttributes
+    {
+        public string Id { get; } = "input-" + Guid.NewGuid().ToString("N");
     }
 }

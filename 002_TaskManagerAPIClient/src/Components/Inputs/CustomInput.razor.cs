@@ -12,6 +12,8 @@ namespace TaskManager.API.Client.Components.Inputs
 {
     public class CustomInput : BaseInput<string>
     {
+        private string _idOfInput => Attributes.Id;
+
         protected override async Task OnParametersSetAsync()
         {
         await JSRuntime.InvokeVoidAsync("setInputValue", _idOfInput, Value);

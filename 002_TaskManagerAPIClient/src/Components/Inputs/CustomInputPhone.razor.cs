@@ -12,6 +12,8 @@ namespace TaskManager.API.Client.Components.Inputs
 {
     public class CustomInputPhone: BaseInput<string>
     {
+        private string _idOfInput => Attributes.Id;
+
         private string _displayedValue = string.Empty;
         protected override async Task OnParametersSetAsync()
         {

@@ -27,6 +27,8 @@ namespace TaskManager.API.Client.Components.Inputs
     /// </summary>
     public class CustomInputSelect<TItem> : BaseInput<TItem>
     {
+        private string Id => Attributes.Id;
+
         #region Parameters
 
         /// <summary>

@@ -18,6 +18,8 @@ namespace TaskManager.API.Client.Components.Inputs
 {
     public class CustomInputTextArea : BaseInput<string>
     {
+        private string Id => Attributes.Id;
+
 
         #region ChildForm
         /// <summary>

@@ -97,7 +97,6 @@ using TaskManager.API.Client.Components;
 #nullable disable
 #nullable restore
 #line 13 "C:\Task_Management\TaskManager\API\Client\_Imports.razor"
-using TaskManager.API.Shared.Extensions;
 
 #line default
 #line hidden
@@ -125,14 +124,12 @@ using System.Timers;
 #nullable disable
 #nullable restore
 #line 17 "C:\Task_Management\TaskManager\API\Client\_Imports.razor"
-using TaskManager.API.Client.Pages.Manager.Version.Tabs;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 18 "C:\Task_Management\TaskManager\API\Client\_Imports.razor"
-using TaskManager.API.Client.Pages.Parent;
 
 #line default
 #line hidden

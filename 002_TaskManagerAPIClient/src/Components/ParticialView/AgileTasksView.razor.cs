@@ -3,14 +3,10 @@ using Microsoft.JSInterop;
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
-using TaskManager.API.Client.Components.Template;
 using TaskManager.API.Client.Interfaces;
 using TaskManager.API.Client.Services;
 using TaskManager.API.Shared.Entities;
-using TaskManager.API.Shared.Filter;
 using TaskManager.API.Shared.Infrastructure;
-using TaskManager.API.Shared.Interfaces;
-using static TaskManager.API.Client.Constants.Routes;
 
 namespace TaskManager.API.Client.Components.ParticialView
 {
@@ -69,38 +65,19 @@ namespace TaskManager.API.Client.Components.ParticialView
         }
 
         #region [ --- Services --- ]
-        [Inject] private EncryptionService EncryptionService { get; set; }
-        [Inject] private VersionReportPDFService VersionReportPDFService { get; set; }
-        [Inject] private NavigationService NavigationService { get; set; }
-        [Inject] private LoadingService LoadingService { get; set; }
         #endregion
 
         #region [ --- REST Communications --- ] 
-        [Inject] private IVersionREST VersionREST { get; set; }
-        [Inject] private IGoogleRest GoogleRest { get; set; }
-        [Inject] private IProjectRest ProjectRest { get; set; }
-        [Inject] private NavigationManager Navigation { get; set; }
 
-        [Inject] private LocalStorageService LocalStorageService { get; set; }
 
-        [Inject] private ITaskRest TaskRest { get; set; }
 
-        [Inject] private IFilterRest FilterRest { get; set; }
 
-        [Inject] private IJSInteropService JSInteropService { get; set; }
-        [Inject] private AlertService AlertService { get; set; }
-        [Inject] private IJSRuntime JSRuntime { get; set; }
 
-        [Inject] private ITaskExcelService TaskExcelService { get; set; }
         #endregion
 
         #region [ --- Session Control --- ]
-        [Inject] private IFileRest FileRest { get; set; }
-        [Inject] private IUserRest UserRest { get; set; }
-        [Inject] private IModuleDocumentRest ModuleDocumentRest { get; set; }
         #endregion
 
-        [Inject] private IJSRuntime JSRunTime { get; set; }
 
 
         [Parameter]

@@ -1,15 +1,12 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using System.Threading.Tasks;
-using TaskManager.API.Client.Constants;
 using TaskManager.API.Client.Interfaces;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using DocumentFormat.OpenXml;
 using TaskManager.API.Client.Services;
 using TaskManager.API.Shared.Infrastructure;
-using TaskManager.API.Shared.Enums;
-using TaskManager.API.Client.Common;
 using TaskManager.API.Shared.Entities;
 
 namespace TaskManager.API.Client.Components.ParticialView

@@ -14,7 +14,6 @@ using TaskManager.API.Client.Components.Modals;
 using TaskManager.API.Client.Features;
 using TaskManager.API.Client.Interfaces;
 using TaskManager.API.Client.Services;
-using TaskManager.API.Client.Validators;
 using TaskManager.API.Shared.DTO;
 using TaskManager.API.Shared.Entities;
 using TaskManager.API.Shared.Models.Activities;

@@ -5,8 +5,6 @@ namespace TaskManager.API.Client.Components.ParticialView
     using TaskManager.API.Client.Features;
     using TaskManager.API.Client.Interfaces;
     using TaskManager.API.Client.Services;
-    using TaskManager.API.Client.Shared.Modals;
-    using TaskManager.API.Client.Utility;
     using TaskManager.API.Shared.Entities;
 
     public class MetingsView:ComponentBase

@@ -5,7 +5,6 @@ using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
 using System;
 using System.Linq.Expressions;
-using static TaskManager.API.Client.Models.Constants;
 using TaskManager.API.Client.Interfaces;
 using Microsoft.JSInterop;
 using TaskManager.API.Client.Services;

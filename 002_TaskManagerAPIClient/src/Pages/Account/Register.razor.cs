@@ -14,7 +14,7 @@ namespace TaskManager.API.Client.Pages.Account
     {
         [Inject] public NavigationManager NavigationManager { get; set; }
         [Inject] public ILogger<Register> Logger { get; set; }
-        [Inject] public IAuthenticationService UserService { get; set; }
+        [Inject] public Interfaces.IAuthenticationService UserService { get; set; }
 
 
 

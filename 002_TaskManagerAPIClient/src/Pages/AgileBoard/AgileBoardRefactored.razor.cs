@@ -28,11 +28,9 @@ using TaskManager.API.Shared.Entities;
 using TaskManager.API.Shared.EnumModels;
 using TaskManager.API.Shared.Filters;
 
-using TaskManager.API.Shared.Helpers;
 using TaskManager.API.Shared.Infrastructure;
 using TaskManager.API.Shared.Models;
 using TaskManager.API.Shared.REQMs;
-using TaskManager.API.Shared.REQMs.Sprint;
 
 namespace TaskManager.API.Client.Pages.AgileBoard
 {

@@ -33,7 +33,6 @@ using TaskManager.API.Shared.Filters;
 using TaskManager.API.Shared.Infrastructure;
 using TaskManager.API.Shared.Models;
 using TaskManager.API.Shared.Models.Reports;
-using Tools;
 
 namespace TaskManager.API.Client.Pages.Reports
 {

@@ -20,8 +20,6 @@ using TaskManager.API.Shared.Models;
 using TaskManager.API.Shared.REQMs;
 using System.Linq;
 using Microsoft.JSInterop;
-using Tools;
-using TaskManager.API.Shared.Infrastructure.Excel.Issues;
 
 namespace TaskManager.API.Client.Pages.Tasks
 {

@@ -4,14 +4,6 @@ using TaskManager.API.Client.Interfaces;
 using TaskManager.API.Client.Services;
 using TaskManager.API.Client.Shared;
 using TaskManager.API.Shared;
-using TaskManager.API.Shared.Constants;
-using TaskManager.API.Shared.DataContracts;
-using TaskManager.API.Shared.DataContracts.Google;
-using TaskManager.API.Shared.DataContracts.Logging;
-using TaskManager.API.Shared.Models.Enums;
-using TaskManager.API.Shared.Models.FilterModels;
-using TaskManager.API.Shared.ViewModels;
-using Tools;
 
 namespace TaskManager.API.Client.Pages.Tasks
 {

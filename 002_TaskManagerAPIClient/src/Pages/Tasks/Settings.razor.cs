@@ -11,7 +11,6 @@ using TaskManager.API.Client.Components;
 using TaskManager.API.Client.PopUPs;
 using TaskManager.API.Shared.DTO;
 using TaskManager.API.Shared.Entities;
-using Tools.Blazor;
 
 namespace TaskManager.API.Client.Pages.Tasks
 {

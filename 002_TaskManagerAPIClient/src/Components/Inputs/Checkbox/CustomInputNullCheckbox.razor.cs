@@ -13,6 +13,8 @@ namespace TaskManager.API.Client.Components.Inputs.Checkbox
 {
     public class CustomInputNullCheckbox : BaseInput<bool?>
     {
+        private string id => Attributes.Id;
+
         [Inject]
         private EncryptionService EncryptionService { get; set; }
 

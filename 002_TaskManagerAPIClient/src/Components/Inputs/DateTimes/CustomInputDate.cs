@@ -22,6 +22,8 @@ namespace TaskManager.API.Client.Components.Inputs.DateTimes
 {
     public class CustomInputDate : BaseInput<DateTime>
     {
+        private string id => Attributes.Id;
+
         /// <summary>
         /// Emitted as raw markup on every render to give the calendar container a white, bordered,
         /// padded background.

@@ -23,6 +23,8 @@ namespace TaskManager.API.Client.Components.Inputs.DateTimes
 {
     public class CustomInputNullDate : BaseInput<DateTime?>
     {
+        private string ElementId => Attributes.Id;
+
         [Inject]
         private EncryptionService EncryptionService { get; set; }
 

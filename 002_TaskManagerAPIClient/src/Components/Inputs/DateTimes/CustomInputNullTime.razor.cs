@@ -18,6 +18,8 @@ namespace TaskManager.API.Client.Components.Inputs.DateTimes
 {
     public class CustomInputNullTime : BaseInput<TimeSpan?>
     {
+        private string ElementId => Attributes.Id;
+
         [Inject]
         private EncryptionService EncryptionService { get; set; }
 

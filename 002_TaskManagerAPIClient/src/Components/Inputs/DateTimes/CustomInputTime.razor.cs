@@ -9,6 +9,8 @@ namespace TaskManager.API.Client.Components.Inputs.DateTimes
 {
 	public class CustomInputTime : BaseInput<System.TimeSpan>
 	{
+		private string uid => Attributes.Id;
+
 		protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
 		{
 			string cssClassOpt = currentValidationInfo.FirstOrDefault(v => v.ValidationResult == false) != null ? "invalid" : "";
@@ -20,7 +22,7 @@ namespace TaskManager.API.Client.Components.Inputs.DateTimes
 			__builder.AddAttribute(2, "style", GetAttribute(AttributeType.Style));
 			if (!string.IsNullOrEmpty(LableText))
 			{
-				__builder.OpenComponent<TaskManager.API.Client.Components.InputLabel>(3);
+				__builder.OpenComponent<TaskManager.API.Client.Components.Inputs.InputLabel>(3);
 				__builder.AddAttribute(4, "Required", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Boolean>(Required));
 				__builder.AddAttribute(5, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder2) => {
 					__builder2.AddContent(6, LableText);

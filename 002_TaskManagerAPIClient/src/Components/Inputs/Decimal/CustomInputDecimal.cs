@@ -19,6 +19,8 @@ namespace TaskManager.API.Client.Components.Inputs.Decimal
 {
     public class CustomInputDecimal : BaseInput<decimal>
     {
+        private string id => Attributes.Id;
+
         [Inject] private EncryptionService EncryptionService { get; set; }
         [Inject] private VersionReportPDFService VersionReportPDFService { get; set; }
         [Inject] private NavigationService NavigationService { get; set; }

@@ -18,6 +18,8 @@ namespace TaskManager.API.Client.Components.Inputs.Int
 {
     public class CustomInputInt : BaseInput<int>
     {
+        private string Id => Attributes.Id;
+
         /// <summary>
         /// Assigning Required installs a required rule on ValidationInfoBuilder that counts 0 as
         /// missing, so a required field left at zero fails validation.

@@ -18,6 +18,8 @@ namespace TaskManager.API.Client.Components.Inputs.Int
 {
     public class CustomInputNullInt : BaseInput<int?>
     {
+        private string Id => Attributes.Id;
+
         public override bool Required
         {
             get => base.Required;

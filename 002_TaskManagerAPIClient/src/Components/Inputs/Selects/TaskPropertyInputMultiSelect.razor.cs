@@ -14,6 +14,8 @@ namespace TaskManager.API.Client.Components.Inputs.Selects
 {
     public class TaskPropertyInputMultiSelect<TItem> : BaseInput<List<TItem>>
     {
+        private string Id => Attributes.Id;
+
 
         #region Services
 

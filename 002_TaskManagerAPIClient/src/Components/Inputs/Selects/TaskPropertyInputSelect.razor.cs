@@ -21,6 +21,8 @@ namespace TaskManager.API.Client.Components.Inputs.Selects
 {
     public class TaskPropertyInputSelect<TItem> : BaseInput<TItem>
     {
+        private string Id => Attributes.Id;
+
         /// <summary>
         /// True while the option list is shown; set by a click on the wrapper and cleared only in
         /// HandleOutsideClick, which both selection paths and script call.
