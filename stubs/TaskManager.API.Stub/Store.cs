@@ -50,15 +50,19 @@ namespace TaskManager.API.Stub
             store.Users.Add(new StubUser { Id = 1, Email = SeedEmail, Password = SeedPassword, Name = "Ada", Surname = "Admin", IsGlobalAdmin = true });
             store.Projects.Add(new Project { Id = 1, Name = "Demo project", CreatedDate = DateTime.Today.AddMonths(-2), OwnerId = 1 });
             store.Modules[1] = new List<Module> { new Module { Id = 1, Name = "Backend" }, new Module { Id = 2, Name = "Frontend" } };
-            string[] states = { "New", "In progress", "Testing", "Fixed", "Closed" };
+            // Ids as the client's rules know them: 4 Fixed, 5 Closed, 6 Final testing.
+            string[] states = { "New", "In progress", "Testing", "Fixed", "Closed", "Final testing" };
+            int[] sorts = { 1, 2, 3, 4, 6, 5 };
             for (int i = 0; i < states.Length; i++)
-                store.States.Add(new State { Id = i + 1, Name = states[i], Sort = i + 1 });
+                store.States.Add(new State { Id = i + 1, Name = states[i], Sort = sorts[i] });
             store.Types.AddRange(new[] { new TaskType { Id = 1, Name = "Bug" }, new TaskType { Id = 2, Name = "Feature" } });
-            store.Priorities.AddRange(new[] { new TaskPriority { Id = 1, Name = "High" }, new TaskPriority { Id = 2, Name = "Normal" }, new TaskPriority { Id = 3, Name = "Low" } });
+            string[] priorities = { "Show-stopper", "Critical", "Major", "Normal", "Minor", "No Fix Planned" };
+            for (int i = 0; i < priorities.Length; i++)
+                store.Priorities.Add(new TaskPriority { Id = i + 1, Name = priorities[i] });
             store.Sprints.Add(new Sprint { Id = 1, ProjectId = 1, Name = "Sprint 1", StartDate = DateTime.Today.AddDays(-7), EndDate = DateTime.Today.AddDays(7) });
-            store.Tasks.Add(new StubTask { Id = 1, ProjectId = 1, IdInProject = 1, Title = "Login page shows no error", ModuleId = 2, StateId = 1, TypeId = 1, PriorityId = 1, SprintId = 1, SubmitterId = 1, FixerId = 1 });
-            store.Tasks.Add(new StubTask { Id = 2, ProjectId = 1, IdInProject = 2, Title = "Export issues to Excel", ModuleId = 1, StateId = 2, TypeId = 2, PriorityId = 2, SprintId = 1, SubmitterId = 1, FixerId = 1 });
-            store.Tasks.Add(new StubTask { Id = 3, ProjectId = 1, IdInProject = 3, Title = "Plan the next release", ModuleId = 1, StateId = 1, TypeId = 2, PriorityId = 3, SprintId = null, SubmitterId = 1 });
+            store.Tasks.Add(new StubTask { Id = 1, ProjectId = 1, IdInProject = 1, Title = "Login page shows no error", ModuleId = 2, StateId = 1, TypeId = 1, PriorityId = 2, SprintId = 1, SubmitterId = 1, FixerId = 1 });
+            store.Tasks.Add(new StubTask { Id = 2, ProjectId = 1, IdInProject = 2, Title = "Export issues to Excel", ModuleId = 1, StateId = 2, TypeId = 2, PriorityId = 4, SprintId = 1, SubmitterId = 1, FixerId = 1 });
+            store.Tasks.Add(new StubTask { Id = 3, ProjectId = 1, IdInProject = 3, Title = "Plan the next release", ModuleId = 1, StateId = 1, TypeId = 2, PriorityId = 5, SprintId = null, SubmitterId = 1 });
             store.Comments.Add(new Comment { Id = 1, TaskId = 1, UserId = 1, UserName = SeedEmail, SubmitTime = DateTime.Now.AddHours(-3), Text = "Can you check this?", ReplyAwaited = true, Recipients = "1" });
             store.Comments.Add(new Comment { Id = 2, TaskId = 2, UserId = 1, UserName = SeedEmail, SubmitTime = DateTime.Now.AddHours(-1), Text = "Started on it.", ReplyAwaited = false, Recipients = "1" });
             return store;

@@ -1,0 +1,45 @@
+using Bunit;
+using Microsoft.AspNetCore.Components;
+using TaskManager.API.Client.Interfaces;
+using TaskManager.API.Shared.DTO;
+using TaskManager.API.Stub;
+
+namespace TaskManager.API.Client.Tests
+{
+    public class LayoutTests : IClassFixture<StubServer>
+    {
+        private readonly StubServer server;
+
+        public LayoutTests(StubServer server) => this.server = server;
+
+        [Fact]
+        public void SignedOutVisitEndsAtTheLoginPage()
+        {
+            using var context = server.NewContext();
+            var navigation = context.Services.GetRequiredService<NavigationManager>();
+            navigation.NavigateTo("/Issues");
+
+            var app = context.Render<App>();
+
+            app.WaitForAssertion(() => Assert.Equal(navigation.BaseUri + "Identity/Login", navigation.Uri));
+        }
+
+        [Fact]
+        public async Task SignedInLayoutShowsTheInboxCountAndLogsOut()
+        {
+            using var context = server.NewContext();
+            await context.Services.GetRequiredService<IAuthenticationService>().Login(new LoginDTO { Email = Store.SeedEmail, Password = Store.SeedPassword });
+            var token = (string)context.JSInterop.Invocations.Single(i => i.Identifier == "localStorage.setItem").Arguments[1];
+            context.JSInterop.Setup<string>("localStorage.getItem", "authToken").SetResult(token);
+            var navigation = context.Services.GetRequiredService<NavigationManager>();
+
+            var app = context.Render<App>();
+
+            // The stand-in seeds one comment that awaits the user's reply.
+            app.WaitForAssertion(() => Assert.Contains("Inbox (1)", app.Markup));
+            app.Find("button.btn-link").Click();
+            Assert.Contains(context.JSInterop.Invocations, i => i.Identifier == "clearStorage");
+            Assert.Equal(navigation.BaseUri + "Identity/Login", navigation.Uri);
+        }
+    }
+}
