@@ -34,7 +34,7 @@ namespace TaskManager.API.Client.Services
 
         public static void ClearWhere<T>(this List<T> list, Func<T, bool> predicate)
         {
-            list.RemoveAll(i => predicate(i));
+            list.RemoveBy(predicate);
         }
     }
 }
