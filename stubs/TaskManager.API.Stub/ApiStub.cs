@@ -9,7 +9,7 @@ using TaskManager.API.Shared.Entities;
 
 namespace TaskManager.API.Stub
 {
-    public class ApiStub
+    public partial class ApiStub
     {
         public static void Main(string[] args)
         {

@@ -28,7 +28,7 @@ namespace TaskManager.API.Stub
         public int? FixerId { get; set; }
     }
 
-    public class Store
+    public partial class Store
     {
         public const string SeedEmail = "admin@example.com";
         public const string SeedPassword = "Admin123!";
