@@ -11,6 +11,10 @@ namespace TaskManager.API.Stub
         public string Name { get; set; }
         public string Surname { get; set; }
         public bool IsGlobalAdmin { get; set; }
+        public int? CustomerId { get; set; }
+        // An invited user signs up with these (the invitation's token and temporary password); null once registered.
+        public string InviteToken { get; set; }
+        public string TempPass { get; set; }
     }
 
     public class StubTask
