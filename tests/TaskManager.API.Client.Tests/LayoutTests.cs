@@ -32,6 +32,8 @@ namespace TaskManager.API.Client.Tests
             var token = (string)context.JSInterop.Invocations.Single(i => i.Identifier == "localStorage.setItem").Arguments[1];
             context.JSInterop.Setup<string>("localStorage.getItem", "authToken").SetResult(token);
             var navigation = context.Services.GetRequiredService<NavigationManager>();
+            // The pages draw their own header; the layout's LoginDisplay shows on the account pages.
+            navigation.NavigateTo("/Identity/Login");
 
             var app = context.Render<App>();
 

@@ -29,7 +29,7 @@ namespace TaskManager.API.Client.Components.Forms
         [Parameter]
         public List<T> Items { get; set; } = new List<T>();
         [Parameter]
-        public RenderFragment<T> TRowTemplate { get; set; }
+        public RenderFragment<T> RowTemplate { get; set; }
         
         #region Services
         [Inject]
@@ -204,9 +204,9 @@ namespace TaskManager.API.Client.Components.Forms
             builder.AddAttribute(18, nameof(Virtualize<T>.ItemSize), 50f);
             builder.AddAttribute(19, nameof(Virtualize<T>.ChildContent), (RenderFragment<T>)(context => rowBuilder =>
             {
-                // TRowTemplate must be set whenever Items is non-empty, because it is called for
+                // RowTemplate must be set whenever Items is non-empty, because it is called for
                 // each visible row.
-                rowBuilder.AddContent(20, TRowTemplate(context));
+                rowBuilder.AddContent(20, RowTemplate(context));
             }));
             builder.CloseComponent();
             builder.CloseElement();

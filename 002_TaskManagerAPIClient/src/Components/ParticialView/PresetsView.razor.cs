@@ -101,7 +101,7 @@ namespace TaskManager.API.Client.Components.ParticialView
                 __builder.AddAttribute(6, "style", "padding-left: 0.5rem;width:max-content;");
                 __builder.OpenElement(7, "div");
                 __builder.AddAttribute(8, "class", "d-flex align-items-center");
-                __builder.AddAttribute(9, "DragData", System.Text.Json.JsonSerializer.Serialize(preset, null));
+                __builder.AddAttribute(9, "DragData", System.Text.Json.JsonSerializer.Serialize(preset));
                 __builder.OpenElement(10, "div");
                 __builder.AddContent(11, preset.Name);
                 __builder.CloseElement();
@@ -188,7 +188,7 @@ namespace TaskManager.API.Client.Components.ParticialView
                 __builder.AddAttribute(54, "style", "padding-left: 0.5rem");
                 __builder.OpenComponent<TaskManager.API.Client.Components.DragAndDrop.DragItem>(55);
                 __builder.AddAttribute(56, "class", "d-flex align-items-center");
-                __builder.AddAttribute(57, "DragData", ((string)(System.Text.Json.JsonSerializer.Serialize(preset, null))));
+                __builder.AddAttribute(57, "DragData", ((string)(System.Text.Json.JsonSerializer.Serialize(preset))));
                 __builder.AddAttribute(58, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder2) =>
                 {
                     __builder2.OpenElement(59, "div");
@@ -272,7 +272,7 @@ namespace TaskManager.API.Client.Components.ParticialView
                             }));
                             string selectClass = preset.IsSelected ? "cursor-pointer hover-gray more-item  " + "font-weight-bold" : "cursor-pointer hover-gray more-item ";
                             __builder2.AddAttribute(92, "class", selectClass);
-                            __builder2.AddAttribute(93, "DragData", ((string)(System.Text.Json.JsonSerializer.Serialize(preset, null))));
+                            __builder2.AddAttribute(93, "DragData", ((string)(System.Text.Json.JsonSerializer.Serialize(preset))));
                             __builder2.AddAttribute(94, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder3) =>
                             {
                                 __builder3.AddContent(95, preset.Name);
@@ -331,7 +331,9 @@ namespace TaskManager.API.Client.Components.ParticialView
                         var firstFilter = selectedPreset.GetShowed().First();
                         if (filter.IsSingle)
                         {
-                            __Blazor.TaskManager.API.Client.Components.ParticialView.PresetsView.TypeInference.CreateCustomInputSelect_0(__builder2, 118, 119, true, 120, new System.Action<System.Boolean>(
+                            __builder2.OpenComponent<CustomInputSelect<TaskManager.API.Shared.Entities.IdNameDTO>>(118);
+                            __builder2.AddAttribute(119, "DisableAdditionalOptions", true);
+                            __builder2.AddAttribute(120, "DropdownStateChanged", new System.Action<System.Boolean>(
             (e) =>
             {
                 if (firstFilter.FilterType == filter.FilterType)
@@ -340,9 +342,8 @@ namespace TaskManager.API.Client.Components.ParticialView
                 }
 
                 FiltersStates.Add(e);
-            })
-
-            , 121, new System.Action<TaskManager.API.Shared.Entities.IdNameDTO>(
+            }));
+                            __builder2.AddAttribute(121, "OnChange", new System.Action<TaskManager.API.Shared.Entities.IdNameDTO>(
             (e) =>
             {
                 selectedPreset.SetEdited();
@@ -356,8 +357,13 @@ namespace TaskManager.API.Client.Components.ParticialView
                 {
                     PresetChange();
                 }
-            })
-            , 122, "mr-2", 123, filter.SelectedOptions.FirstOrDefault(), 124, filter.Name, 125, filter.AllOptions, 126, v => v.ToDisplayName(), 127, new Microsoft.AspNetCore.Components.RenderFragment<System.String>(
+            }));
+                            __builder2.AddAttribute(122, "class", "mr-2");
+                            __builder2.AddAttribute(123, "Value", filter.SelectedOptions.FirstOrDefault());
+                            __builder2.AddAttribute(124, "LableText", filter.Name);
+                            __builder2.AddAttribute(125, "Options", filter.AllOptions);
+                            __builder2.AddAttribute(126, "InputDisplayTextSelector", new System.Func<TaskManager.API.Shared.Entities.IdNameDTO, string>(v => v.ToDisplayName()));
+                            __builder2.AddAttribute(127, "TriggerFragment", new Microsoft.AspNetCore.Components.RenderFragment<System.String>(
                 (context) => (__builder3) =>
                 {
                     __builder3.OpenElement(128, "div");
@@ -392,10 +398,12 @@ namespace TaskManager.API.Client.Components.ParticialView
                 }
 
                 ));
+                            __builder2.CloseComponent();
                         }
                         else
                         {
-                            __Blazor.TaskManager.API.Client.Components.ParticialView.PresetsView.TypeInference.CreateCustomInputMultiSelect_1(__builder2, 137, 138, new System.Action<System.Boolean>(
+                            __builder2.OpenComponent<CustomInputMultiSelect<TaskManager.API.Shared.Entities.IdNameDTO>>(137);
+                            __builder2.AddAttribute(138, "DropdownStateChanged", new System.Action<System.Boolean>(
             (e) =>
             {
                 if (firstFilter.FilterType == filter.FilterType)
@@ -404,16 +412,20 @@ namespace TaskManager.API.Client.Components.ParticialView
                 }
 
                 FiltersStates.Add(e);
-            })
-
-            , 139, new System.Action<System.Collections.Generic.List<TaskManager.API.Shared.Entities.IdNameDTO>>(
+            }));
+                            __builder2.AddAttribute(139, "OnChange", new System.Action<System.Collections.Generic.List<TaskManager.API.Shared.Entities.IdNameDTO>>(
             (e) =>
             {
                 selectedPreset.SetEdited();
                 filter.SelectedOptions = e;
                 filter.OnChange?.Invoke(filter);
-            })
-            , 140, "mr-2", 141, filter.SelectedOptions, 142, filter.Name, 143, filter.AllOptions, 144, v => v.ToDisplayName(), 145, new Microsoft.AspNetCore.Components.RenderFragment<System.String>(
+            }));
+                            __builder2.AddAttribute(140, "class", "mr-2");
+                            __builder2.AddAttribute(141, "Value", filter.SelectedOptions);
+                            __builder2.AddAttribute(142, "LableText", filter.Name);
+                            __builder2.AddAttribute(143, "Options", filter.AllOptions);
+                            __builder2.AddAttribute(144, "InputDisplayTextSelector", new System.Func<TaskManager.API.Shared.Entities.IdNameDTO, string>(v => v.ToDisplayName()));
+                            __builder2.AddAttribute(145, "TriggerFragment", new Microsoft.AspNetCore.Components.RenderFragment<System.String>(
                 (context) => (__builder3) =>
                 {
                     __builder3.OpenElement(146, "div");
@@ -448,6 +460,7 @@ namespace TaskManager.API.Client.Components.ParticialView
                 }
 
                 ));
+                            __builder2.CloseComponent();
                         }
                     }
 
@@ -456,19 +469,24 @@ namespace TaskManager.API.Client.Components.ParticialView
                     {
                         __builder2.OpenElement(155, "div");
                         __builder2.AddAttribute(156, "class", "d-flex align-items-end");
-                        __Blazor.TaskManager.API.Client.Components.ParticialView.PresetsView.TypeInference.CreateCustomInputSelect_2(__builder2, 157, 158, presetFilters.ToList(), 159, "mr-2", 160, v => v.Name, 161, new System.Action<TaskManager.API.Shared.Filters.PresetFilter>(
+                        __builder2.OpenComponent<CustomInputSelect<TaskManager.API.Shared.Filters.PresetFilter>>(157);
+                        __builder2.AddAttribute(158, "Options", presetFilters.ToList());
+                        __builder2.AddAttribute(159, "class", "mr-2");
+                        __builder2.AddAttribute(160, "InputDisplayTextSelector", new System.Func<TaskManager.API.Shared.Filters.PresetFilter, string>(v => v.Name));
+                        __builder2.AddAttribute(161, "OnChange", new System.Action<TaskManager.API.Shared.Filters.PresetFilter>(
             (e) =>
             {
                 AddFilter(e);
-            })
-
-            , 162, true, 163, new Microsoft.AspNetCore.Components.RenderFragment<System.String>(
+            }));
+                        __builder2.AddAttribute(162, "DisableAdditionalOptions", true);
+                        __builder2.AddAttribute(163, "TriggerFragment", new Microsoft.AspNetCore.Components.RenderFragment<System.String>(
                 (context) => (__builder3) =>
                 {
                     __builder3.AddMarkupContent(164, "<button style=\"height:30px;border-radius:0.4rem;\" class=\"btn btn-d btn-d-blue\">+</button>");
                 }
 
                 ));
+                        __builder2.CloseComponent();
                         __builder2.CloseElement();
                     }
 
