@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
+using Microsoft.AspNetCore.Authorization;
 using TaskManager.API.Shared.DTO;
 using TaskManager.API.Shared.DTO.ApiModels;
 using TaskManager.API.Shared.Entities;
@@ -30,7 +31,7 @@ namespace TaskManager.API.Stub
             {
                 var path = context.Request.Path.Value ?? "";
                 if (path.StartsWith("/api/", StringComparison.OrdinalIgnoreCase) && !path.StartsWith("/api/auth/", StringComparison.OrdinalIgnoreCase)
-                    && !HttpMethods.IsOptions(context.Request.Method))
+                    && !HttpMethods.IsOptions(context.Request.Method) && context.GetEndpoint()?.Metadata.GetMetadata<IAllowAnonymous>() == null)
                 {
                     var user = context.RequestServices.GetRequiredService<Tokens>().UserOf(context.Request.Headers.Authorization.ToString());
                     if (user == null)
@@ -46,6 +47,7 @@ namespace TaskManager.API.Stub
             MapAuth(app);
             MapUsers(app);
             MapTasks(app);
+            MapAccount(app);
             return app;
         }
 
