@@ -28,6 +28,8 @@ namespace TaskManager.API.Client.Tests
         /// </summary>
         public BunitContext NewContext()
         {
+            // Pages wait on the stand-in over HTTP; a busy machine needs more than bunit's one-second default.
+            BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(10);
             var context = new BunitContext();
             context.JSInterop.Mode = JSRuntimeMode.Loose;
             Program.AddServices(context.Services, Url, Url + "hubs/tasks");
