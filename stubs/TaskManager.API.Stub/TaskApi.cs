@@ -3,7 +3,6 @@
 // files (kept in memory and served back under /files), spent times and module documents.
 using TaskManager.API.Shared.DTO;
 using TaskManager.API.Shared.Entities;
-using TaskManager.API.Shared.Models;
 using TaskManager.API.Shared.REQMs;
 using TaskManager.API.Shared.REQMs.Task;
 using TaskManager.API.Shared.RESMs.Tasks;
@@ -279,19 +278,6 @@ namespace TaskManager.API.Stub
         // The look-ups of the task view's property selects.
         static void MapTaskLookups(WebApplication app)
         {
-            // The header's menu with the count of comments awaiting the user's reply (also written by issues 7 and 11).
-            app.MapGet("/api/Filters/Shared/GetMenuItems", (HttpContext context, Store store) =>
-            {
-                lock (store.Lock)
-                {
-                    var user = store.Users.First(u => u.Id == CurrentUserId(context));
-                    return new MenuItemsModel
-                    {
-                        UserId = user.Id, UserName = user.Email, ShowSetting = user.IsGlobalAdmin, ShowReports = user.IsGlobalAdmin, ShowVersionReports = true,
-                        IsGuestReporter = false, WaitListCount = store.Comments.Count(c => c.ReplyAwaited && Store.IsRecipient(c, user.Id))
-                    };
-                }
-            });
             app.MapGet("/api/Filters/Shared/GetUserProjects", (Store store) =>
             {
                 lock (store.Lock)
