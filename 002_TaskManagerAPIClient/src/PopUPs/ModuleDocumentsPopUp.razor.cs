@@ -233,11 +233,11 @@ namespace TaskManager.API.Client.PopUPs
                     if (documentModel.IsAddRoleDropdawnDisplayed)
                     {
                         content.OpenComponent<ButtonDropdown<IdNameDTO, IdNameDTO>>(118);
-                        content.AddAttribute(119, "Items", Roles.Where(availableRole => !documentModel.Roles.Contains(availableRole)));
-                        content.AddAttribute(120, "OnSelect", new Action<IdNameDTO>(async value => await AddRoleToDocument(documentModel.ModuleDocument.Id, value)));
-                        content.AddAttribute(121, "DisplaySelector", new Func<IdNameDTO, string>(p => p?.Name));
-                        content.AddAttribute(122, "ValueSelector", new Func<IdNameDTO, IdNameDTO>(p => p));
-                        content.AddAttribute(123, "OnClose", new Action(() =>
+                        content.AddAttribute(119, "Elements", Roles.Where(availableRole => !documentModel.Roles.Contains(availableRole)));
+                        content.AddAttribute(120, "ValueSelected", new Action<IdNameDTO>(async value => await AddRoleToDocument(documentModel.ModuleDocument.Id, value)));
+                        content.AddAttribute(121, "CaptionFunc", new Func<IdNameDTO, string>(p => p?.Name));
+                        content.AddAttribute(122, "ValueFunc", new Func<IdNameDTO, IdNameDTO>(p => p));
+                        content.AddAttribute(123, "OnOutsideClick", new Action(() =>
                         {
                             documentModel.IsAddRoleDropdawnDisplayed = false;
                             StateHasChanged();

@@ -1,0 +1,189 @@
+using AngleSharp.Dom;
+using Bunit;
+using Microsoft.AspNetCore.Components.Forms;
+using TaskManager.API.Client.Components;
+using TaskManager.API.Client.Components.DragAndDrop;
+using TaskManager.API.Client.Components.ParticialView;
+using TaskManager.API.Client.Interfaces;
+using TaskManager.API.Client.Models;
+using TaskManager.API.Client.PopUPs;
+using TaskManager.API.Shared.DTO;
+using TaskManager.API.Shared.Entities;
+using TaskManager.API.Stub;
+
+namespace TaskManager.API.Client.Tests
+{
+    public class TaskTests : IClassFixture<StubServer>
+    {
+        private const string Delta = "{\"ops\":[{\"insert\":\"Steps to reproduce.\\n\"}]}";
+        private readonly StubServer server;
+
+        public TaskTests(StubServer server) => this.server = server;
+
+        private async Task<BunitContext> SignedIn()
+        {
+            var context = server.NewContext();
+            await context.Services.GetRequiredService<IAuthenticationService>().Login(new LoginDTO { Email = Store.SeedEmail, Password = Store.SeedPassword });
+            var token = (string)context.JSInterop.Invocations.Single(i => i.Identifier == "localStorage.setItem").Arguments[1];
+            context.JSInterop.Setup<string>("localStorage.getItem", "authToken").SetResult(token);
+            context.JSInterop.Setup<string>("getQuillContent", _ => true).SetResult(Delta);
+            return context;
+        }
+
+        // A task of the demo project that only this test uses.
+        private StubTask NewTask(string title, Action<StubTask> set = null)
+        {
+            var store = server.Store;
+            lock (store.Lock)
+            {
+                var task = new StubTask { Id = store.NextTaskId(), ProjectId = 1, IdInProject = store.Tasks.Where(t => t.ProjectId == 1).Max(t => t.IdInProject) + 1, Title = title,
+                    ModuleId = 2, StateId = 1, TypeId = 1, PriorityId = 4, SubmitterId = 1, DepartmentId = 1, CustomerDepartmentIds = { 1 } };
+                set?.Invoke(task);
+                store.Tasks.Add(task);
+                return task;
+            }
+        }
+
+        private static async Task<IRenderedComponent<ParticialViewTask>> Open(BunitContext context, StubTask task, Action<ComponentParameterCollectionBuilder<ParticialViewTask>> parameters = null)
+        {
+            var view = context.Render<ParticialViewTask>(parameters);
+            await view.InvokeAsync(() => view.Instance.OpenTask(task.IdInProject, task.ProjectId));
+            view.WaitForAssertion(() => Assert.Contains(task.Title, view.Markup));
+            return view;
+        }
+
+        private static IElement Row(IRenderedComponent<ParticialViewTask> view, string label) =>
+            view.FindAll("table.properties-table tr").First(tr => tr.QuerySelector("td").TextContent.Trim().StartsWith(label)).QuerySelectorAll("td")[1];
+
+        // Opens a property select (its options load from the stand-in) and clicks an option.
+        private static void Pick(IRenderedComponent<ParticialViewTask> view, string label, string option) => Pick(view, () => Row(view, label), option);
+
+        private static void Pick(IRenderedComponent<ParticialViewTask> view, Func<IElement> cell, string option)
+        {
+            cell().QuerySelector("input, .property-input-multi").Click();
+            view.WaitForAssertion(() => cell().QuerySelectorAll(".element").First(e => e.TextContent.Trim() == option).Click());
+        }
+
+        private static void ClickTool(IRenderedComponent<ParticialViewTask> view, string image) =>
+            view.Find($".tooltip-container:has(img[src='images/{image}'])").Click();
+
+        private StubTask Stored(int taskId)
+        {
+            lock (server.Store.Lock)
+                return server.Store.FindTask(taskId);
+        }
+
+        [Fact]
+        public async Task CreateTaskValidatesThenSavesItsProperties()
+        {
+            using var context = await SignedIn();
+            FullTaskVM saved = null;
+            var view = context.Render<ParticialViewTask>(p => p.Add(v => v.OnSaveAction, t => saved = t));
+            await view.InvokeAsync(() => view.Instance.CreateTask(1));
+            int count = server.Store.Tasks.Count;
+
+            view.Find("button:contains('Apply')").Click();
+            view.WaitForAssertion(() => Assert.Contains("Title required", view.Markup));
+            Assert.Contains("The Module field is required", view.Markup);
+            Assert.Equal(count, server.Store.Tasks.Count);
+
+            view.Find("textarea.ring-input").Change("Add a dark theme");
+            Pick(view, "Module", "Frontend");
+            Pick(view, "Type", "Feature");
+            Pick(view, "Fixer", "Dana Developer");
+            Pick(view, "Department", "Sales");
+            Pick(view, "Customer Deps", "Accounting");
+            view.Find("button:contains('Apply')").Click();
+
+            view.WaitForAssertion(() => Assert.NotNull(saved));
+            var task = Stored(saved.Id);
+            Assert.Equal(("Add a dark theme", 2, 2, 4, 2), (task.Title, task.ModuleId, task.TypeId, task.PriorityId, task.DepartmentId));
+            Assert.Equal(Delta, task.Description);
+            Assert.Equal("Dana Developer", server.Store.UserName(task.FixerId));
+            Assert.Empty(view.FindAll(".validation-message"));
+        }
+
+        [Fact]
+        public async Task EditedPropertiesAndDescriptionAreStored()
+        {
+            var task = NewTask("Export to CSV");
+            using var context = await SignedIn();
+            var view = await Open(context, task);
+
+            ClickTool(view, "edit-toolbar.png");
+            view.Find("textarea.ring-input").Change("Export to CSV and Excel");
+            Pick(view, "Tester", "Dana Developer");
+            Pick(view, "Found in version", "1.1");
+            Pick(view, "Subsystems", "Billing");
+            view.Find("button:contains('Apply')").Click();
+
+            view.WaitForAssertion(() => Assert.Equal("Export to CSV and Excel", Stored(task.Id).Title));
+            Assert.Equal(Delta, task.Description);
+            Assert.Equal(2, task.FoundInVersionId);
+            Assert.Equal(new List<int> { 1 }, task.SubsystemIds);
+            Assert.Equal("Dana Developer", server.Store.UserName(task.TesterId));
+        }
+
+        [Fact]
+        public async Task StateChangesAndApprovalIsGivenAndCancelled()
+        {
+            var task = NewTask("Needs approval", t => t.IsApprovalNeeded = true);
+            using var context = await SignedIn();
+            var view = await Open(context, task);
+            Assert.Contains("Approval pending", view.Markup);
+
+            view.WaitForAssertion(() => view.Find("div.btn:contains('Approve')").Click());
+            view.WaitForAssertion(() => Assert.Contains("Cancel approval", view.Markup));
+            Assert.True(Stored(task.Id).Approved);
+            Assert.DoesNotContain("Approval pending", view.Markup);
+
+            view.Find("div.btn:contains('Cancel approval')").Click();
+            view.WaitForAssertion(() => Assert.Contains("Approval pending", view.Markup));
+            Assert.False(Stored(task.Id).Approved);
+
+            Pick(view, "State", "Testing");
+            view.Find("button:contains('Apply')").Click();
+            view.WaitForAssertion(() => Assert.Equal(3, Stored(task.Id).StateId));
+        }
+
+        [Fact]
+        public async Task ClosingNeedsTargetSitesAndVersion()
+        {
+            var task = NewTask("Close me");
+            using var context = await SignedIn();
+            var view = await Open(context, task);
+
+            Pick(view, "State", "Closed");
+            view.Find("button:contains('Apply')").Click();
+
+            view.WaitForAssertion(() => Assert.Contains("Target Sites required if state Closed", view.Markup));
+            Assert.Contains("To change the task status to 'Closed', you must specify Target site and Version", view.Markup);
+            Assert.Equal(1, Stored(task.Id).StateId);
+        }
+
+        [Fact]
+        public async Task CommentsAreWrittenForRecipientsRepliedToAndEmptyOnesRefused()
+        {
+            var task = NewTask("Discuss me");
+            using var context = await SignedIn();
+            var editor = context.JSInterop.SetupModule("./_content/Tools/sdInputEditor.js");
+            var html = editor.Setup<string>("getHtml", _ => true);
+            var view = await Open(context, task);
+
+            html.SetResult("");
+            view.Find("button:contains('Add comment')").Click();
+            view.WaitForAssertion(() => Assert.Contains(editor.Invocations, i => i.Identifier == "focusToEnd"));
+            Assert.DoesNotContain(server.Store.Comments.ToList(), c => c.TaskId == task.Id);
+
+            Pick(view, () => view.Find(".property-input-multi").ParentElement.ParentElement.ParentElement, "Dana Developer");
+            html.SetResult("<p>Please check</p>");
+            view.Find("button:contains('Add comment')").Click();
+            view.WaitForAssertion(() => Assert.Contains("for Dana Developer", string.Join(" ", view.Find(".comment_wrapper").TextContent.Split(default(char[]), StringSplitOptions.RemoveEmptyEntries))));
+            var comment = server.Store.Comments.Single(c => c.TaskId == task.Id);
+            Assert.Equal(("<p>Please check</p>", true), (comment.Text, comment.ReplyAwaited));
+
+            view.Find(".comment_wrapper img[src='images/reply.png']").Click();
+            view.WaitForAssertion(() => Assert.Contains(editor.Invocations, i => i.Identifier == "setHtml" && (string)i.Arguments[1] == "<b><p>Please check</p></b>\n"));
+        }
+    }
+}
