@@ -182,8 +182,133 @@ namespace TaskManager.API.Client.Tests
             var comment = server.Store.Comments.Single(c => c.TaskId == task.Id);
             Assert.Equal(("<p>Please check</p>", true), (comment.Text, comment.ReplyAwaited));
 
-            view.Find(".comment_wrapper img[src='images/reply.png']").Click();
+            view.WaitForAssertion(() => view.Find(".comment_wrapper img[src='images/reply.png']").Click());
             view.WaitForAssertion(() => Assert.Contains(editor.Invocations, i => i.Identifier == "setHtml" && (string)i.Arguments[1] == "<b><p>Please check</p></b>\n"));
+        }
+
+        [Fact]
+        public async Task FilesAreAttachedDroppedDownloadedAndRemovedAndPastedImagesUploaded()
+        {
+            var task = NewTask("Attach to me");
+            using var context = await SignedIn();
+            var view = await Open(context, task);
+            List<string> Names() { lock (server.Store.Lock) return server.Store.Files.Where(f => f.TaskId == task.Id).Select(f => f.Name).ToList(); }
+
+            view.FindComponent<InputFile>().UploadFiles(InputFileContent.CreateFromText("release notes", "notes.txt"));
+            view.WaitForAssertion(() => Assert.Contains("notes.txt", view.Find(".files-card .file-name").TextContent));
+            var link = view.Find(".files-card a[download]").GetAttribute("href");
+            Assert.Equal("release notes", await new HttpClient().GetStringAsync(link));
+
+            var drop = view.FindComponent<DropContainerFile>();
+            await drop.InvokeAsync(() => drop.Instance.HandleFilesDrop(new[] { new DropFileVM { Name = "data.csv", Content = "YSxi", Data = "a,b"u8.ToArray() } }));
+            view.WaitForAssertion(() => Assert.Equal(2, view.FindAll(".files-card").Count));
+            Assert.Equal(new[] { "notes.txt", "data.csv" }, Names());
+
+            view.FindAll(".files-card").First(c => c.TextContent.Contains("notes.txt")).QuerySelector("img[src='images/delete-toolbar.png']").ParentElement.Click();
+            view.WaitForAssertion(() => Assert.Single(view.FindAll(".files-card")));
+            Assert.Equal(new[] { "data.csv" }, Names());
+
+            context.JSInterop.Setup<string>("getQuillContent", _ => true).SetResult("{\"ops\":[{\"insert\":{\"image\":\"data:image/png;base64,iVBORw0KGgo=\"}}]}");
+            view.Find("button:contains('Apply')").Click();
+            view.WaitForAssertion(() => Assert.Matches(@"^\{""ops"":\[\{""insert"":\{""image"":""http://127\.0\.0\.1:\d+/files/\d+/image\.png""\}\}\]\}$", Stored(task.Id).Description));
+            Assert.Equal(new[] { "data.csv", "image.png" }, Names());
+        }
+
+        [Fact]
+        public async Task SpentTimesAreAddedEditedAndDeletedAndTheTotalFollows()
+        {
+            var task = NewTask("Time me");
+            using var context = await SignedIn();
+            var view = await Open(context, task);
+            view.Find(".nav-item:contains('Reporting')").Click();
+            string Total() => view.Find(".bold:contains('Total') + .bold").TextContent;
+            async Task EditAndClose(string start, string stop)
+            {
+                view.WaitForAssertion(() => Assert.Contains("display: block", view.Find(".datepicker").GetAttribute("style")));
+                if (start != null)
+                    view.Find(".datepicker_startTime").Change(start);
+                else
+                    view.WaitForAssertion(() => Assert.Equal("09:00:00", view.Find(".datepicker_startTime").GetAttribute("value")));
+                view.Find(".datepicker_stopTime").Change(stop);
+                var outside = view.FindComponent<OutsideHandleContainer>();
+                await outside.InvokeAsync(() => outside.Instance.InvokeClickOutside());
+            }
+
+            view.WaitForAssertion(() => view.Find(".timeTable_row:has(img[src='/images/add2.png']) > div").Click());
+            await EditAndClose("09:00:00", "10:30:00");
+            view.WaitForAssertion(() => Assert.Equal("01:30", Total()));
+            view.Find(".timeTable_row > div.pointer").Click();
+            await EditAndClose(null, "11:15:00");
+            view.WaitForAssertion(() => Assert.Equal("02:15", Total()));
+            lock (server.Store.Lock)
+                Assert.Equal(TimeSpan.FromMinutes(135), server.Store.UserSpentTimes.Where(s => s.TaskId == task.Id).Sum(s => (s.Stop - s.Start)?.Ticks ?? 0) is var t ? TimeSpan.FromTicks(t) : default);
+
+            view.Find(".timeTable_row img[src='/Red_X.png']").Click();
+            view.WaitForAssertion(() => Assert.Equal("00:00", Total()));
+            lock (server.Store.Lock)
+                Assert.DoesNotContain(server.Store.UserSpentTimes, s => s.TaskId == task.Id);
+        }
+
+        [Fact]
+        public async Task ToolbarCopiesClonesAndDeletesTheTask()
+        {
+            var task = NewTask("Copy me");
+            using var context = await SignedIn();
+            int deleted = 0;
+            var view = await Open(context, task, p => p.Add(v => v.OnDeleteAction, id => deleted = id));
+            var url = $"http://localhost/ViewTask/1/{task.IdInProject}";
+
+            ClickTool(view, "link-toolbar.png");
+            ClickTool(view, "title-toolbar.png");
+            ClickTool(view, "mail-toolbar.png");
+            view.WaitForAssertion(() => Assert.Contains("Copied to clipboard!", view.Markup));
+            var copies = context.JSInterop.Invocations.Where(i => i.Identifier.StartsWith("clipboardCopy.")).Select(i => i.Identifier + " " + string.Join(" ", i.Arguments));
+            Assert.Equal(new[] { $"clipboardCopy.copyText {url} {url}", $"clipboardCopy.copyText #{task.IdInProject} - Copy me", $"clipboardCopy.copyLink #{task.IdInProject} - Copy me {url}" }, copies);
+
+            ClickTool(view, "copy-toolbar.png");
+            Assert.Contains(context.JSInterop.Invocations, i => i.Identifier == "open" && (string)i.Arguments[0] == $"/CopyTask/1/{task.IdInProject}");
+            var clone = context.Render<ParticialViewTask>();
+            await clone.InvokeAsync(() => clone.Instance.OpenCloneTask(task.IdInProject, 1));
+            clone.WaitForAssertion(() => Assert.Equal("Copy me", clone.Find("textarea.ring-input").GetAttribute("value")));
+            Assert.Contains("New Issue in", clone.Markup);
+            Assert.Contains(context.JSInterop.Invocations, i => i.Identifier == "setQuillContent" && (string)i.Arguments[1] == task.Description);
+
+            ClickTool(view, "delete-toolbar.png");
+            view.WaitForAssertion(() => view.Find("div.btn:contains('Delete')").Click());
+            view.WaitForAssertion(() => Assert.Equal(task.Id, deleted));
+            Assert.Null(Stored(task.Id));
+        }
+
+        [Fact]
+        public async Task ModuleDocumentsAreAddedRenamedGivenRolesAndRemoved()
+        {
+            using var context = await SignedIn();
+            var module = new IdNameDTO(1, "Backend");
+            var popup = context.Render<ModuleDocumentsPopUp>(p => p.Add(d => d.Module, module).Add(d => d.IsOpened, true));
+            StubDocument Document() { lock (server.Store.Lock) return server.Store.Documents.SingleOrDefault(d => d.Document.ModuleId == 1); }
+
+            popup.WaitForAssertion(() => popup.Find("input[placeholder='Document name']").Change("API guide"));
+            popup.Find("input[placeholder='Document link']").Change("https://example.com/api");
+            popup.Find("button:contains('Add')").Click();
+            popup.WaitForAssertion(() => Assert.Equal("API guide", popup.Find("input.form-control-readonly.bold").GetAttribute("value")));
+            Assert.Equal("https://example.com/api", Document().Document.Link);
+
+            popup.Find("a:contains('Edit')").Click();
+            popup.WaitForAssertion(() => popup.Find("input.form-control.bold").Change("API reference"));
+            popup.Find(".row.mb-2 .col input.form-control").Change("https://example.com/reference");
+            popup.Find("a:contains('Accept')").Click();
+            popup.WaitForAssertion(() => Assert.Equal(("API reference", "https://example.com/reference"), (Document().Document.Name, Document().Document.Link)));
+
+            popup.WaitForAssertion(() => popup.Find("button:contains('Add role')").Click());
+            popup.WaitForAssertion(() => popup.FindAll("li").First(li => li.TextContent == "Tester").MouseDown());
+            popup.WaitForAssertion(() => Assert.Contains("Tester", popup.Find(".badge1").TextContent));
+            Assert.Equal(new List<int> { 5 }, Document().RoleIds);
+            popup.Find(".badge1 img").Click();
+            popup.WaitForAssertion(() => Assert.Empty(popup.FindAll(".badge1")));
+            Assert.Empty(Document().RoleIds);
+
+            popup.Find("a:contains('Remove')").Click();
+            popup.WaitForAssertion(() => Assert.Null(Document()));
         }
     }
 }
