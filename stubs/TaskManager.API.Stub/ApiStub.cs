@@ -46,6 +46,7 @@ namespace TaskManager.API.Stub
             MapAuth(app);
             MapUsers(app);
             MapTasks(app);
+            MapSettings(app);
             return app;
         }
 
@@ -72,7 +73,7 @@ namespace TaskManager.API.Stub
             app.MapGet("/api/Users/GetMenuItems", (HttpContext context, Store store) =>
             {
                 var user = store.Users.First(u => u.Id == CurrentUserId(context));
-                return new MenuItemsDTO { ShowSetting = user.IsGlobalAdmin, ShowReports = user.IsGlobalAdmin, ShowVersionReports = true, IsGuestReporter = false };
+                return new MenuItemsDTO { ShowSetting = store.AdministersAny(user.Id), ShowReports = user.IsGlobalAdmin, ShowVersionReports = true, IsGuestReporter = false };
             });
         }
 

@@ -12,6 +12,7 @@ namespace TaskManager.API.Client.Tests
     {
         private WebApplication app;
         public string Url { get; private set; }
+        public Store Store => app.Services.GetRequiredService<Store>();
 
         public async Task InitializeAsync()
         {

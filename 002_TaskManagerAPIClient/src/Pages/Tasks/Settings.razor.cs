@@ -513,21 +513,21 @@ namespace TaskManager.API.Client.Pages.Tasks
                     else
                     {
                         builder2.OpenComponent<ButtonDropdown<IdNameDTO, int?>>(289);
-                        builder2.AddAttribute(290, "Items", Organizations);
-                        builder2.AddAttribute(291, "ValueSelector", new Func<IdNameDTO, int?>(p => p.Id));
-                        builder2.AddAttribute(292, "TextSelector", new Func<IdNameDTO, string>(p => p?.Name));
-                        builder2.AddAttribute(293, "OnAccept", new Action(async () =>
+                        builder2.AddAttribute(290, "Elements", Organizations);
+                        builder2.AddAttribute(291, "ValueFunc", new Func<IdNameDTO, int?>(p => p.Id));
+                        builder2.AddAttribute(292, "CaptionFunc", new Func<IdNameDTO, string>(p => p?.Name));
+                        builder2.AddAttribute(293, "OnValueChange", new Action(async () =>
                         {
                             InviteUserOrganizationsExpanded = false;
                             await InvokeAsync(StateHasChanged);
                         }));
-                        builder2.AddAttribute(294, "OnCancel", new Action(async () =>
+                        builder2.AddAttribute(294, "OnOutsideClick", new Action(async () =>
                         {
                             InviteUserOrganizationsExpanded = false;
                             await InvokeAsync(StateHasChanged);
                         }));
-                        builder2.AddAttribute(295, "Value", SelectedUser.CustomerId);
-                        builder2.AddAttribute(296, "ValueChanged", EventCallback.Factory.Create<int?>(this, (int? value) => SelectedUser.CustomerId = value));
+                        builder2.AddAttribute(295, "SelectedValue", SelectedUser.CustomerId);
+                        builder2.AddAttribute(296, "SelectedValueChanged", EventCallback.Factory.Create<int?>(this, (int? value) => SelectedUser.CustomerId = value));
                         builder2.CloseComponent();
                     }
                     builder2.CloseElement();
@@ -847,17 +847,17 @@ namespace TaskManager.API.Client.Pages.Tasks
             if (addTeamMember == ProjectDTO.Id)
             {
                 builder.OpenComponent<ButtonDropdown<IdNameDTO, int>>(407);
-                builder.AddAttribute(408, "OnAccept", new Action(async () => await AddRemoveTeamMember(ProjectDTO.Id)));
-                builder.AddAttribute(409, "OnCancel", new Action(async () =>
+                builder.AddAttribute(408, "OnValueChange", new Action(async () => await AddRemoveTeamMember(ProjectDTO.Id)));
+                builder.AddAttribute(409, "OnOutsideClick", new Action(async () =>
                 {
                     addTeamMember = 0;
                     await InvokeAsync(StateHasChanged);
                 }));
-                builder.AddAttribute(410, "Items", ProjectUsers.Where(p => ProjectDTO.Teams.Count(c => c.UserId == p.Id) == 0).ToList());
-                builder.AddAttribute(411, "TextSelector", new Func<IdNameDTO, string>(p => p?.Name));
-                builder.AddAttribute(412, "ValueSelector", new Func<IdNameDTO, int>(p => p.Id));
-                builder.AddAttribute(413, "Value", selectedUser);
-                builder.AddAttribute(414, "ValueChanged", EventCallback.Factory.Create<int>(this, (int value) => selectedUser = value));
+                builder.AddAttribute(410, "Elements", ProjectUsers.Where(p => ProjectDTO.Teams.Count(c => c.UserId == p.Id) == 0).ToList());
+                builder.AddAttribute(411, "CaptionFunc", new Func<IdNameDTO, string>(p => p?.Name));
+                builder.AddAttribute(412, "ValueFunc", new Func<IdNameDTO, int>(p => p.Id));
+                builder.AddAttribute(413, "SelectedValue", selectedUser);
+                builder.AddAttribute(414, "SelectedValueChanged", EventCallback.Factory.Create<int>(this, (int value) => selectedUser = value));
                 builder.CloseComponent();
             }
             else
@@ -957,18 +957,18 @@ namespace TaskManager.API.Client.Pages.Tasks
                 if (addRolePopup.ProjectId == ProjectDTO.Id && addRolePopup.UserId == user.UserId)
                 {
                     builder.OpenComponent<ButtonDropdown<IdNameDTO, int>>(480);
-                    builder.AddAttribute(481, "OnAccept", new Action(async () => await AddRemoveRole(ProjectDTO.Id, user.UserId, 0)));
-                    builder.AddAttribute(482, "Items", roles.Where(p => !user.Roles.Contains(p)).ToList());
-                    builder.AddAttribute(483, "TextSelector", new Func<IdNameDTO, string>(p => p?.Name));
-                    builder.AddAttribute(484, "ValueSelector", new Func<IdNameDTO, int>(p => p.Id));
-                    builder.AddAttribute(485, "OnCancel", new Action(async () =>
+                    builder.AddAttribute(481, "OnValueChange", new Action(async () => await AddRemoveRole(ProjectDTO.Id, user.UserId, 0)));
+                    builder.AddAttribute(482, "Elements", roles.Where(p => !user.Roles.Contains(p)).ToList());
+                    builder.AddAttribute(483, "CaptionFunc", new Func<IdNameDTO, string>(p => p?.Name));
+                    builder.AddAttribute(484, "ValueFunc", new Func<IdNameDTO, int>(p => p.Id));
+                    builder.AddAttribute(485, "OnOutsideClick", new Action(async () =>
                     {
                         addRolePopup.ProjectId = 0;
                         addRolePopup.UserId = 0;
                         await InvokeAsync(StateHasChanged);
                     }));
-                    builder.AddAttribute(486, "Value", selectedRole);
-                    builder.AddAttribute(487, "ValueChanged", EventCallback.Factory.Create<int>(this, (int value) => selectedRole = value));
+                    builder.AddAttribute(486, "SelectedValue", selectedRole);
+                    builder.AddAttribute(487, "SelectedValueChanged", EventCallback.Factory.Create<int>(this, (int value) => selectedRole = value));
                     builder.CloseComponent();
                 }
                 else
@@ -1050,22 +1050,22 @@ namespace TaskManager.API.Client.Pages.Tasks
                 else
                 {
                     builder2.OpenComponent<ButtonDropdown<IdNameDTO, int>>(535);
-                    builder2.AddAttribute(536, "Items", PricingMethods);
-                    builder2.AddAttribute(537, "Expanded", true);
-                    builder2.AddAttribute(538, "ValueSelector", new Func<IdNameDTO, int>(p => p.Id));
-                    builder2.AddAttribute(539, "TextSelector", new Func<IdNameDTO, string>(p => p?.Name));
-                    builder2.AddAttribute(540, "OnAccept", new Action(async () =>
+                    builder2.AddAttribute(536, "Elements", PricingMethods);
+                    builder2.AddAttribute(537, "IsOpened", true);
+                    builder2.AddAttribute(538, "ValueFunc", new Func<IdNameDTO, int>(p => p.Id));
+                    builder2.AddAttribute(539, "CaptionFunc", new Func<IdNameDTO, string>(p => p?.Name));
+                    builder2.AddAttribute(540, "OnValueChange", new Action(async () =>
                     {
                         InviteUserOrganizationsExpanded = false;
                         await InvokeAsync(StateHasChanged);
                     }));
-                    builder2.AddAttribute(541, "OnCancel", new Action(async () =>
+                    builder2.AddAttribute(541, "OnOutsideClick", new Action(async () =>
                     {
                         InviteUserOrganizationsExpanded = false;
                         await InvokeAsync(StateHasChanged);
                     }));
-                    builder2.AddAttribute(542, "Value", addModuleDTO.PricingMethodId);
-                    builder2.AddAttribute(543, "ValueChanged", EventCallback.Factory.Create<int>(this, (int value) => addModuleDTO.PricingMethodId = value));
+                    builder2.AddAttribute(542, "SelectedValue", addModuleDTO.PricingMethodId);
+                    builder2.AddAttribute(543, "SelectedValueChanged", EventCallback.Factory.Create<int>(this, (int value) => addModuleDTO.PricingMethodId = value));
                     builder2.CloseComponent();
                 }
                 builder2.CloseElement();
@@ -1151,22 +1151,22 @@ namespace TaskManager.API.Client.Pages.Tasks
                     else
                     {
                         builder.OpenComponent<ButtonDropdown<IdNameDTO, int?>>(593);
-                        builder.AddAttribute(594, "Items", PricingMethods);
-                        builder.AddAttribute(595, "ValueSelector", new Func<IdNameDTO, int?>(p => p.Id));
-                        builder.AddAttribute(596, "TextSelector", new Func<IdNameDTO, string>(p => p?.Name));
-                        builder.AddAttribute(597, "Expanded", true);
-                        builder.AddAttribute(598, "OnAccept", new Action(async () =>
+                        builder.AddAttribute(594, "Elements", PricingMethods);
+                        builder.AddAttribute(595, "ValueFunc", new Func<IdNameDTO, int?>(p => p.Id));
+                        builder.AddAttribute(596, "CaptionFunc", new Func<IdNameDTO, string>(p => p?.Name));
+                        builder.AddAttribute(597, "IsOpened", true);
+                        builder.AddAttribute(598, "OnValueChange", new Action(async () =>
                         {
                             UpdateModulePricingMethodExpanded = false;
                             await InvokeAsync(StateHasChanged);
                         }));
-                        builder.AddAttribute(599, "OnCancel", new Action(async () =>
+                        builder.AddAttribute(599, "OnOutsideClick", new Action(async () =>
                         {
                             UpdateModulePricingMethodExpanded = false;
                             await InvokeAsync(StateHasChanged);
                         }));
-                        builder.AddAttribute(600, "Value", moduleDTO.PricingMethodId);
-                        builder.AddAttribute(601, "ValueChanged", EventCallback.Factory.Create<int?>(this, (int? value) => moduleDTO.PricingMethodId = value));
+                        builder.AddAttribute(600, "SelectedValue", moduleDTO.PricingMethodId);
+                        builder.AddAttribute(601, "SelectedValueChanged", EventCallback.Factory.Create<int?>(this, (int? value) => moduleDTO.PricingMethodId = value));
                         builder.CloseComponent();
                     }
                 }
@@ -1968,21 +1968,21 @@ namespace TaskManager.API.Client.Pages.Tasks
                 else
                 {
                     builder2.OpenComponent<ButtonDropdown<IdNameDTO, int?>>(1120);
-                    builder2.AddAttribute(1121, "Items", Organizations);
-                    builder2.AddAttribute(1122, "ValueSelector", new Func<IdNameDTO, int?>(p => p.Id));
-                    builder2.AddAttribute(1123, "TextSelector", new Func<IdNameDTO, string>(p => p?.Name));
-                    builder2.AddAttribute(1124, "OnAccept", new Action(async () =>
+                    builder2.AddAttribute(1121, "Elements", Organizations);
+                    builder2.AddAttribute(1122, "ValueFunc", new Func<IdNameDTO, int?>(p => p.Id));
+                    builder2.AddAttribute(1123, "CaptionFunc", new Func<IdNameDTO, string>(p => p?.Name));
+                    builder2.AddAttribute(1124, "OnValueChange", new Action(async () =>
                     {
                         InviteUserOrganizationsExpanded = false;
                         await InvokeAsync(StateHasChanged);
                     }));
-                    builder2.AddAttribute(1125, "OnCancel", new Action(async () =>
+                    builder2.AddAttribute(1125, "OnOutsideClick", new Action(async () =>
                     {
                         InviteUserOrganizationsExpanded = false;
                         await InvokeAsync(StateHasChanged);
                     }));
-                    builder2.AddAttribute(1126, "Value", sendInviteDTO.OrganizationId);
-                    builder2.AddAttribute(1127, "ValueChanged", EventCallback.Factory.Create<int?>(this, (int? value) => sendInviteDTO.OrganizationId = value));
+                    builder2.AddAttribute(1126, "SelectedValue", sendInviteDTO.OrganizationId);
+                    builder2.AddAttribute(1127, "SelectedValueChanged", EventCallback.Factory.Create<int?>(this, (int? value) => sendInviteDTO.OrganizationId = value));
                     builder2.CloseComponent();
                 }
                 builder2.CloseElement();
@@ -2049,17 +2049,17 @@ namespace TaskManager.API.Client.Pages.Tasks
                 else
                 {
                     builder2.OpenComponent<ButtonDropdown<IdNameDTO, int>>(1166);
-                    builder2.AddAttribute(1167, "Class", "rate_dd");
-                    builder2.AddAttribute(1168, "Items", Customers);
-                    builder2.AddAttribute(1169, "ValueSelector", new Func<IdNameDTO, int>(p => p.Id));
-                    builder2.AddAttribute(1170, "TextSelector", new Func<IdNameDTO, string>(p => p?.Name));
-                    builder2.AddAttribute(1171, "OnAccept", new Action(async () =>
+                    builder2.AddAttribute(1167, "Classes", "rate_dd");
+                    builder2.AddAttribute(1168, "Elements", Customers);
+                    builder2.AddAttribute(1169, "ValueFunc", new Func<IdNameDTO, int>(p => p.Id));
+                    builder2.AddAttribute(1170, "CaptionFunc", new Func<IdNameDTO, string>(p => p?.Name));
+                    builder2.AddAttribute(1171, "OnValueChange", new Action(async () =>
                     {
                         CustomersExpanded = false;
                         await InvokeAsync(StateHasChanged);
                     }));
-                    builder2.AddAttribute(1172, "Value", addRateDTO.CustomerId);
-                    builder2.AddAttribute(1173, "ValueChanged", EventCallback.Factory.Create<int>(this, (int value) => addRateDTO.CustomerId = value));
+                    builder2.AddAttribute(1172, "SelectedValue", addRateDTO.CustomerId);
+                    builder2.AddAttribute(1173, "SelectedValueChanged", EventCallback.Factory.Create<int>(this, (int value) => addRateDTO.CustomerId = value));
                     builder2.CloseComponent();
                 }
                 builder2.CloseElement();
@@ -2087,17 +2087,17 @@ namespace TaskManager.API.Client.Pages.Tasks
                 else
                 {
                     builder2.OpenComponent<ButtonDropdown<IdNameExtended, int?>>(1185);
-                    builder2.AddAttribute(1186, "Class", "rate_dd");
-                    builder2.AddAttribute(1187, "Items", ProjectDTO.Modules);
-                    builder2.AddAttribute(1188, "ValueSelector", new Func<IdNameExtended, int?>(p => p.Id));
-                    builder2.AddAttribute(1189, "TextSelector", new Func<IdNameExtended, string>(p => p?.Name));
-                    builder2.AddAttribute(1190, "OnAccept", new Action(async () =>
+                    builder2.AddAttribute(1186, "Classes", "rate_dd");
+                    builder2.AddAttribute(1187, "Elements", ProjectDTO.Modules);
+                    builder2.AddAttribute(1188, "ValueFunc", new Func<IdNameExtended, int?>(p => p.Id));
+                    builder2.AddAttribute(1189, "CaptionFunc", new Func<IdNameExtended, string>(p => p?.Name));
+                    builder2.AddAttribute(1190, "OnValueChange", new Action(async () =>
                     {
                         ModulesExpanded = false;
                         await InvokeAsync(StateHasChanged);
                     }));
-                    builder2.AddAttribute(1191, "Value", addRateDTO.ModuleId);
-                    builder2.AddAttribute(1192, "ValueChanged", EventCallback.Factory.Create<int?>(this, (int? value) => addRateDTO.ModuleId = value));
+                    builder2.AddAttribute(1191, "SelectedValue", addRateDTO.ModuleId);
+                    builder2.AddAttribute(1192, "SelectedValueChanged", EventCallback.Factory.Create<int?>(this, (int? value) => addRateDTO.ModuleId = value));
                     builder2.CloseComponent();
                 }
                 builder2.CloseElement();
@@ -2126,17 +2126,17 @@ namespace TaskManager.API.Client.Pages.Tasks
                 else
                 {
                     builder2.OpenComponent<ButtonDropdown<TeamViewModel, int?>>(1204);
-                    builder2.AddAttribute(1205, "Class", "rate_dd");
-                    builder2.AddAttribute(1206, "Items", ProjectDTO.Teams);
-                    builder2.AddAttribute(1207, "ValueSelector", new Func<TeamViewModel, int?>(p => p.UserId));
-                    builder2.AddAttribute(1208, "TextSelector", new Func<TeamViewModel, string>(p => p?.Name + " " + p?.Surname));
-                    builder2.AddAttribute(1209, "OnAccept", new Action(async () =>
+                    builder2.AddAttribute(1205, "Classes", "rate_dd");
+                    builder2.AddAttribute(1206, "Elements", ProjectDTO.Teams);
+                    builder2.AddAttribute(1207, "ValueFunc", new Func<TeamViewModel, int?>(p => p.UserId));
+                    builder2.AddAttribute(1208, "CaptionFunc", new Func<TeamViewModel, string>(p => p?.Name + " " + p?.Surname));
+                    builder2.AddAttribute(1209, "OnValueChange", new Action(async () =>
                     {
                         TeamsExpanded = false;
                         await InvokeAsync(StateHasChanged);
                     }));
-                    builder2.AddAttribute(1210, "Value", addRateDTO.UserId);
-                    builder2.AddAttribute(1211, "ValueChanged", EventCallback.Factory.Create<int?>(this, (int? value) => addRateDTO.UserId = value));
+                    builder2.AddAttribute(1210, "SelectedValue", addRateDTO.UserId);
+                    builder2.AddAttribute(1211, "SelectedValueChanged", EventCallback.Factory.Create<int?>(this, (int? value) => addRateDTO.UserId = value));
                     builder2.CloseComponent();
                 }
                 builder2.CloseElement();
