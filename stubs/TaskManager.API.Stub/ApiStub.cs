@@ -48,6 +48,7 @@ namespace TaskManager.API.Stub
             MapUsers(app);
             MapTasks(app);
             MapAccount(app);
+            MapSettings(app);
             return app;
         }
 
@@ -74,7 +75,7 @@ namespace TaskManager.API.Stub
             app.MapGet("/api/Users/GetMenuItems", (HttpContext context, Store store) =>
             {
                 var user = store.Users.First(u => u.Id == CurrentUserId(context));
-                return new MenuItemsDTO { ShowSetting = user.IsGlobalAdmin, ShowReports = user.IsGlobalAdmin, ShowVersionReports = true, IsGuestReporter = false };
+                return new MenuItemsDTO { ShowSetting = store.AdministersAny(user.Id), ShowReports = user.IsGlobalAdmin, ShowVersionReports = true, IsGuestReporter = false };
             });
         }
 
