@@ -291,7 +291,6 @@ namespace TaskManager.API.Stub
             app.MapGet("/api/Filters/Issues/GetTypes", (Store store) => { lock (store.Lock) return store.Types.Select(t => new IdNameDTO(t.Id, t.Name)).ToList(); });
             app.MapGet("/api/Filters/Issues/GetStates", (Store store) => { lock (store.Lock) return store.States.Select(s => new IdNameDTO(s.Id, s.Name)).ToList(); });
             app.MapGet("/api/Filters/Agile/GetAgileResolutions", (Store store) => { lock (store.Lock) return store.Resolutions.ToList(); });
-            app.MapGet("/api/Tasks/GetPricingMethods", (Store store) => { lock (store.Lock) return store.PricingMethods.ToList(); });
             app.MapGet("/api/Projects/GetProjectSprints", (int projectId, Store store) =>
             {
                 lock (store.Lock)
@@ -300,34 +299,12 @@ namespace TaskManager.API.Stub
             app.MapPost("/api/Projects/GetModules", (IDS ids, Store store) =>
             {
                 lock (store.Lock)
-                    return ids.Ids.SelectMany(p => Store.Of(store.Modules, p)).Select(m => new IdNameDTO(m.Id, m.Name)).ToList();
-            });
-            app.MapPost("/api/Projects/GetOrganizations", (IDS ids, Store store) =>
-            {
-                lock (store.Lock)
-                {
-                    var customerIds = store.Members.Where(m => ids.Ids.Contains(m.ProjectId)).Select(m => store.Users.First(u => u.Id == m.UserId).CustomerId).ToList();
-                    return store.Organizations.Where(o => customerIds.Contains(o.Id)).ToList();
-                }
+                    return ids.Ids.SelectMany(p => Store.Of(store.Modules, p)).Where(m => !store.InactiveModules.Contains(m.Id)).Select(m => new IdNameDTO(m.Id, m.Name)).ToList();
             });
             app.MapGet("/api/Projects/GetCustomerUsers/{customerId}", (int customerId, Store store) =>
             {
                 lock (store.Lock)
                     return store.Users.Where(u => u.CustomerId == customerId).Select(u => new IdNameDTO(u.Id, store.UserName(u.Id))).ToList();
-            });
-            app.MapGet("/api/Projects/GetProjectSubsystems/{projectId}", (int projectId, Store store) => { lock (store.Lock) return Store.Of(store.Subsystems, projectId).ToList(); });
-            app.MapGet("/api/Projects/GetProjectDepartments/{projectId}", (int projectId, Store store) => { lock (store.Lock) return Store.Of(store.Departments, projectId).ToList(); });
-            app.MapGet("/api/Projects/GetProjectCustomerDepartments/{projectId}", (int projectId, Store store) => { lock (store.Lock) return Store.Of(store.CustomerDepartments, projectId).ToList(); });
-            app.MapGet("/api/Projects/GetProjectVersions/{projectId}", (int projectId, Store store) => { lock (store.Lock) return Store.Of(store.Versions, projectId).ToList(); });
-            app.MapGet("/api/Projects/GetProjectSites/{projectId}", (int projectId, Store store) => { lock (store.Lock) return Store.Of(store.Sites, projectId).ToList(); });
-            app.MapGet("/api/Users/GetRoles", (Store store) => { lock (store.Lock) return store.Roles.ToList(); });
-            app.MapGet("/api/Users/GetUserRoles/{projectId}", (int projectId, HttpContext context, Store store) =>
-            {
-                lock (store.Lock)
-                {
-                    var member = store.Members.FirstOrDefault(m => m.ProjectId == projectId && m.UserId == CurrentUserId(context));
-                    return store.Roles.Where(r => member != null && member.RoleIds.Contains(r.Id)).ToList();
-                }
             });
             foreach (var route in new[] { "GetTaskUsers", "GetTaskFixers", "GetTaskTesters" })
                 app.MapGet($"/api/Users/{route}/{{projectId}}", (int projectId, Store store) => { lock (store.Lock) return Members(store, projectId); });

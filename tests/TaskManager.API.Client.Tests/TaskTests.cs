@@ -226,10 +226,10 @@ namespace TaskManager.API.Client.Tests
             {
                 view.WaitForAssertion(() => Assert.Contains("display: block", view.Find(".datepicker").GetAttribute("style")));
                 if (start != null)
-                    view.Find(".datepicker_startTime").Change(start);
+                    view.WaitForAssertion(() => view.Find(".datepicker_startTime").Change(start));
                 else
                     view.WaitForAssertion(() => Assert.Equal("09:00:00", view.Find(".datepicker_startTime").GetAttribute("value")));
-                view.Find(".datepicker_stopTime").Change(stop);
+                view.WaitForAssertion(() => view.Find(".datepicker_stopTime").Change(stop));
                 var outside = view.FindComponent<OutsideHandleContainer>();
                 await outside.InvokeAsync(() => outside.Instance.InvokeClickOutside());
             }
@@ -237,13 +237,13 @@ namespace TaskManager.API.Client.Tests
             view.WaitForAssertion(() => view.Find(".timeTable_row:has(img[src='/images/add2.png']) > div").Click());
             await EditAndClose("09:00:00", "10:30:00");
             view.WaitForAssertion(() => Assert.Equal("01:30", Total()));
-            view.Find(".timeTable_row > div.pointer").Click();
+            view.WaitForAssertion(() => view.Find(".timeTable_row > div.pointer").Click());
             await EditAndClose(null, "11:15:00");
             view.WaitForAssertion(() => Assert.Equal("02:15", Total()));
             lock (server.Store.Lock)
                 Assert.Equal(TimeSpan.FromMinutes(135), server.Store.UserSpentTimes.Where(s => s.TaskId == task.Id).Sum(s => (s.Stop - s.Start)?.Ticks ?? 0) is var t ? TimeSpan.FromTicks(t) : default);
 
-            view.Find(".timeTable_row img[src='/Red_X.png']").Click();
+            view.WaitForAssertion(() => view.Find(".timeTable_row img[src='/Red_X.png']").Click());
             view.WaitForAssertion(() => Assert.Equal("00:00", Total()));
             lock (server.Store.Lock)
                 Assert.DoesNotContain(server.Store.UserSpentTimes, s => s.TaskId == task.Id);
@@ -288,26 +288,26 @@ namespace TaskManager.API.Client.Tests
             StubDocument Document() { lock (server.Store.Lock) return server.Store.Documents.SingleOrDefault(d => d.Document.ModuleId == 1); }
 
             popup.WaitForAssertion(() => popup.Find("input[placeholder='Document name']").Change("API guide"));
-            popup.Find("input[placeholder='Document link']").Change("https://example.com/api");
-            popup.Find("button:contains('Add')").Click();
+            popup.WaitForAssertion(() => popup.Find("input[placeholder='Document link']").Change("https://example.com/api"));
+            popup.WaitForAssertion(() => popup.Find("button:contains('Add')").Click());
             popup.WaitForAssertion(() => Assert.Equal("API guide", popup.Find("input.form-control-readonly.bold").GetAttribute("value")));
             Assert.Equal("https://example.com/api", Document().Document.Link);
 
-            popup.Find("a:contains('Edit')").Click();
+            popup.WaitForAssertion(() => popup.Find("a:contains('Edit')").Click());
             popup.WaitForAssertion(() => popup.Find("input.form-control.bold").Change("API reference"));
-            popup.Find(".row.mb-2 .col input.form-control").Change("https://example.com/reference");
-            popup.Find("a:contains('Accept')").Click();
+            popup.WaitForAssertion(() => popup.Find(".row.mb-2 .col input.form-control").Change("https://example.com/reference"));
+            popup.WaitForAssertion(() => popup.Find("a:contains('Accept')").Click());
             popup.WaitForAssertion(() => Assert.Equal(("API reference", "https://example.com/reference"), (Document().Document.Name, Document().Document.Link)));
 
             popup.WaitForAssertion(() => popup.Find("button:contains('Add role')").Click());
             popup.WaitForAssertion(() => popup.FindAll("li").First(li => li.TextContent == "Tester").MouseDown());
             popup.WaitForAssertion(() => Assert.Contains("Tester", popup.Find(".badge1").TextContent));
             Assert.Equal(new List<int> { 5 }, Document().RoleIds);
-            popup.Find(".badge1 img").Click();
+            popup.WaitForAssertion(() => popup.Find(".badge1 img").Click());
             popup.WaitForAssertion(() => Assert.Empty(popup.FindAll(".badge1")));
             Assert.Empty(Document().RoleIds);
 
-            popup.Find("a:contains('Remove')").Click();
+            popup.WaitForAssertion(() => popup.Find("a:contains('Remove')").Click());
             popup.WaitForAssertion(() => Assert.Null(Document()));
         }
     }
