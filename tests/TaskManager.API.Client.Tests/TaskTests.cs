@@ -104,6 +104,24 @@ namespace TaskManager.API.Client.Tests
         }
 
         [Fact]
+        public async Task TaskModalOpensTheTaskAndApplyAndCloseHidesIt()
+        {
+            var task = NewTask("Open me in a modal");
+            using var context = await SignedIn();
+            FullTaskVM closed = null;
+            var modal = context.Render<TaskModal>(p => p.Add(m => m.OnSaveAndCloseAction, t => closed = t));
+            Assert.Contains("display:none", modal.Find("div[style*='z-index:1010']").GetAttribute("style"));
+
+            await modal.InvokeAsync(() => modal.Instance.OpenModal(task.IdInProject, task.ProjectId));
+            modal.WaitForAssertion(() => Assert.Contains("Open me in a modal", modal.Markup));
+            Assert.Contains("display:flex", modal.Find("div[style*='z-index:1010']").GetAttribute("style"));
+
+            modal.Find("button:contains('Apply & Close')").Click();
+            modal.WaitForAssertion(() => Assert.Contains("display:none", modal.Find("div[style*='z-index:1010']").GetAttribute("style")));
+            Assert.Equal(task.Id, closed.Id);
+        }
+
+        [Fact]
         public async Task EditedPropertiesAndDescriptionAreStored()
         {
             var task = NewTask("Export to CSV");
