@@ -44,9 +44,14 @@ window.insertLinkQuill = function (editor, link, text) {
     quill.insertText(range.index, text, "link", link, "user");
 };
 
-// Inserts at the caret of a text box and answers its new text; answers the text alone when there is no such box.
+// Inserts at the caret of a text box, or as HTML into the comment editor (Quill), and answers its new text.
 window.insertTextAtCursorById = function (id, text) {
     const element = document.getElementById(id);
+    if (element && element.__quill) {
+        const quill = element.__quill;
+        quill.clipboard.dangerouslyPasteHTML((quill.getSelection() || { index: quill.getLength() - 1 }).index, text, "user");
+        return quill.root.innerHTML;
+    }
     if (!element || element.value === undefined) {
         return text;
     }
