@@ -195,7 +195,7 @@ namespace TaskManager.API.Client.Pages
         }
         private async Task SyncUserGoogleAuthed()
         {
-            string userToken = await LocalStorageService.GetItemAsync<string>("googleToken", decryptInStorage: true);
+            string userToken = await LocalStorageService.GetItemAsync<string>("googleToken", useEncryption: true);
             isAuthed = !string.IsNullOrEmpty(userToken);
             StateHasChanged();
         }
@@ -203,7 +203,7 @@ namespace TaskManager.API.Client.Pages
         {
             try
             {
-                string googleToken = await LocalStorageService.GetItemAsync<string>("googleToken", decryptInStorage: true);
+                string googleToken = await LocalStorageService.GetItemAsync<string>("googleToken", useEncryption: true);
                 if (string.IsNullOrEmpty(googleToken))
                 {
                     return null;

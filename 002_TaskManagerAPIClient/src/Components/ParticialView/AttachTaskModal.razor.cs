@@ -148,46 +148,46 @@ namespace TaskManager.API.Client.Components.ParticialView
         private void RenderFilters(RenderTreeBuilder builder)
         {
             builder.OpenComponent<CustomInputSelect<IdNameDTO>>(0);
-            builder.AddAttribute(1, "IsRequired", true);
-            builder.AddAttribute(2, "OnSelect", (Action<IdNameDTO>)(e =>
+            builder.AddAttribute(1, "Required", true);
+            builder.AddAttribute(2, "OnChange", (Action<IdNameDTO>)(e =>
             {
                 ClearOtherResources();
                 _ = SyncTasks();
             }));
-            builder.AddAttribute(3, "OnOpenChanged", (Action<bool>)(e =>
+            builder.AddAttribute(3, "DropdownStateChanged", (Action<bool>)(e =>
             {
                 FiltersStates.Clear();
                 FiltersStates.Add(e);
             }));
             builder.AddAttribute(4, "class", "mr-2");
-            builder.AddAttribute(5, "Label", "Project");
-            builder.AddAttribute(6, "Items", _projects);
-            builder.AddAttribute(7, "DisplayValue", (Func<IdNameDTO, string>)(v => v.ToDisplayName()));
+            builder.AddAttribute(5, "LableText", "Project");
+            builder.AddAttribute(6, "Options", _projects);
+            builder.AddAttribute(7, "InputDisplayTextSelector", (Func<IdNameDTO, string>)(v => v.ToDisplayName()));
             builder.AddAttribute(8, "Value", _selectedProject);
             builder.AddAttribute(9, "ValueChanged", EventCallback.Factory.Create<IdNameDTO>(this, value => _selectedProject = value));
-            builder.AddAttribute(10, "Trigger", (RenderFragment<string>)RenderTrigger);
+            builder.AddAttribute(10, "TriggerFragment", (RenderFragment<string>)RenderTrigger);
             builder.CloseComponent();
 
             builder.OpenComponent<CustomInputMultiSelect<IdNameDTO>>(11);
             builder.AddAttribute(12, "class", "mr-2");
-            builder.AddAttribute(13, "OnOpenChanged", (Action<bool>)(e => FiltersStates.Add(e)));
-            builder.AddAttribute(14, "Label", "Modules");
-            builder.AddAttribute(15, "Items", _modules);
-            builder.AddAttribute(16, "DisplayValue", (Func<IdNameDTO, string>)(v => v.ToDisplayName()));
+            builder.AddAttribute(13, "DropdownStateChanged", (Action<bool>)(e => FiltersStates.Add(e)));
+            builder.AddAttribute(14, "LableText", "Modules");
+            builder.AddAttribute(15, "Options", _modules);
+            builder.AddAttribute(16, "InputDisplayTextSelector", (Func<IdNameDTO, string>)(v => v.ToDisplayName()));
             builder.AddAttribute(17, "Value", _selectedModules);
             builder.AddAttribute(18, "ValueChanged", EventCallback.Factory.Create<List<IdNameDTO>>(this, value => _selectedModules = value));
-            builder.AddAttribute(19, "Trigger", (RenderFragment<string>)RenderTrigger);
+            builder.AddAttribute(19, "TriggerFragment", (RenderFragment<string>)RenderTrigger);
             builder.CloseComponent();
 
             builder.OpenComponent<CustomInputMultiSelect<IdNameDTO>>(20);
             builder.AddAttribute(21, "class", "mr-2");
-            builder.AddAttribute(22, "OnOpenChanged", (Action<bool>)(e => FiltersStates.Add(e)));
-            builder.AddAttribute(23, "Label", "Customers");
-            builder.AddAttribute(24, "Items", _customers);
-            builder.AddAttribute(25, "DisplayValue", (Func<IdNameDTO, string>)(v => v.ToDisplayName()));
+            builder.AddAttribute(22, "DropdownStateChanged", (Action<bool>)(e => FiltersStates.Add(e)));
+            builder.AddAttribute(23, "LableText", "Customers");
+            builder.AddAttribute(24, "Options", _customers);
+            builder.AddAttribute(25, "InputDisplayTextSelector", (Func<IdNameDTO, string>)(v => v.ToDisplayName()));
             builder.AddAttribute(26, "Value", _selectedCustomers);
             builder.AddAttribute(27, "ValueChanged", EventCallback.Factory.Create<List<IdNameDTO>>(this, value => _selectedCustomers = value));
-            builder.AddAttribute(28, "Trigger", (RenderFragment<string>)RenderTrigger);
+            builder.AddAttribute(28, "TriggerFragment", (RenderFragment<string>)RenderTrigger);
             builder.CloseComponent();
         }
 
