@@ -24,7 +24,7 @@ namespace TaskManager.API.Stub
                         return ids.Ids.SelectMany(id => store.Modules.GetValueOrDefault(id) ?? new List<Module>()).Select(m => new IdNameDTO(m.Id, m.Name)).ToList();
                 });
             // The customers who requested tasks in the projects.
-            foreach (var route in new[] { "/api/Filters/Agile/GetCustomers", "/api/Filters/Issues/GetCustomers" })
+            foreach (var route in new[] { "/api/Filters/Agile/GetAgileCustomers", "/api/Filters/Issues/GetCustomers" })
                 app.MapPost(route, (IDS ids, Store store) =>
                 {
                     lock (store.Lock)

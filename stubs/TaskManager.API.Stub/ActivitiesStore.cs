@@ -28,7 +28,8 @@ namespace TaskManager.API.Stub
 
         static void SeedActivities(Store store)
         {
-            store.Organizations.AddRange(new[] { new IdNameDTO(1, "Acme Corp"), new IdNameDTO(2, "Globex") });
+            if (store.Organizations.Count == 0)
+                store.Organizations.AddRange(new[] { new IdNameDTO(1, "Acme Corp"), new IdNameDTO(2, "Globex") });
             store.Tasks[0].RequestedByCustomerId = 1;
             store.Tasks[1].RequestedByCustomerId = 2;
             var today = DateTime.Today;
