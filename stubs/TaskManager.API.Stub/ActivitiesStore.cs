@@ -34,7 +34,9 @@ namespace TaskManager.API.Stub
             store.Tasks[1].RequestedByCustomerId = 2;
             var today = DateTime.Today;
             store.UserSpentTimes.Add(new UserSpentTime { Id = 1, UserId = 1, TaskId = 1, IdInProject = 1, ProjectId = 1, ModuleId = 2, CustomerId = 1, Start = today.AddHours(9), Stop = today.AddHours(10.5), Billable = true, Comment = "Fixed the login error" });
-            store.UserSpentTimes.Add(new UserSpentTime { Id = 2, UserId = 1, Start = today.AddDays(-7).AddHours(14), Stop = today.AddDays(-7).AddHours(16), Comment = "Planning meeting" });
+            var monday = today.AddDays(-(((int)today.DayOfWeek + 6) % 7));
+            store.UserSpentTimes.Add(new UserSpentTime { Id = 2, UserId = 1, ModuleId = 1, Start = monday.AddHours(7), Stop = monday.AddHours(8), Comment = "Code review" });
+            store.UserSpentTimes.Add(new UserSpentTime { Id = 3, UserId = 1, Start = monday.AddDays(-3).AddHours(14), Stop = monday.AddDays(-3).AddHours(16), Comment = "Planning meeting" });
             store.GoogleCalendars.AddRange(new[] { new CalendarModel { Id = "work", Summary = "Work" }, new CalendarModel { Id = "personal", Summary = "Personal" } });
             store.GoogleEvents.Add(new StubCalendarEvent { CalendarId = "work", EventId = "ev1", Summary = "Daily stand-up", Start = today.AddHours(9.5), End = today.AddHours(9.75) });
             store.GoogleEvents.Add(new StubCalendarEvent { CalendarId = "work", EventId = "ev2", Summary = "Sprint review", Start = today.AddHours(15), End = today.AddHours(16) });

@@ -1,0 +1,208 @@
+using AngleSharp.Dom;
+using Bunit;
+using Microsoft.AspNetCore.Components;
+using TaskManager.API.Client.Components.Forms;
+using TaskManager.API.Client.Components.Headers;
+using TaskManager.API.Client.Components.Inputs;
+using TaskManager.API.Client.Components.ParticialView;
+using TaskManager.API.Client.Interfaces;
+using TaskManager.API.Client.Pages;
+using TaskManager.API.Shared.DTO;
+using TaskManager.API.Shared.Entities;
+using TaskManager.API.Shared.REQMs;
+using TaskManager.API.Stub;
+
+namespace TaskManager.API.Client.Tests
+{
+    public class ActivitiesTests : IClassFixture<StubServer>
+    {
+        private readonly StubServer server;
+
+        public ActivitiesTests(StubServer server) => this.server = server;
+
+        /// <summary>
+        /// Signed in the way the login page does it; the header, which has its own page, is left out.
+        /// </summary>
+        internal static async Task<BunitContext> SignedIn(StubServer server)
+        {
+            var context = server.NewContext();
+            context.ComponentFactories.AddStub<DefaultHeader>();
+            await context.Services.GetRequiredService<IAuthenticationService>().Login(new LoginDTO { Email = Store.SeedEmail, Password = Store.SeedPassword });
+            return context;
+        }
+
+        /// <summary>
+        /// The spent-time row whose comment box holds the comment (the box's text is what the page last gave it).
+        /// </summary>
+        internal static IElement Row(IRenderedComponent<Activities> page, string comment)
+        {
+            var boxes = page.FindComponents<CustomInput>().Where(c => c.Instance.Placeholder == "What have you done").ToList();
+            var index = boxes.FindIndex(c => c.Instance.Value == comment);
+            return index < 0 ? null : page.FindAll("table.with-padding-last:not(.hoverred) > tbody > tr")[index];
+        }
+
+        /// <summary>
+        /// Clicks an option of a list that the page may re-render once more while it settles; a click
+        /// on the earlier render's row finds no handler and is made again on the new one.
+        /// </summary>
+        internal static void Choose(IRenderedComponent<Activities> page, string selector)
+        {
+            try { page.Find(selector).Click(); }
+            catch (Bunit.Rendering.UnknownEventHandlerIdException) { page.Find(selector).Click(); }
+        }
+
+        private static void Type(IElement input, string text)
+        {
+            input.Input(text);
+            input.Change(text);
+        }
+
+        private static async Task<UserSpentTime> Stored(BunitContext context, string comment) =>
+            (await context.Services.GetRequiredService<ITaskRest>().GetUserSpentTimes()).SingleOrDefault(s => s.Comment == comment);
+
+        /// <summary>
+        /// The stored entry once the page's unawaited save has reached the server.
+        /// </summary>
+        private static async Task<UserSpentTime> StoredWhen(BunitContext context, string comment, Func<UserSpentTime, bool> saved)
+        {
+            for (var i = 0; i < 50 && !((await Stored(context, comment)) is { } s && saved(s)); i++)
+                await Task.Delay(100);
+            return await Stored(context, comment);
+        }
+
+        private static async Task<int> AddLastWeek(BunitContext context, string comment)
+        {
+            var start = DateTime.Today.AddDays(-8).AddHours(10);
+            return (await context.Services.GetRequiredService<ITaskRest>().AddUpdateUserSpentTime(new AddUpdateUserSpentTimeREQM { Comment = comment, StartTime = start, EndTime = start.AddHours(1) })).Id;
+        }
+
+        [Fact]
+        public async Task WeekShowsTheEntriesAndTheTotalsOfTodayAndOfThisWeek()
+        {
+            using var context = await SignedIn(server);
+
+            var page = context.Render<Activities>();
+
+            page.WaitForAssertion(() => Assert.NotNull(Row(page, "Planning meeting")));
+            Assert.Contains("Frontend", Row(page, "Fixed the login error").TextContent);
+            Assert.Contains("Acme Corp", Row(page, "Fixed the login error").TextContent);
+            Assert.Contains(DateTime.Today.ToString("yyyy-MM-dd"), Row(page, "Fixed the login error").TextContent);
+            Assert.NotNull(Row(page, "Code review"));
+            // Seeded: today 1:30, this Monday 1:00 (today, on a Monday), last week 2:00.
+            var totals = page.Find(".module-title-container").TextContent;
+            Assert.Contains("Today total: " + (DateTime.Today.DayOfWeek == DayOfWeek.Monday ? "02:30" : "01:30"), totals);
+            Assert.Contains("Week total: 02:30", totals);
+        }
+
+        [Fact]
+        public async Task AddAnEntryThenEditItMoveItToAnotherDayAndDeleteIt()
+        {
+            using var context = await SignedIn(server);
+            var page = context.Render<Activities>();
+            page.WaitForAssertion(() => Assert.NotNull(Row(page, "Planning meeting")));
+
+            Type(page.Find("thead input[placeholder='What have you done?']"), "Wrote the test plan");
+            page.Find("thead th:nth-child(2) .select-trigger").Click();
+            Choose(page, "thead th:nth-child(2) tbody tr:contains('Backend')");
+            page.Find("thead th:nth-child(3) .select-trigger").Click();
+            Choose(page, "thead th:nth-child(3) tbody tr:contains('Globex')");
+            page.Find("thead th:nth-child(5) img").Click();
+            page.Find("thead .date-range-container").Click();
+            foreach (var (index, time) in new[] { (0, "07:00"), (1, "08:15") })
+            {
+                page.FindAll("thead .calendar-container input[type=time]")[index].Input(time);
+                page.FindAll("thead .calendar-container input[type=time]")[index].Change(time);
+            }
+            var picker = page.FindComponents<OutsideContainer>().First(c => c.Nodes.QuerySelector(".date-range-container") != null);
+            await page.InvokeAsync(picker.Instance.InvokeClickOutside);
+            page.Find("thead th:nth-child(7) div.cursor-pointer").Click();
+
+            page.WaitForAssertion(() => Assert.NotNull(Row(page, "Wrote the test plan")));
+            var added = await Stored(context, "Wrote the test plan");
+            Assert.Equal((1, 2, true), (added.ModuleId.Value, added.CustomerId.Value, added.Billable));
+            Assert.Equal((DateTime.Today.AddHours(7), DateTime.Today.AddHours(8.25)), (added.Start, added.Stop.Value));
+
+            Type(Row(page, "Wrote the test plan").QuerySelector("input"), "Wrote and sent the test plan");
+            page.WaitForAssertion(() => Assert.NotNull(Row(page, "Wrote and sent the test plan")));
+            Assert.Equal(added.Id, (await StoredWhen(context, "Wrote and sent the test plan", s => true)).Id);
+            var day = DateTime.Today.Day == 1 ? 2 : 1;
+            Row(page, "Wrote and sent the test plan").QuerySelector(".date-range-container").Click();
+            page.FindAll(".calendar-container td").First(td => td.TextContent.Trim() == day.ToString()).Click();
+            picker = page.FindComponents<OutsideContainer>().First(c => c.Nodes.QuerySelector(".calendar-container") != null);
+            await page.InvokeAsync(picker.Instance.InvokeClickOutside);
+            var moved = new DateTime(DateTime.Today.Year, DateTime.Today.Month, day);
+            page.WaitForAssertion(() => Assert.Contains(moved.ToString("yyyy-MM-dd"), Row(page, "Wrote and sent the test plan").TextContent));
+            var edited = await StoredWhen(context, "Wrote and sent the test plan", s => s.Start.Date == moved);
+            Assert.Equal((added.Id, moved.AddHours(7), moved.AddHours(8.25)), (edited.Id, edited.Start, edited.Stop.Value));
+
+            Row(page, "Wrote and sent the test plan").QuerySelector(".busket").Click();
+
+            page.WaitForAssertion(() => Assert.Null(Row(page, "Wrote and sent the test plan")));
+            Assert.Null(await Stored(context, "Wrote and sent the test plan"));
+        }
+
+        [Fact]
+        public async Task WithoutACommentNothingIsAddedOrSaved()
+        {
+            using var context = await SignedIn(server);
+            await AddLastWeek(context, "Note to keep");
+            var page = context.Render<Activities>();
+            page.WaitForAssertion(() => Assert.NotNull(Row(page, "Note to keep")));
+
+            // A new entry offers no add button until it has a comment.
+            Assert.Empty(page.FindAll("thead th:nth-child(7) div.cursor-pointer"));
+            // An entry whose comment is cleared is not saved.
+            Type(Row(page, "Note to keep").QuerySelector("input"), "");
+
+            Assert.NotNull(await Stored(context, "Note to keep"));
+        }
+
+        [Fact]
+        public async Task AttachATaskFoundByProjectModuleCustomerAndTextThenDetachIt()
+        {
+            using var context = await SignedIn(server);
+            var id = await AddLastWeek(context, "Entry to attach");
+            var page = context.Render<Activities>();
+            page.WaitForAssertion(() => Assert.NotNull(Row(page, "Entry to attach")));
+            IEnumerable<string> Tasks() => page.FindAll(".modal table.table-custom tbody tr span").Select(title => title.TextContent);
+            var modal = page.FindComponent<AttachTaskModal>();
+            async Task Filter(int trigger, string option)
+            {
+                page.FindAll(".modal .select-trigger")[trigger].Click();
+                page.WaitForElement($".modal .d-flex.mb-3 tbody tr:contains('{option}')").Click();
+                // A click outside the filters, as the script reports it: to each select, then to the filters' container.
+                await page.InvokeAsync(() => modal.FindComponent<CustomInputSelect<IdNameDTO>>().Instance.HandleOutsideClick());
+                foreach (var select in modal.FindComponents<CustomInputMultiSelect<IdNameDTO>>())
+                    await page.InvokeAsync(select.Instance.HandleOutsideClick);
+                // The modal's own container comes first, then the filters'.
+                await page.InvokeAsync(modal.FindComponents<OutsideContainer>()[1].Instance.InvokeClickOutside);
+            }
+
+            Row(page, "Entry to attach").QuerySelector("td:nth-child(4) div").Click();
+            page.WaitForAssertion(() => Assert.Equal(3, Tasks().Count()));
+            Assert.Contains("Demo project", page.Find(".modal .select-trigger").TextContent);
+            await Filter(1, "Backend");
+            page.WaitForAssertion(() => Assert.Equal(new[] { "Export issues to Excel", "Plan the next release" }, Tasks()));
+            await Filter(2, "Globex");
+            page.WaitForAssertion(() => Assert.Equal(new[] { "Export issues to Excel" }, Tasks()));
+            Type(page.Find(".modal input[placeholder=Search]"), "release");
+            page.WaitForAssertion(() => Assert.Empty(Tasks()));
+            Type(page.Find(".modal input[placeholder=Search]"), "excel");
+            page.WaitForAssertion(() => Assert.Single(Tasks()));
+            page.Find(".modal table.table-custom tbody tr").Click();
+            page.Find(".modal button").Click();
+
+            page.WaitForAssertion(() => Assert.Equal("2", Row(page, "Entry to attach").QuerySelector("td:nth-child(4)").TextContent.Trim()));
+            Assert.Empty(page.FindAll(".modal"));
+            var attached = (await context.Services.GetRequiredService<ITaskRest>().GetUserSpentTimes()).Single(s => s.Id == id);
+            Assert.Equal((2, 2, 1, 2), (attached.TaskId.Value, attached.IdInProject.Value, attached.ModuleId.Value, attached.CustomerId.Value));
+
+            Row(page, "Entry to attach").QuerySelector("td:nth-child(4) div").Click();
+            page.WaitForAssertion(() => Assert.Contains("Export issues to Excel", page.Find(".modal tr.tr-selected").TextContent));
+            page.Find(".modal tr.tr-selected .busket").Click();
+
+            page.WaitForAssertion(() => Assert.NotNull(Row(page, "Entry to attach").QuerySelector("td:nth-child(4) img")));
+            Assert.Null((await context.Services.GetRequiredService<ITaskRest>().GetUserSpentTimes()).Single(s => s.Id == id).TaskId);
+        }
+    }
+}
