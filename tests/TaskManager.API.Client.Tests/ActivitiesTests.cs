@@ -42,13 +42,18 @@ namespace TaskManager.API.Client.Tests
         }
 
         /// <summary>
-        /// Clicks an option of a list that the page may re-render once more while it settles; a click
-        /// on the earlier render's row finds no handler and is made again on the new one.
+        /// Clicks an element of a page that may re-render again while it settles; a click on an earlier
+        /// render's element finds no handler, runs nothing and is made again on the new one.
         /// </summary>
-        internal static void Choose(IRenderedComponent<Activities> page, string selector)
+        internal static void Choose(IRenderedComponent<Activities> page, string selector) => Choose(() => page.Find(selector));
+
+        internal static void Choose(Func<IElement> find)
         {
-            try { page.Find(selector).Click(); }
-            catch (Bunit.Rendering.UnknownEventHandlerIdException) { page.Find(selector).Click(); }
+            for (var i = 0; ; i++)
+            {
+                try { find().Click(); return; }
+                catch (Bunit.Rendering.UnknownEventHandlerIdException) when (i < 20) { Thread.Sleep(50); }
+            }
         }
 
         private static void Type(IElement input, string text)
@@ -102,12 +107,12 @@ namespace TaskManager.API.Client.Tests
             page.WaitForAssertion(() => Assert.NotNull(Row(page, "Planning meeting")));
 
             Type(page.Find("thead input[placeholder='What have you done?']"), "Wrote the test plan");
-            page.Find("thead th:nth-child(2) .select-trigger").Click();
+            Choose(page, "thead th:nth-child(2) .select-trigger");
             Choose(page, "thead th:nth-child(2) tbody tr:contains('Backend')");
-            page.Find("thead th:nth-child(3) .select-trigger").Click();
+            Choose(page, "thead th:nth-child(3) .select-trigger");
             Choose(page, "thead th:nth-child(3) tbody tr:contains('Globex')");
-            page.Find("thead th:nth-child(5) img").Click();
-            page.Find("thead .date-range-container").Click();
+            Choose(page, "thead th:nth-child(5) img");
+            Choose(page, "thead .date-range-container");
             foreach (var (index, time) in new[] { (0, "07:00"), (1, "08:15") })
             {
                 page.FindAll("thead .calendar-container input[type=time]")[index].Input(time);
@@ -115,7 +120,7 @@ namespace TaskManager.API.Client.Tests
             }
             var picker = page.FindComponents<OutsideContainer>().First(c => c.Nodes.QuerySelector(".date-range-container") != null);
             await page.InvokeAsync(picker.Instance.InvokeClickOutside);
-            page.Find("thead th:nth-child(7) div.cursor-pointer").Click();
+            Choose(page, "thead th:nth-child(7) div.cursor-pointer");
 
             page.WaitForAssertion(() => Assert.NotNull(Row(page, "Wrote the test plan")));
             var added = await Stored(context, "Wrote the test plan");
@@ -126,7 +131,7 @@ namespace TaskManager.API.Client.Tests
             page.WaitForAssertion(() => Assert.NotNull(Row(page, "Wrote and sent the test plan")));
             Assert.Equal(added.Id, (await StoredWhen(context, "Wrote and sent the test plan", s => true)).Id);
             var day = DateTime.Today.Day == 1 ? 2 : 1;
-            Row(page, "Wrote and sent the test plan").QuerySelector(".date-range-container").Click();
+            Choose(() => Row(page, "Wrote and sent the test plan").QuerySelector(".date-range-container"));
             page.FindAll(".calendar-container td").First(td => td.TextContent.Trim() == day.ToString()).Click();
             picker = page.FindComponents<OutsideContainer>().First(c => c.Nodes.QuerySelector(".calendar-container") != null);
             await page.InvokeAsync(picker.Instance.InvokeClickOutside);
@@ -135,7 +140,7 @@ namespace TaskManager.API.Client.Tests
             var edited = await StoredWhen(context, "Wrote and sent the test plan", s => s.Start.Date == moved);
             Assert.Equal((added.Id, moved.AddHours(7), moved.AddHours(8.25)), (edited.Id, edited.Start, edited.Stop.Value));
 
-            Row(page, "Wrote and sent the test plan").QuerySelector(".busket").Click();
+            Choose(() => Row(page, "Wrote and sent the test plan").QuerySelector(".busket"));
 
             page.WaitForAssertion(() => Assert.Null(Row(page, "Wrote and sent the test plan")));
             Assert.Null(await Stored(context, "Wrote and sent the test plan"));
@@ -161,7 +166,7 @@ namespace TaskManager.API.Client.Tests
         public async Task AttachATaskFoundByProjectModuleCustomerAndTextThenDetachIt()
         {
             using var context = await SignedIn(server);
-            var id = await AddLastWeek(context, "Entry to attach");
+            await AddLastWeek(context, "Entry to attach");
             var page = context.Render<Activities>();
             page.WaitForAssertion(() => Assert.NotNull(Row(page, "Entry to attach")));
             IEnumerable<string> Tasks() => page.FindAll(".modal table.table-custom tbody tr span").Select(title => title.TextContent);
@@ -178,7 +183,7 @@ namespace TaskManager.API.Client.Tests
                 await page.InvokeAsync(modal.FindComponents<OutsideContainer>()[1].Instance.InvokeClickOutside);
             }
 
-            Row(page, "Entry to attach").QuerySelector("td:nth-child(4) div").Click();
+            Choose(() => Row(page, "Entry to attach").QuerySelector("td:nth-child(4) div"));
             page.WaitForAssertion(() => Assert.Equal(3, Tasks().Count()));
             Assert.Contains("Demo project", page.Find(".modal .select-trigger").TextContent);
             await Filter(1, "Backend");
@@ -190,19 +195,19 @@ namespace TaskManager.API.Client.Tests
             Type(page.Find(".modal input[placeholder=Search]"), "excel");
             page.WaitForAssertion(() => Assert.Single(Tasks()));
             page.Find(".modal table.table-custom tbody tr").Click();
-            page.Find(".modal button").Click();
+            Choose(page, ".modal button");
 
             page.WaitForAssertion(() => Assert.Equal("2", Row(page, "Entry to attach").QuerySelector("td:nth-child(4)").TextContent.Trim()));
             Assert.Empty(page.FindAll(".modal"));
-            var attached = (await context.Services.GetRequiredService<ITaskRest>().GetUserSpentTimes()).Single(s => s.Id == id);
+            var attached = await StoredWhen(context, "Entry to attach", s => s.TaskId != null);
             Assert.Equal((2, 2, 1, 2), (attached.TaskId.Value, attached.IdInProject.Value, attached.ModuleId.Value, attached.CustomerId.Value));
 
-            Row(page, "Entry to attach").QuerySelector("td:nth-child(4) div").Click();
+            Choose(() => Row(page, "Entry to attach").QuerySelector("td:nth-child(4) div"));
             page.WaitForAssertion(() => Assert.Contains("Export issues to Excel", page.Find(".modal tr.tr-selected").TextContent));
-            page.Find(".modal tr.tr-selected .busket").Click();
+            Choose(page, ".modal tr.tr-selected .busket");
 
             page.WaitForAssertion(() => Assert.NotNull(Row(page, "Entry to attach").QuerySelector("td:nth-child(4) img")));
-            Assert.Null((await context.Services.GetRequiredService<ITaskRest>().GetUserSpentTimes()).Single(s => s.Id == id).TaskId);
+            Assert.Null((await StoredWhen(context, "Entry to attach", s => s.TaskId == null)).TaskId);
         }
     }
 }
