@@ -49,6 +49,7 @@ namespace TaskManager.API.Stub
             MapTasks(app);
             MapAccount(app);
             MapSettings(app);
+            MapActivities(app);
             return app;
         }
 

@@ -36,6 +36,7 @@ namespace TaskManager.API.Stub
         public int? TargetSiteId { get; set; }
         public int? DepartmentId { get; set; }
         public List<int> SubsystemIds { get; set; } = new();
+        public int? RequestedByCustomerId { get; set; }
     }
 
     public partial class Store
@@ -77,6 +78,7 @@ namespace TaskManager.API.Stub
             store.Comments.Add(new Comment { Id = 2, TaskId = 2, UserId = 1, UserName = SeedEmail, SubmitTime = DateTime.Now.AddHours(-1), Text = "Started on it.", ReplyAwaited = false, Recipients = "1" });
             SeedSettings(store);
             SeedAccount(store);
+            SeedActivities(store);
             return store;
         }
 
