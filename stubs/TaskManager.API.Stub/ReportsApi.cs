@@ -3,6 +3,7 @@
 using TaskManager.API.Shared.DTO;
 using TaskManager.API.Shared.Entities;
 using TaskManager.API.Shared.Filters;
+using TaskManager.API.Shared.Models;
 using TaskManager.API.Shared.Models.Reports;
 using TaskManager.API.Shared.REQMs;
 
@@ -60,6 +61,19 @@ namespace TaskManager.API.Stub
                     for (int i = 0; i < page.Count; i++)
                         page[i].Sort = i;
                     return true;
+                }
+            });
+            // The header's menu (also written by issues 7 and 11).
+            app.MapGet("/api/Filters/Shared/GetMenuItems", (HttpContext context, Store store) =>
+            {
+                lock (store.Lock)
+                {
+                    var user = store.Users.First(u => u.Id == CurrentUserId(context));
+                    return new MenuItemsModel
+                    {
+                        UserId = user.Id, UserName = user.Email, ShowSetting = user.IsGlobalAdmin, ShowReports = user.IsGlobalAdmin, ShowVersionReports = true,
+                        IsGuestReporter = false, WaitListCount = store.Comments.Count(c => c.ReplyAwaited && Store.IsRecipient(c, user.Id))
+                    };
                 }
             });
             app.MapGet("/api/Filters/Issues/GetStates", (Store store) => { lock (store.Lock) return store.States.Select(s => new IdNameDTO(s.Id, s.Name)).ToList(); });
