@@ -44,9 +44,10 @@ window.initializeInputSelection = function (id) {
 };
 
 // Outside clicks: the selects register their element; the containers register their id before their element exists.
-// The capture phase tells .NET before Blazor handles the same click.
+// The capture phase tells .NET before Blazor handles the same click; the selects hear it on window, before the
+// containers on document, so a container (PresetsView's filters) knows whether one of its selects was open.
 window.initComponentClickTracking = function (dotnetRef, element) {
-    document.addEventListener("click", e => {
+    window.addEventListener("click", e => {
         if (element && element.isConnected && !e.composedPath().includes(element)) {
             dotnetRef.invokeMethodAsync("HandleOutsideClick").catch(() => { });
         }
