@@ -1,0 +1,155 @@
+using AngleSharp.Dom;
+using Bunit;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
+using Microsoft.AspNetCore.Components;
+using TaskManager.API.Client.Interfaces;
+using TaskManager.API.Shared.DTO;
+using TaskManager.API.Stub;
+
+namespace TaskManager.API.Client.Tests
+{
+    public class ReportsTests : IClassFixture<StubServer>
+    {
+        private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
+        private readonly StubServer server;
+
+        public ReportsTests(StubServer server) => this.server = server;
+
+        /// <summary>A signed-in browser on the page, with a new preset of its own created through "+Add view".</summary>
+        private async Task<(BunitContext, IRenderedComponent<App>)> OpenWithNewPreset(string page, string presetName)
+        {
+            var context = server.NewContext();
+            await context.Services.GetRequiredService<IAuthenticationService>().Login(new LoginDTO { Email = Store.SeedEmail, Password = Store.SeedPassword });
+            var token = (string)context.JSInterop.Invocations.Single(i => i.Identifier == "localStorage.setItem").Arguments[1];
+            context.JSInterop.Setup<string>("localStorage.getItem", "authToken").SetResult(token);
+            context.JSInterop.Setup<int>("getElementWidth", "tabs-container").SetResult(5000);
+            context.JSInterop.Setup<int>("getElementWidth", i => ((string)i.Arguments[0]).StartsWith("tab-item-")).SetResult(100);
+            context.Services.GetRequiredService<NavigationManager>().NavigateTo(page);
+            var app = context.Render<App>();
+
+            app.WaitForAssertion(() => app.FindAll("div").Single(d => d.TextContent.Trim() == "+Add view" && d.ClassList.Contains("ml-3")).Click(), Wait);
+            Popup(app, "Create new view").QuerySelector("input").Input(presetName);
+            Popup(app, "Create new view").QuerySelector("button").Click();
+            app.WaitForAssertion(() => Assert.Contains(presetName, app.Find("#tabs-container .font-weight-bold").TextContent), Wait);
+            return (context, app);
+        }
+
+        private static IElement Popup(IRenderedComponent<App> app, string title)
+        {
+            IElement found = null;
+            app.WaitForAssertion(() => Assert.NotNull(found = app.FindAll(".popup_container").FirstOrDefault(p => p.QuerySelector("h3")?.TextContent.Contains(title) == true)), Wait);
+            return found;
+        }
+
+        private static string[] Rows(IRenderedComponent<App> app) =>
+            app.FindAll("table tbody tr").Select(r => string.Join(" ", r.QuerySelectorAll("td").SelectMany(td => td.TextContent.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)))).ToArray();
+
+        private static string Matches(IRenderedComponent<App> app) =>
+            string.Join(" ", app.FindAll("div").Last(d => d.TextContent.Trim().StartsWith("Matches ")).TextContent.Split((char[])null, StringSplitOptions.RemoveEmptyEntries));
+
+        /// <summary>The cells of the workbook's sheet, row by row, from the base64 that the page hands to the browser.</summary>
+        private static List<string[]> Workbook(BunitContext context, IRenderedComponent<App> app, string fileName)
+        {
+            string base64 = null;
+            app.WaitForAssertion(() => base64 = (string)context.JSInterop.Invocations.Single(i => i.Identifier == "downloadFromByteArray" && ((string)i.Arguments[1]).StartsWith(fileName)).Arguments[0], Wait);
+            using var document = SpreadsheetDocument.Open(new MemoryStream(Convert.FromBase64String(base64)), false);
+            return document.WorkbookPart.WorksheetParts.Single().Worksheet.Descendants<Row>()
+                .Select(r => r.Elements<Cell>().Select(c => c.CellValue.Text).ToArray()).ToList();
+        }
+
+        [Fact]
+        public async Task MonthsReportGroupsTheLoggedTimeByCustomerWithTotalsAndStepsByMonth()
+        {
+            var (context, app) = await OpenWithNewPreset("/Reports", "Last month");
+            await using var _ = context;
+
+            // The page opens on last month, where the stand-in logged 2h 15m and 45m (billable, 60 an hour) for Acme Corp
+            // and 1h 30m (not billable) for Globex.
+            app.WaitForAssertion(() => Assert.Equal(new[] { "Acme Corp 3h 0m 180", "Globex 1h 30m 0" }, Rows(app)), Wait);
+            Assert.Equal("Matches 3 reports", Matches(app));
+
+            app.FindAll("table tbody tr").First(r => r.TextContent.Contains("Acme Corp")).Click();
+            var tasks = Rows(app).Where(r => r.Contains("Login page shows no error")).ToArray();
+            Assert.Equal(2, tasks.Length);
+            Assert.Contains("Ada Admin", tasks[0]);
+            Assert.Contains("09:00 11:15 2h 15m 60 135", tasks[0]);
+            Assert.Contains("14:00 14:45 0h 45m 60 45", tasks[1]);
+
+            app.Find("img[src='images/play-previously.png']").ParentElement.Click();
+            app.WaitForAssertion(() => Assert.Equal("Matches 0 reports", Matches(app)), Wait);
+            app.Find("img[src='images/play-next.png']").ParentElement.Click();
+            app.WaitForAssertion(() => Assert.Equal("Matches 3 reports", Matches(app)), Wait);
+        }
+
+        [Fact]
+        public async Task HideChecksHideTheCustomersWithoutSumOrBillableTime()
+        {
+            var (context, app) = await OpenWithNewPreset("/Reports", "Hiding");
+            await using var _ = context;
+            app.WaitForAssertion(() => Assert.Equal(2, Rows(app).Length), Wait);
+            IElement Check(string label) => app.FindAll("label").Single(l => l.TextContent.Trim() == label).PreviousElementSibling.QuerySelector(".cursor-pointer");
+
+            Check("Hide zero sum").Click();
+            app.WaitForAssertion(() => Assert.Equal(new[] { "Acme Corp 3h 0m 180" }, Rows(app)), Wait);
+            Check("Hide zero sum").Click();
+            app.WaitForAssertion(() => Assert.Equal(2, Rows(app).Length), Wait);
+
+            // Globex's only time is not billable.
+            Check("Hide non billable").Click();
+            app.WaitForAssertion(() => Assert.Equal(new[] { "Acme Corp 3h 0m 180" }, Rows(app)), Wait);
+            // Nothing was logged without time, and the count stays on all fetched rows.
+            Check("Hide zero time").Click();
+            app.WaitForAssertion(() => Assert.Equal(new[] { "Acme Corp 3h 0m 180" }, Rows(app)), Wait);
+            Assert.Equal("Matches 3 reports", Matches(app));
+        }
+
+        [Fact]
+        public async Task ExcelIconDownloadsTheCustomersRows()
+        {
+            var (context, app) = await OpenWithNewPreset("/Reports", "For Excel");
+            await using var _ = context;
+            app.WaitForAssertion(() => Assert.Equal(2, Rows(app).Length), Wait);
+
+            app.FindAll("table tbody tr").First(r => r.TextContent.Contains("Acme Corp")).QuerySelector("img[src='images/download_excel.png']").ParentElement.Click();
+
+            var lastMonth = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(-1);
+            var rows = Workbook(context, app, $"reports_Acme Corp_{lastMonth:ddMMyyyy}_{lastMonth.AddMonths(1).AddDays(-1):ddMMyyyy}.xlsx");
+            Assert.Equal(new[] { "Project Name", "Id In Project", "Title", "Module", "Type", "Customer", "User", "Resolution", "Date", "Start", "End", "Spent Time", "Rate", "Sum", "Billable" }, rows[0]);
+            Assert.Equal(new[] { "Demo project", "1", "Login page shows no error", "Frontend", "Bug", "Acme Corp", "Ada Admin", "Fixed", lastMonth.AddDays(2).ToString("yyyy-MM-dd"), "09:00", "11:15", "2.25", "60", "135", "True" }, rows[1]);
+            Assert.Equal("0.75", rows[2][11]);
+            Assert.Equal(3, rows.Count);
+            // The click did not expand the group.
+            Assert.Equal(2, Rows(app).Length);
+        }
+
+        [Fact]
+        public async Task VersionReportListsTheVersionsTasksAndExportsThemToExcelAndPdf()
+        {
+            var (context, app) = await OpenWithNewPreset("/VersionReports", "Release notes");
+            await using var _ = context;
+
+            // Tasks 1 and 2 are in versions 1.0 and 1.1; task 3 is in none.
+            app.WaitForAssertion(() => Assert.Equal("Matches 2 reports", Matches(app)), Wait);
+            var rows = Rows(app);
+            Assert.Contains("Demo project-1 Login page shows no error Critical Frontend Fixed 1.0 Ada Admin", rows[0]);
+            Assert.Contains("Demo project-2 Export issues to Excel Normal Backend 1.1", rows[1]);
+            app.FindAll("table tbody tr")[0].Click();
+
+            app.FindAll(".btn").Single(b => b.TextContent.Trim() == "Export to excel").Click();
+            var sheet = Workbook(context, app, "version-report-");
+            Assert.Equal(new[] { "Project Name", "Id In Project", "Title", "Module", "Resolution", "Target Version", "Tester", "Test date" }, sheet[0]);
+            Assert.Equal(new[] { "Demo project", "1", "Login page shows no error", "Frontend", "Fixed", "1.0", "Ada Admin" }, sheet[1].Take(7));
+            Assert.Equal("Export issues to Excel", sheet[2][2]);
+
+            app.FindAll(".btn").Single(b => b.TextContent.Trim() == "Export to PDF").Click();
+            JSRuntimeInvocation print = default;
+            app.WaitForAssertion(() => print = context.JSInterop.Invocations.Single(i => i.Identifier == "printHtmlAsPdf"), Wait);
+            Assert.Equal("VersionReports_Demo project", print.Arguments[1]);
+            var html = (string)print.Arguments[0];
+            Assert.Contains("Login page shows no error", html);
+            Assert.Contains("Export issues to Excel", html);
+            Assert.Contains("/ViewTask/1/2", html);
+        }
+    }
+}
