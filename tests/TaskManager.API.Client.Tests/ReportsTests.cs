@@ -69,9 +69,14 @@ namespace TaskManager.API.Client.Tests
             app.WaitForAssertion(() => Assert.Equal(new[] { "Acme Corp 3h 0m 180", "Globex 1h 30m 0" }, Rows(app)), Wait);
             Assert.Equal("Matches 3 reports", Matches(app));
 
-            app.FindAll("table tbody tr").First(r => r.TextContent.Contains("Acme Corp")).Click();
-            var tasks = Rows(app).Where(r => r.Contains("Login page shows no error")).ToArray();
-            Assert.Equal(2, tasks.Length);
+            string[] tasks = null;
+            // Clicked again should a reload still in flight (the new preset's) collapse it.
+            app.WaitForAssertion(() =>
+            {
+                if (!Rows(app).Any(r => r.Contains("Login page shows no error")))
+                    app.FindAll("table tbody tr").First(r => r.TextContent.Contains("Acme Corp")).Click();
+                Assert.Equal(2, (tasks = Rows(app).Where(r => r.Contains("Login page shows no error")).ToArray()).Length);
+            }, Wait);
             Assert.Contains("Ada Admin", tasks[0]);
             Assert.Contains("09:00 11:15 2h 15m 60 135", tasks[0]);
             Assert.Contains("14:00 14:45 0h 45m 60 45", tasks[1]);
