@@ -30,7 +30,7 @@ namespace TaskManager.API.Client.Tests
 
             app.WaitForAssertion(() => app.FindAll("div").Single(d => d.TextContent.Trim() == "+Add view" && d.ClassList.Contains("ml-3")).Click(), Wait);
             Popup(app, "Create new view").QuerySelector("input").Input(presetName);
-            Popup(app, "Create new view").QuerySelector("button").Click();
+            Click(app, () => Popup(app, "Create new view").QuerySelector("button"));
             app.WaitForAssertion(() => Assert.Contains(presetName, app.Find("#tabs-container .font-weight-bold").TextContent), Wait);
             return (context, app);
         }
@@ -41,6 +41,9 @@ namespace TaskManager.API.Client.Tests
             app.WaitForAssertion(() => Assert.NotNull(found = app.FindAll(".popup_container").FirstOrDefault(p => p.QuerySelector("h3")?.TextContent.Contains(title) == true)), Wait);
             return found;
         }
+
+        /// <summary>Finds and clicks in one go on the renderer, so no render in between drops the handler.</summary>
+        private static void Click(IRenderedComponent<App> app, Func<IElement> find) => app.InvokeAsync(() => find().Click()).GetAwaiter().GetResult();
 
         private static string[] Rows(IRenderedComponent<App> app) =>
             app.FindAll("table tbody tr").Select(r => string.Join(" ", r.QuerySelectorAll("td").SelectMany(td => td.TextContent.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)))).ToArray();
@@ -74,16 +77,16 @@ namespace TaskManager.API.Client.Tests
             app.WaitForAssertion(() =>
             {
                 if (!Rows(app).Any(r => r.Contains("Login page shows no error")))
-                    app.FindAll("table tbody tr").First(r => r.TextContent.Contains("Acme Corp")).Click();
+                    Click(app, () => app.FindAll("table tbody tr").First(r => r.TextContent.Contains("Acme Corp")));
                 Assert.Equal(2, (tasks = Rows(app).Where(r => r.Contains("Login page shows no error")).ToArray()).Length);
             }, Wait);
             Assert.Contains("Ada Admin", tasks[0]);
             Assert.Contains("09:00 11:15 2h 15m 60 135", tasks[0]);
             Assert.Contains("14:00 14:45 0h 45m 60 45", tasks[1]);
 
-            app.Find("img[src='images/play-previously.png']").ParentElement.Click();
+            Click(app, () => app.Find("img[src='images/play-previously.png']").ParentElement);
             app.WaitForAssertion(() => Assert.Equal("Matches 0 reports", Matches(app)), Wait);
-            app.Find("img[src='images/play-next.png']").ParentElement.Click();
+            Click(app, () => app.Find("img[src='images/play-next.png']").ParentElement);
             app.WaitForAssertion(() => Assert.Equal("Matches 3 reports", Matches(app)), Wait);
         }
 
@@ -95,16 +98,16 @@ namespace TaskManager.API.Client.Tests
             app.WaitForAssertion(() => Assert.Equal(2, Rows(app).Length), Wait);
             IElement Check(string label) => app.FindAll("label").Single(l => l.TextContent.Trim() == label).PreviousElementSibling.QuerySelector(".cursor-pointer");
 
-            Check("Hide zero sum").Click();
+            Click(app, () => Check("Hide zero sum"));
             app.WaitForAssertion(() => Assert.Equal(new[] { "Acme Corp 3h 0m 180" }, Rows(app)), Wait);
-            Check("Hide zero sum").Click();
+            Click(app, () => Check("Hide zero sum"));
             app.WaitForAssertion(() => Assert.Equal(2, Rows(app).Length), Wait);
 
             // Globex's only time is not billable.
-            Check("Hide non billable").Click();
+            Click(app, () => Check("Hide non billable"));
             app.WaitForAssertion(() => Assert.Equal(new[] { "Acme Corp 3h 0m 180" }, Rows(app)), Wait);
             // Nothing was logged without time, and the count stays on all fetched rows.
-            Check("Hide zero time").Click();
+            Click(app, () => Check("Hide zero time"));
             app.WaitForAssertion(() => Assert.Equal(new[] { "Acme Corp 3h 0m 180" }, Rows(app)), Wait);
             Assert.Equal("Matches 3 reports", Matches(app));
         }
@@ -116,7 +119,7 @@ namespace TaskManager.API.Client.Tests
             await using var _ = context;
             app.WaitForAssertion(() => Assert.Equal(2, Rows(app).Length), Wait);
 
-            app.FindAll("table tbody tr").First(r => r.TextContent.Contains("Acme Corp")).QuerySelector("img[src='images/download_excel.png']").ParentElement.Click();
+            Click(app, () => app.FindAll("table tbody tr").First(r => r.TextContent.Contains("Acme Corp")).QuerySelector("img[src='images/download_excel.png']").ParentElement);
 
             var lastMonth = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(-1);
             var rows = Workbook(context, app, $"reports_Acme Corp_{lastMonth:ddMMyyyy}_{lastMonth.AddMonths(1).AddDays(-1):ddMMyyyy}.xlsx");
@@ -139,15 +142,15 @@ namespace TaskManager.API.Client.Tests
             var rows = Rows(app);
             Assert.Contains("Demo project-1 Login page shows no error Critical Frontend Fixed 1.0 Ada Admin", rows[0]);
             Assert.Contains("Demo project-2 Export issues to Excel Normal Backend 1.1", rows[1]);
-            app.FindAll("table tbody tr")[0].Click();
+            Click(app, () => app.FindAll("table tbody tr")[0]);
 
-            app.FindAll(".btn").Single(b => b.TextContent.Trim() == "Export to excel").Click();
+            Click(app, () => app.FindAll(".btn").Single(b => b.TextContent.Trim() == "Export to excel"));
             var sheet = Workbook(context, app, "version-report-");
             Assert.Equal(new[] { "Project Name", "Id In Project", "Title", "Module", "Resolution", "Target Version", "Tester", "Test date" }, sheet[0]);
             Assert.Equal(new[] { "Demo project", "1", "Login page shows no error", "Frontend", "Fixed", "1.0", "Ada Admin" }, sheet[1].Take(7));
             Assert.Equal("Export issues to Excel", sheet[2][2]);
 
-            app.FindAll(".btn").Single(b => b.TextContent.Trim() == "Export to PDF").Click();
+            Click(app, () => app.FindAll(".btn").Single(b => b.TextContent.Trim() == "Export to PDF"));
             JSRuntimeInvocation print = default;
             app.WaitForAssertion(() => print = context.JSInterop.Invocations.Single(i => i.Identifier == "printHtmlAsPdf"), Wait);
             Assert.Equal("VersionReports_Demo project", print.Arguments[1]);
