@@ -50,6 +50,7 @@ namespace TaskManager.API.Stub
             MapAccount(app);
             MapSettings(app);
             MapActivities(app);
+            MapReports(app);
             return app;
         }
 

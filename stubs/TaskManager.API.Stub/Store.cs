@@ -37,6 +37,14 @@ namespace TaskManager.API.Stub
         public int? DepartmentId { get; set; }
         public List<int> SubsystemIds { get; set; } = new();
         public int? RequestedByCustomerId { get; set; }
+        public int? TesterId { get; set; }
+        public int? ResolutionId { get; set; }
+        public int? VersionId { get; set; }
+        public int? PricingMethodId { get; set; }
+        public decimal? HourlyRate { get; set; }
+        public bool InvoiceIssued { get; set; }
+        public bool HourlyReportCompleted { get; set; }
+        public bool ShowInVerContent { get; set; }
     }
 
     public partial class Store
@@ -79,6 +87,7 @@ namespace TaskManager.API.Stub
             SeedSettings(store);
             SeedAccount(store);
             SeedActivities(store);
+            SeedReports(store);
             return store;
         }
 

@@ -25,23 +25,57 @@ window.consoleShowError = function (message) {
     console.error(message);
 };
 
-// Inputs have no value attribute: this is their only writer. Called before the first render too, then a no-op.
+// Inputs (CustomInput and the others): they hold no value attribute; these write it. Called before the element exists too.
 window.setInputValue = function (id, value) {
-    const el = document.getElementById(id);
-    const text = value == null ? "" : String(value);
-    if (el && el.value !== text)
-        el.value = text;
+    const element = document.getElementById(id);
+    if (element && element.value !== (value ?? "")) {
+        element.value = value ?? "";
+    }
 };
 
-// Selects the whole text when the input gets focus.
 window.initializeInputSelection = function (id) {
-    const el = document.getElementById(id);
-    if (!el || el.dataset.selectOnFocus)
+    const element = document.getElementById(id);
+    if (!element || element.dataset.selectOnFocus) {
         return;
-    el.dataset.selectOnFocus = "1";
-    let justFocused = false;
-    el.addEventListener("focus", () => { el.select(); justFocused = true; });
-    el.addEventListener("mouseup", e => { if (justFocused) e.preventDefault(); justFocused = false; });
+    }
+    element.dataset.selectOnFocus = "1";
+    element.addEventListener("focus", () => element.select());
+    element.addEventListener("mouseup", e => e.preventDefault());
+};
+
+// Outside clicks: the selects register their element; the containers register their id before their element exists.
+// The capture phase tells .NET before Blazor handles the same click; the selects hear it on window, before the
+// containers on document, so a container (PresetsView's filters) knows whether one of its selects was open.
+window.initComponentClickTracking = function (dotnetRef, element) {
+    window.addEventListener("click", e => {
+        if (element && element.isConnected && !e.composedPath().includes(element)) {
+            dotnetRef.invokeMethodAsync("HandleOutsideClick").catch(() => { });
+        }
+    }, true);
+};
+
+window.outsideClickHandler = {
+    handlers: {},
+    addEvent: function (id, dotnetRef) {
+        this.handlers[id] = dotnetRef;
+    },
+    onClick: function (e) {
+        const path = e.composedPath();
+        for (const id of Object.keys(this.handlers)) {
+            const element = document.getElementById(id);
+            if (element && !path.includes(element)) {
+                this.handlers[id].invokeMethodAsync("InvokeClickOutside").catch(() => { });
+            }
+        }
+    }
+};
+document.addEventListener("click", e => window.outsideClickHandler.onClick(e), true);
+
+// OutsideContainer (CustomInputDate's calendar) registers the same way and is called back by the same name.
+window.outsideHandler = {
+    addEvent: function (id, dotnetRef) {
+        window.outsideClickHandler.addEvent(id, dotnetRef);
+    }
 };
 
 // Keeps a pop-up calendar inside the viewport; called before the container is rendered, so it waits for it.
@@ -63,37 +97,46 @@ window.adjustCalendarPosition = function (containerId, tries) {
     }
 };
 
-// Outside-click tracking: listens in the capture phase, before Blazor handles the same click, and tests
-// "inside" on the path fixed at dispatch (a re-render may detach the clicked node).
-window.outsideClicks = {
-    entries: [],
-    add: function (find, notify) {
-        if (!this.listening) {
-            this.listening = true;
-            document.addEventListener("click", e => this.onClick(e), true);
-        }
-        this.entries.push({ find: find, notify: notify, seen: false });
-    },
-    onClick: function (e) {
-        const path = e.composedPath();
-        this.entries = this.entries.filter(entry => {
-            const el = entry.find();
-            if (!el || !el.isConnected)
-                return !entry.seen;
-            entry.seen = true;
-            if (!path.includes(el))
-                Promise.resolve().then(() => entry.notify()).catch(() => { });
-            return true;
-        });
-    }
+// PresetsView: the width of an element in whole pixels, 0 when it is missing; resizing the window tells .NET.
+window.getElementWidth = function (id) {
+    const element = document.getElementById(id);
+    return element ? Math.floor(element.getBoundingClientRect().width) : 0;
 };
 
-window.initComponentClickTracking = function (dotnetRef, element) {
-    window.outsideClicks.add(() => element, () => dotnetRef.invokeMethodAsync("HandleOutsideClick"));
+window.initializeResizeListener = function (dotnetRef) {
+    let timer;
+    const listener = () => {
+        clearTimeout(timer);
+        timer = setTimeout(() => dotnetRef.invokeMethodAsync("OnBrowserResize").catch(() => window.removeEventListener("resize", listener)), 200);
+    };
+    window.addEventListener("resize", listener);
 };
 
-window.outsideHandler = {
-    addEvent: function (id, dotnetRef) {
-        window.outsideClicks.add(() => document.getElementById(id), () => dotnetRef.invokeMethodAsync("InvokeClickOutside"));
-    }
+// Saves a file whose content arrives as base64 (the Excel exports).
+window.downloadFromByteArray = function (base64, fileName) {
+    const bytes = typeof base64 === "string" ? Uint8Array.from(atob(base64), c => c.charCodeAt(0)) : base64;
+    const url = URL.createObjectURL(new Blob([bytes], { type: "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet" }));
+    const link = document.createElement("a");
+    link.href = url;
+    link.download = fileName;
+    document.body.appendChild(link);
+    link.click();
+    link.remove();
+    URL.revokeObjectURL(url);
+};
+
+// Opens the browser's print of an HTML fragment (the version report), where the user saves it as PDF; the title
+// names the file.
+window.printHtmlAsPdf = function (html, title) {
+    const frame = document.createElement("iframe");
+    frame.style.cssText = "position:fixed;right:0;bottom:0;width:0;height:0;border:0;";
+    document.body.appendChild(frame);
+    const doc = frame.contentWindow.document;
+    doc.open();
+    doc.write("<!DOCTYPE html><html><head><meta charset=\"utf-8\"><base href=\"" + document.baseURI + "\"></head><body>" + html + "</body></html>");
+    doc.close();
+    doc.title = title;
+    frame.contentWindow.addEventListener("afterprint", () => frame.remove());
+    frame.contentWindow.focus();
+    frame.contentWindow.print();
 };
