@@ -46,6 +46,7 @@ namespace TaskManager.API.Stub
             MapAuth(app);
             MapUsers(app);
             MapTasks(app);
+            MapIssues(app);
             return app;
         }
 

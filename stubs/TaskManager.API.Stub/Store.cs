@@ -30,6 +30,10 @@ namespace TaskManager.API.Stub
         public int? SprintId { get; set; }
         public int SubmitterId { get; set; }
         public int? FixerId { get; set; }
+        public int? TesterId { get; set; }
+        public int? FoundInVersionId { get; set; }
+        public int? TargetVersionId { get; set; }
+        public int? ResolutionId { get; set; }
     }
 
     public partial class Store
@@ -69,6 +73,7 @@ namespace TaskManager.API.Stub
             store.Tasks.Add(new StubTask { Id = 3, ProjectId = 1, IdInProject = 3, Title = "Plan the next release", ModuleId = 1, StateId = 1, TypeId = 2, PriorityId = 5, SprintId = null, SubmitterId = 1 });
             store.Comments.Add(new Comment { Id = 1, TaskId = 1, UserId = 1, UserName = SeedEmail, SubmitTime = DateTime.Now.AddHours(-3), Text = "Can you check this?", ReplyAwaited = true, Recipients = "1" });
             store.Comments.Add(new Comment { Id = 2, TaskId = 2, UserId = 1, UserName = SeedEmail, SubmitTime = DateTime.Now.AddHours(-1), Text = "Started on it.", ReplyAwaited = false, Recipients = "1" });
+            SeedIssues(store);
             return store;
         }
 

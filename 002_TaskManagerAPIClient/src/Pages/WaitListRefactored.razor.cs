@@ -107,7 +107,7 @@ namespace TaskManager.API.Client.Pages
                 {
                     if (filter.FilterType.Equals(filterManager.Projects))
                     {
-                        this.selectedPreset.SetFilterOnChangeFunc(filter.FilterType, (PresetFilter e) => { ProjectChanged(); });
+                        preset.SetFilterOnChangeFunc(filter.FilterType, (PresetFilter e) => { ProjectChanged(); });
                     }
                 }
             }

@@ -186,7 +186,7 @@ namespace TaskManager.API.Client.Pages.Tasks
                 {
                     if(filter.FilterType.Equals(filterManager.Project))
                     {
-                        selectedPreset.SetFilterOnChangeFunc(filter.FilterType, e => ProjectChanged());
+                        preset.SetFilterOnChangeFunc(filter.FilterType, e => ProjectChanged());
                     }
                 }
             }

@@ -1,0 +1,244 @@
+// Stand-in of the task manager API server's routes for the issues list and the inbox (comments awaiting the user's
+// reply): the pages' presets, the filters' options, the tasks a preset selects, deleting tasks and resetting replies.
+using System.Text.Json;
+using TaskManager.API.Shared.DTO;
+using TaskManager.API.Shared.Entities;
+using TaskManager.API.Shared.Filters;
+using TaskManager.API.Shared.Models;
+using TaskManager.API.Shared.REQMs;
+
+namespace TaskManager.API.Stub
+{
+    public partial class ApiStub
+    {
+        static void MapIssues(WebApplication app)
+        {
+            MapPresets(app, "Issues", new IssuesFilterManager().PageName);
+            MapPresets(app, "WaitList", new WaitListFilterManager().PageName);
+
+            app.MapGet("/api/Filters/Shared/GetUserProjects", (Store store) =>
+            {
+                lock (store.Lock)
+                    return store.Projects.Select(p => new IdNameDTO(p.Id, p.Name)).ToList();
+            });
+            app.MapPost("/api/Filters/Shared/UpdatePresetName", (int presetId, string presetName, HttpContext context, Store store) =>
+            {
+                lock (store.Lock)
+                {
+                    var preset = UserPreset(store, context, presetId);
+                    if (preset == null)
+                        return false;
+                    preset.Preset.Name = Uri.UnescapeDataString(presetName);
+                    return true;
+                }
+            });
+            app.MapPost("/api/Filters/Shared/DeletePreset", (int presetId, HttpContext context, Store store) =>
+            {
+                lock (store.Lock)
+                    return store.Presets.Remove(UserPreset(store, context, presetId));
+            });
+            // Moves the preset to position `sort` among the user's presets of its page.
+            app.MapPost("/api/Filters/Shared/UpdatePresetSort", (int presetId, int sort, HttpContext context, Store store) =>
+            {
+                lock (store.Lock)
+                {
+                    var moved = UserPreset(store, context, presetId);
+                    if (moved == null)
+                        return false;
+                    var page = store.Presets.Where(p => p.UserId == moved.UserId && p.Page == moved.Page && p != moved).OrderBy(p => p.Preset.Sort).ToList();
+                    page.Insert(Math.Clamp(sort, 0, page.Count), moved);
+                    for (int i = 0; i < page.Count; i++)
+                        page[i].Preset.Sort = i;
+                    return true;
+                }
+            });
+
+            var issues = new IssuesFilterManager();
+            app.MapPost("/api/Filters/Issues/GetModules", (IDS ids, Store store) => ProjectLists(store, ids, p => Store.ProjectModules(store, p).Select(m => new IdNameDTO(m.Id, m.Name))));
+            app.MapGet("/api/Filters/Issues/GetStates", (Store store) => { lock (store.Lock) return store.States.Select(s => new IdNameDTO(s.Id, s.Name)).ToList(); });
+            app.MapGet("/api/Filters/Issues/GetTypes", (Store store) => { lock (store.Lock) return store.Types.Select(t => new IdNameDTO(t.Id, t.Name)).ToList(); });
+            app.MapGet("/api/Filters/Issues/GetPriorities", (Store store) => { lock (store.Lock) return store.Priorities.Select(p => new IdNameDTO(p.Id, p.Name)).ToList(); });
+            app.MapGet("/api/Filters/Issues/GetResolutions", (Store store) => { lock (store.Lock) return store.Resolutions.ToList(); });
+            app.MapPost("/api/Filters/Issues/GetSubmitters", (IDS ids, Store store) => ProjectLists(store, ids, p => TaskUsers(store, p, t => t.SubmitterId)));
+            app.MapPost("/api/Filters/Issues/GetTesters", (IDS ids, Store store) => ProjectLists(store, ids, p => TaskUsers(store, p, t => t.TesterId)));
+            app.MapPost("/api/Filters/Issues/GetFixers", (IDS ids, Store store) => ProjectLists(store, ids, p => TaskUsers(store, p, t => t.FixerId)));
+            app.MapPost("/api/Filters/Issues/GetVersions", (IDS ids, Store store) => ProjectLists(store, ids, p => store.Versions.GetValueOrDefault(p) ?? new()));
+            app.MapPost("/api/Filters/Issues/GetTargetVersions", (IDS ids, Store store) => ProjectLists(store, ids, p => store.Versions.GetValueOrDefault(p) ?? new()));
+            app.MapPost("/api/Filters/Issues/GetSprints", (IDS ids, Store store) => ProjectLists(store, ids, p => store.Sprints.Where(s => s.ProjectId == p).Select(s => new IdNameDTO(s.Id, s.Name))));
+            // The stand-in keeps no sub-systems, departments, sites, customers or pricing methods of tasks.
+            foreach (var name in new[] { "GetSubSystems", "GetDepartments", "GetCustomerDepartments", "GetShowInVerContents", "GetSites", "GetCustomers" })
+                app.MapPost("/api/Filters/Issues/" + name, (IDS ids) => new List<IdNameDTO>());
+            app.MapGet("/api/Filters/Issues/GetPricingMethods", () => new List<IdNameDTO>());
+
+            app.MapPost("/api/Filters/Issues/GetTasksByPreset", (GetTasksByPresetREQM request, Store store) =>
+            {
+                var preset = request.Preset;
+                lock (store.Lock)
+                    return store.Tasks.Where(t => (request.ChangedTasks == null || request.ChangedTasks.Contains(t.Id))
+                            && Allows(preset, issues.Project, t.ProjectId) && Allows(preset, issues.Modules, t.ModuleId) && Allows(preset, issues.States, t.StateId)
+                            && Allows(preset, issues.Types, t.TypeId) && Allows(preset, issues.Priorities, t.PriorityId) && Allows(preset, issues.Submitters, t.SubmitterId)
+                            && Allows(preset, issues.Fixers, t.FixerId) && Allows(preset, issues.Testers, t.TesterId) && Allows(preset, issues.Versions, t.FoundInVersionId)
+                            && Allows(preset, issues.TargetVersions, t.TargetVersionId) && Allows(preset, issues.Sprints, t.SprintId) && Allows(preset, issues.Resolutions, t.ResolutionId)
+                            && Matches(preset.SearchValue, t))
+                        .Select(t => ToTaskDTO(store, t)).ToList();
+            });
+            app.MapPost("/api/Tasks/Task/RemoveList", (RemoveTasksREQM request, Store store) =>
+            {
+                lock (store.Lock)
+                {
+                    store.Tasks.RemoveAll(t => request.IDS.Ids.Contains(t.Id));
+                    store.Comments.RemoveAll(c => request.IDS.Ids.Contains(c.TaskId));
+                }
+                return Results.Ok();
+            });
+
+            var waitList = new WaitListFilterManager();
+            app.MapPost("/api/Filters/WaitList/GetModules", (IDS ids, Store store) => ProjectLists(store, ids, p => Store.ProjectModules(store, p).Select(m => new IdNameDTO(m.Id, m.Name))));
+            app.MapPost("/api/Filters/WaitList/GetStates", (Store store) => { lock (store.Lock) return store.States.Select(s => new IdNameDTO(s.Id, s.Name)).ToList(); });
+            app.MapPost("/api/Filters/WaitList/GetTypes", (Store store) => { lock (store.Lock) return store.Types.Select(t => new IdNameDTO(t.Id, t.Name)).ToList(); });
+            app.MapPost("/api/Filters/WaitList/GetTargetVersions", (IDS ids, Store store) => ProjectLists(store, ids, p => store.Versions.GetValueOrDefault(p) ?? new()));
+            app.MapPost("/api/Filters/WaitList/GetSubmitters", (IDS ids, Store store) => ProjectLists(store, ids, p =>
+                store.Comments.Where(c => c.UserId.HasValue && store.Tasks.Any(t => t.Id == c.TaskId && t.ProjectId == p)).Select(c => UserName(store, c.UserId))));
+
+            app.MapPost("/api/Filters/WaitList/GetTasksByPreset", (GetTasksByPresetREQM request, HttpContext context, Store store) =>
+            {
+                var preset = request.Preset;
+                var userId = CurrentUserId(context);
+                lock (store.Lock)
+                    return (from c in store.Comments
+                            where c.ReplyAwaited && Store.IsRecipient(c, userId)
+                            join t in store.Tasks on c.TaskId equals t.Id
+                            where (request.ChangedTasks == null || request.ChangedTasks.Contains(t.Id))
+                                && Allows(preset, waitList.Projects, t.ProjectId) && Allows(preset, waitList.Modules, t.ModuleId) && Allows(preset, waitList.States, t.StateId)
+                                && Allows(preset, waitList.Types, t.TypeId) && Allows(preset, waitList.TargetVersions, t.TargetVersionId)
+                                && Allows(preset, waitList.CommentSubmitters, c.UserId) && Matches(preset.SearchValue, t)
+                            select ToWaitListTaskDto(store, t, c)).ToList();
+            });
+            app.MapPost("/api/Tasks/ResetReplyComments", (List<WaitListTaskDto> tasks, HttpContext context, Store store) =>
+            {
+                var userId = CurrentUserId(context);
+                lock (store.Lock)
+                    foreach (var comment in store.Comments.Where(c => tasks.Any(t => t.CommentId == c.Id) && Store.IsRecipient(c, userId)))
+                        comment.ReplyAwaited = false;
+                return Results.Ok();
+            });
+            // The header's menu with the count of comments awaiting the user's reply (also written by issue 11).
+            app.MapGet("/api/Filters/Shared/GetMenuItems", (HttpContext context, Store store) =>
+            {
+                lock (store.Lock)
+                {
+                    var user = store.Users.First(u => u.Id == CurrentUserId(context));
+                    return new MenuItemsModel
+                    {
+                        UserId = user.Id, UserName = user.Email, ShowSetting = user.IsGlobalAdmin, ShowReports = user.IsGlobalAdmin, ShowVersionReports = true,
+                        IsGuestReporter = false, WaitListCount = store.Comments.Count(c => c.ReplyAwaited && Store.IsRecipient(c, user.Id))
+                    };
+                }
+            });
+        }
+
+        /// <summary>
+        /// GetPresets answers the user's presets of the page in their order, none selected; SavePresets stores a new
+        /// preset (no id) or replaces the user's preset with its id, and answers it as stored.
+        /// </summary>
+        static void MapPresets(WebApplication app, string route, string page)
+        {
+            app.MapGet($"/api/Filters/{route}/GetPresets", (HttpContext context, Store store) =>
+            {
+                var userId = CurrentUserId(context);
+                lock (store.Lock)
+                    return store.Presets.Where(p => p.UserId == userId && p.Page == page).OrderBy(p => p.Preset.Sort).Select(p => Copy(p.Preset)).ToList();
+            });
+            app.MapPost($"/api/Filters/{route}/SavePresets", (Preset preset, HttpContext context, Store store) =>
+            {
+                var userId = CurrentUserId(context);
+                lock (store.Lock)
+                {
+                    var stored = preset.Id.HasValue ? UserPreset(store, context, preset.Id.Value) : null;
+                    if (stored == null)
+                    {
+                        preset.Id = store.Presets.Select(p => p.Preset.Id.Value).DefaultIfEmpty().Max() + 1;
+                        preset.Sort = store.Presets.Count(p => p.UserId == userId && p.Page == page);
+                        store.Presets.Add(stored = new StubPreset { UserId = userId, Page = page });
+                    }
+                    else
+                        preset.Sort = stored.Preset.Sort;
+                    stored.Preset = Copy(preset);
+                    return Copy(preset);
+                }
+            });
+        }
+
+        static StubPreset UserPreset(Store store, HttpContext context, int presetId) =>
+            store.Presets.FirstOrDefault(p => p.Preset.Id == presetId && p.UserId == CurrentUserId(context));
+
+        static Preset Copy(Preset preset)
+        {
+            var copy = JsonSerializer.Deserialize<Preset>(JsonSerializer.Serialize(preset));
+            copy.IsSelected = false;
+            copy.IsEdited = false;
+            return copy;
+        }
+
+        /// <summary>
+        /// True when the preset's filter of that type lets the value through: a required filter by its selection, any
+        /// other only while it is shown and some, but not all, of its options are selected.
+        /// </summary>
+        static bool Allows(Preset preset, FilterType type, int? value)
+        {
+            var selected = type.IsRequired ? preset.GetFilterValues<IdNameDTO>(type) : preset.GetFilterValuesShowCheck<IdNameDTO>(type);
+            return selected.Count == 0 || (value.HasValue && selected.Any(s => s.Id == value.Value));
+        }
+
+        static bool Matches(string search, StubTask task) =>
+            string.IsNullOrWhiteSpace(search) || task.Title.Contains(search.Trim(), StringComparison.OrdinalIgnoreCase) || task.IdInProject.ToString() == search.Trim();
+
+        static List<IdNameDTO> ProjectLists(Store store, IDS ids, Func<int, IEnumerable<IdNameDTO>> list)
+        {
+            lock (store.Lock)
+                return (ids?.Ids ?? new List<int>()).SelectMany(list).Where(o => o != null).Distinct().ToList();
+        }
+
+        static IEnumerable<IdNameDTO> TaskUsers(Store store, int projectId, Func<StubTask, int?> user) =>
+            store.Tasks.Where(t => t.ProjectId == projectId).Select(user).Where(id => id.HasValue).Distinct().Select(id => UserName(store, id));
+
+        static IdNameDTO UserName(Store store, int? userId)
+        {
+            var user = store.Users.FirstOrDefault(u => u.Id == userId);
+            return user == null ? null : new IdNameDTO(user.Id, user.Name + " " + user.Surname);
+        }
+
+        static string NameOf(IEnumerable<IdNameDTO> list, int? id) => list?.FirstOrDefault(o => o.Id == id)?.Name;
+
+        static TaskDTO ToTaskDTO(Store store, StubTask t) => new TaskDTO
+        {
+            Id = t.Id,
+            IdInProject = t.IdInProject,
+            ProjectId = t.ProjectId,
+            ProjectName = store.Projects.FirstOrDefault(p => p.Id == t.ProjectId)?.Name,
+            Title = t.Title,
+            Priority = store.Priorities.FirstOrDefault(p => p.Id == t.PriorityId)?.Name,
+            State = store.States.FirstOrDefault(s => s.Id == t.StateId)?.Name,
+            Type = store.Types.FirstOrDefault(s => s.Id == t.TypeId)?.Name,
+            Module = Store.ProjectModules(store, t.ProjectId).FirstOrDefault(m => m.Id == t.ModuleId)?.Name,
+            Version = NameOf(store.Versions.GetValueOrDefault(t.ProjectId), t.FoundInVersionId),
+            TargetVersion = NameOf(store.Versions.GetValueOrDefault(t.ProjectId), t.TargetVersionId),
+            Submitter = UserName(store, t.SubmitterId)?.Name,
+            Fixer = UserName(store, t.FixerId)?.Name,
+            Tester = UserName(store, t.TesterId)?.Name,
+            Resolution = NameOf(store.Resolutions, t.ResolutionId),
+            ReplyAwaited = store.Comments.Any(c => c.TaskId == t.Id && c.ReplyAwaited)
+        };
+
+        static WaitListTaskDto ToWaitListTaskDto(Store store, StubTask t, Comment c)
+        {
+            var task = ToTaskDTO(store, t);
+            return new WaitListTaskDto
+            {
+                Id = t.Id, IdInProject = t.IdInProject, ProjectId = t.ProjectId, ProjectName = task.ProjectName, Title = t.Title, Priority = task.Priority,
+                State = task.State, Type = task.Type, Module = task.Module, TargetVersion = task.TargetVersion, Resolution = task.Resolution,
+                CommentId = c.Id, Text = c.Text, CommentSubmitter = UserName(store, c.UserId)?.Name ?? c.UserName
+            };
+        }
+    }
+}

@@ -1,0 +1,34 @@
+// Stand-in of the task manager API server's database: the users' filter presets of each page, versions and
+// resolutions that the issues and the inbox filter by, seeded at start.
+using TaskManager.API.Shared.Entities;
+using TaskManager.API.Shared.Filters;
+
+namespace TaskManager.API.Stub
+{
+    public class StubPreset
+    {
+        public int UserId { get; set; }
+        // The FilterManager's PageName: "Issues", "WaitList", ...
+        public string Page { get; set; }
+        public Preset Preset { get; set; }
+    }
+
+    public partial class Store
+    {
+        public List<StubPreset> Presets { get; } = new();
+        public Dictionary<int, List<IdNameDTO>> Versions { get; } = new();
+        public List<IdNameDTO> Resolutions { get; } = new();
+
+        static void SeedIssues(Store store)
+        {
+            store.Versions[1] = new List<IdNameDTO> { new IdNameDTO(1, "1.0"), new IdNameDTO(2, "1.1") };
+            store.Resolutions.AddRange(new[] { new IdNameDTO(1, "Fixed"), new IdNameDTO(2, "Won't fix") });
+            var task = store.Tasks.First(t => t.Id == 2);
+            task.TesterId = 1;
+            task.FoundInVersionId = 1;
+            task.TargetVersionId = 2;
+        }
+
+        public static List<Module> ProjectModules(Store store, int projectId) => store.Modules.GetValueOrDefault(projectId) ?? new();
+    }
+}
