@@ -53,9 +53,10 @@ window.setCheckboxValueById = function (id, value) {
 };
 
 // Outside clicks: the selects register their element; the containers register their id before their element exists.
-// The capture phase tells .NET before Blazor handles the same click.
+// The capture phase tells .NET before Blazor handles the same click: the selects first (on window), then the containers
+// (on document), which read what the selects reported (PresetsView reloads when one of its filters was open).
 window.initComponentClickTracking = function (dotnetRef, element) {
-    document.addEventListener("click", e => {
+    window.addEventListener("click", e => {
         if (element && element.isConnected && !e.composedPath().includes(element)) {
             dotnetRef.invokeMethodAsync("HandleOutsideClick").catch(() => { });
         }
