@@ -25,7 +25,7 @@ namespace TaskManager.API.Client.Components.Forms
                 Name = name,
                 ValueFunc = valueFunc,
                 Width = width,
-                Sortable = sortable
+                Sortable = sortable || valueFunc != null
             });
             return this;
         }
