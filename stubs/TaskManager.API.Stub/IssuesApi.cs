@@ -4,7 +4,6 @@ using System.Text.Json;
 using TaskManager.API.Shared.DTO;
 using TaskManager.API.Shared.Entities;
 using TaskManager.API.Shared.Filters;
-using TaskManager.API.Shared.Models;
 using TaskManager.API.Shared.REQMs;
 
 namespace TaskManager.API.Stub
@@ -121,19 +120,6 @@ namespace TaskManager.API.Stub
                     foreach (var comment in store.Comments.Where(c => tasks.Any(t => t.CommentId == c.Id) && Store.IsRecipient(c, userId)))
                         comment.ReplyAwaited = false;
                 return Results.Ok();
-            });
-            // The header's menu with the count of comments awaiting the user's reply (also written by issue 11).
-            app.MapGet("/api/Filters/Shared/GetMenuItems", (HttpContext context, Store store) =>
-            {
-                lock (store.Lock)
-                {
-                    var user = store.Users.First(u => u.Id == CurrentUserId(context));
-                    return new MenuItemsModel
-                    {
-                        UserId = user.Id, UserName = user.Email, ShowSetting = user.IsGlobalAdmin, ShowReports = user.IsGlobalAdmin, ShowVersionReports = true,
-                        IsGuestReporter = false, WaitListCount = store.Comments.Count(c => c.ReplyAwaited && Store.IsRecipient(c, user.Id))
-                    };
-                }
             });
         }
 
