@@ -17,12 +17,6 @@ namespace TaskManager.API.Stub
                 lock (store.Lock)
                     return store.Projects.Select(p => new IdNameDTO(p.Id, p.Name)).ToList();
             });
-            foreach (var route in new[] { "/api/Filters/WaitList/GetModules", "/api/Filters/Issues/GetModules" })
-                app.MapPost(route, (IDS ids, Store store) =>
-                {
-                    lock (store.Lock)
-                        return ids.Ids.SelectMany(id => store.Modules.GetValueOrDefault(id) ?? new List<Module>()).Select(m => new IdNameDTO(m.Id, m.Name)).ToList();
-                });
             // The customers who requested tasks in the projects.
             foreach (var route in new[] { "/api/Filters/Agile/GetAgileCustomers", "/api/Filters/Issues/GetCustomers" })
                 app.MapPost(route, (IDS ids, Store store) =>

@@ -51,6 +51,7 @@ namespace TaskManager.API.Stub
             MapSettings(app);
             MapActivities(app);
             MapReports(app);
+            MapIssues(app);
             return app;
         }
 

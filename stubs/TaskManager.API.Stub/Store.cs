@@ -88,6 +88,7 @@ namespace TaskManager.API.Stub
             SeedAccount(store);
             SeedActivities(store);
             SeedReports(store);
+            SeedIssues(store);
             return store;
         }
 
