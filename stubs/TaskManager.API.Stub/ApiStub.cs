@@ -49,6 +49,9 @@ namespace TaskManager.API.Stub
             MapTasks(app);
             MapAccount(app);
             MapSettings(app);
+            MapActivities(app);
+            MapReports(app);
+            MapIssues(app);
             MapTask(app);
             return app;
         }

@@ -30,26 +30,26 @@ namespace TaskManager.API.Stub
         public int? SprintId { get; set; }
         public int SubmitterId { get; set; }
         public int? FixerId { get; set; }
-        public string Description { get; set; }
-        public int? TesterId { get; set; }
-        public int? ResolutionId { get; set; }
-        public int? VersionId { get; set; }
         public int? FoundInVersionId { get; set; }
         public int? TargetVersionId { get; set; }
         public int? FoundInSiteId { get; set; }
         public int? DepartmentId { get; set; }
+        public List<int> SubsystemIds { get; set; } = new();
         public int? RequestedByCustomerId { get; set; }
-        public int? ContactId { get; set; }
+        public int? TesterId { get; set; }
+        public int? ResolutionId { get; set; }
+        public int? VersionId { get; set; }
         public int? PricingMethodId { get; set; }
         public decimal? HourlyRate { get; set; }
         public bool InvoiceIssued { get; set; }
         public bool HourlyReportCompleted { get; set; }
         public bool ShowInVerContent { get; set; }
+        public string Description { get; set; }
+        public int? ContactId { get; set; }
         public bool IsApprovalNeeded { get; set; }
         public bool Approved { get; set; }
         public DateTime? SubmitTime { get; set; }
         public DateTime? TargetDate { get; set; }
-        public List<int> SubsystemIds { get; set; } = new();
         public List<int> SubFixerIds { get; set; } = new();
         public List<int> TargetSiteIds { get; set; } = new();
         public List<int> CustomerDepartmentIds { get; set; } = new();
@@ -95,6 +95,9 @@ namespace TaskManager.API.Stub
             store.Comments.Add(new Comment { Id = 2, TaskId = 2, UserId = 1, UserName = SeedEmail, SubmitTime = DateTime.Now.AddHours(-1), Text = "Started on it.", ReplyAwaited = false, Recipients = "1" });
             SeedSettings(store);
             SeedAccount(store);
+            SeedActivities(store);
+            SeedReports(store);
+            SeedIssues(store);
             SeedTask(store);
             return store;
         }

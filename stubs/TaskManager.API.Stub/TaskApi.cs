@@ -278,18 +278,11 @@ namespace TaskManager.API.Stub
         // The look-ups of the task view's property selects.
         static void MapTaskLookups(WebApplication app)
         {
-            app.MapGet("/api/Filters/Shared/GetUserProjects", (Store store) =>
-            {
-                lock (store.Lock)
-                    return store.Projects.Select(p => new IdNameDTO(p.Id, p.Name)).ToList();
-            });
             app.MapGet("/api/Filters/Agile/GetAgilePriorities", (Store store) =>
             {
                 lock (store.Lock)
                     return store.Priorities.Select(p => new IdNameDTO(p.Id, p.Name)).ToList();
             });
-            app.MapGet("/api/Filters/Issues/GetTypes", (Store store) => { lock (store.Lock) return store.Types.Select(t => new IdNameDTO(t.Id, t.Name)).ToList(); });
-            app.MapGet("/api/Filters/Issues/GetStates", (Store store) => { lock (store.Lock) return store.States.Select(s => new IdNameDTO(s.Id, s.Name)).ToList(); });
             app.MapGet("/api/Filters/Agile/GetAgileResolutions", (Store store) => { lock (store.Lock) return store.Resolutions.ToList(); });
             app.MapGet("/api/Projects/GetProjectSprints", (int projectId, Store store) =>
             {

@@ -26,15 +26,10 @@ namespace TaskManager.API.Stub
         public List<StubFile> Files { get; } = new();
         public List<StubDocument> Documents { get; } = new();
 
-        // The same lists as issue 8's UserSpentTimes and issue 7's Resolutions; the merge keeps one copy.
-        public List<IdNameDTO> Resolutions { get; } = new();
-        public List<UserSpentTime> UserSpentTimes { get; } = new();
-
         static void SeedTask(Store store)
         {
             // The seeded admin also manages the demo project: a Project Manager approves tasks and prices them.
             store.Members.First(m => m.ProjectId == 1 && m.UserId == 1).RoleIds.Add(2);
-            store.Resolutions.AddRange(new[] { new IdNameDTO(1, "Fixed"), new IdNameDTO(2, "Won't fix") });
 
             foreach (var task in store.Tasks)
             {

@@ -3,6 +3,8 @@ using Microsoft.AspNetCore.Hosting.Server;
 using Microsoft.AspNetCore.Hosting.Server.Features;
 using TaskManager.API.Stub;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace TaskManager.API.Client.Tests
 {
     /// <summary>
