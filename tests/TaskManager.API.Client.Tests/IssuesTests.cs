@@ -47,8 +47,9 @@ namespace TaskManager.API.Client.Tests
         /// <summary>Types into the box: the inputs take the text as typed and tell their owner on change.</summary>
         public static void Type<T>(IRenderedComponent<T> page, string selector, string text) where T : IComponent
         {
-            page.Find(selector).Input(text);
-            page.Find(selector).Change(text);
+            // The task modal's view is rendered while hidden; its inputs are not the page's.
+            page.FindAll(selector).First(e => e.Closest(".task-modal-content") == null).Input(text);
+            page.FindAll(selector).First(e => e.Closest(".task-modal-content") == null).Change(text);
         }
 
         /// <summary>Adds the filter to the selected preset, ticks the option and clicks outside, as the user does.</summary>

@@ -46,7 +46,7 @@ namespace TaskManager.API.Client.Tests
         private static void Click(IRenderedComponent<App> app, Func<IElement> find) => app.InvokeAsync(() => find().Click()).GetAwaiter().GetResult();
 
         private static string[] Rows(IRenderedComponent<App> app) =>
-            app.FindAll("table tbody tr").Select(r => string.Join(" ", r.QuerySelectorAll("td").SelectMany(td => td.TextContent.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)))).ToArray();
+            app.FindAll("table:not(.properties-table) tbody tr").Select(r => string.Join(" ", r.QuerySelectorAll("td").SelectMany(td => td.TextContent.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)))).ToArray();
 
         private static string Matches(IRenderedComponent<App> app) =>
             string.Join(" ", app.FindAll("div").Last(d => d.TextContent.Trim().StartsWith("Matches ")).TextContent.Split((char[])null, StringSplitOptions.RemoveEmptyEntries));
@@ -77,7 +77,7 @@ namespace TaskManager.API.Client.Tests
             app.WaitForAssertion(() =>
             {
                 if (!Rows(app).Any(r => r.Contains("Login page shows no error")))
-                    Click(app, () => app.FindAll("table tbody tr").First(r => r.TextContent.Contains("Acme Corp")));
+                    Click(app, () => app.FindAll("table:not(.properties-table) tbody tr").First(r => r.TextContent.Contains("Acme Corp")));
                 Assert.Equal(2, (tasks = Rows(app).Where(r => r.Contains("Login page shows no error")).ToArray()).Length);
             }, Wait);
             Assert.Contains("Ada Admin", tasks[0]);
@@ -119,7 +119,7 @@ namespace TaskManager.API.Client.Tests
             await using var _ = context;
             app.WaitForAssertion(() => Assert.Equal(2, Rows(app).Length), Wait);
 
-            Click(app, () => app.FindAll("table tbody tr").First(r => r.TextContent.Contains("Acme Corp")).QuerySelector("img[src='images/download_excel.png']").ParentElement);
+            Click(app, () => app.FindAll("table:not(.properties-table) tbody tr").First(r => r.TextContent.Contains("Acme Corp")).QuerySelector("img[src='images/download_excel.png']").ParentElement);
 
             var lastMonth = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(-1);
             var rows = Workbook(context, app, $"reports_Acme Corp_{lastMonth:ddMMyyyy}_{lastMonth.AddMonths(1).AddDays(-1):ddMMyyyy}.xlsx");
@@ -142,7 +142,7 @@ namespace TaskManager.API.Client.Tests
             var rows = Rows(app);
             Assert.Contains("Demo project-1 Login page shows no error Critical Frontend Fixed 1.0 Ada Admin", rows[0]);
             Assert.Contains("Demo project-2 Export issues to Excel Normal Backend 1.1", rows[1]);
-            Click(app, () => app.FindAll("table tbody tr")[0]);
+            Click(app, () => app.FindAll("table:not(.properties-table) tbody tr")[0]);
 
             Click(app, () => app.FindAll(".btn").Single(b => b.TextContent.Trim() == "Export to excel"));
             var sheet = Workbook(context, app, "version-report-");
