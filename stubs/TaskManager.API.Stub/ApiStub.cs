@@ -23,6 +23,7 @@ namespace TaskManager.API.Stub
             builder.Services.AddCors(o => o.AddDefaultPolicy(p => p.WithOrigins(origins).AllowAnyHeader().AllowAnyMethod().AllowCredentials()));
             builder.Services.AddSingleton(Store.Seed());
             builder.Services.AddSingleton<Tokens>();
+            builder.Services.AddSignalR();
 
             var app = builder.Build();
             app.UseCors();
@@ -46,6 +47,7 @@ namespace TaskManager.API.Stub
             MapAuth(app);
             MapUsers(app);
             MapTasks(app);
+            MapAgile(app);
             return app;
         }
 

@@ -69,6 +69,7 @@ namespace TaskManager.API.Stub
             store.Tasks.Add(new StubTask { Id = 3, ProjectId = 1, IdInProject = 3, Title = "Plan the next release", ModuleId = 1, StateId = 1, TypeId = 2, PriorityId = 5, SprintId = null, SubmitterId = 1 });
             store.Comments.Add(new Comment { Id = 1, TaskId = 1, UserId = 1, UserName = SeedEmail, SubmitTime = DateTime.Now.AddHours(-3), Text = "Can you check this?", ReplyAwaited = true, Recipients = "1" });
             store.Comments.Add(new Comment { Id = 2, TaskId = 2, UserId = 1, UserName = SeedEmail, SubmitTime = DateTime.Now.AddHours(-1), Text = "Started on it.", ReplyAwaited = false, Recipients = "1" });
+            SeedAgile(store);
             return store;
         }
 

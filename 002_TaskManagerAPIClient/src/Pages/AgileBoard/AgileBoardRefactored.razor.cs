@@ -121,7 +121,7 @@ namespace TaskManager.API.Client.Pages.AgileBoard
                     .Build();
                 this.hubConnection.On<List<int>, int, NotificationState>("ReceiveTasksUpdate", (updatedList, projectId, entityNotificationState) =>
                 {
-                    this.RecivedUpdateTasks(updatedList, projectId, entityNotificationState);
+                    this.InvokeAsync(() => this.RecivedUpdateTasks(updatedList, projectId, entityNotificationState));
                 });
 
                 await this.hubConnection.StartAsync();
@@ -930,10 +930,10 @@ namespace TaskManager.API.Client.Pages.AgileBoard
                     {
                         List<IdNameDTO> sprintOptions = selectedPreset?.GetFilterOptions<IdNameDTO>(filterManager.Sprint);
                         popupBuilder.OpenComponent<CustomInputSelect<IdNameDTO>>(142);
-                        popupBuilder.AddAttribute(143, "IsRequired", true);
+                        popupBuilder.AddAttribute(143, "Required", true);
                         popupBuilder.AddAttribute(144, "Options", sprintOptions);
                         popupBuilder.AddAttribute(145, "Value", sprintOptions.FirstOrDefault(s => s?.Id == transferSprintTasksDTO.NewSprintId));
-                        popupBuilder.AddAttribute(146, "DisplayValue", new Func<IdNameDTO, string>(v => v.Name));
+                        popupBuilder.AddAttribute(146, "InputDisplayTextSelector", new Func<IdNameDTO, string>(v => v.Name));
                         popupBuilder.AddAttribute(147, "OnChange", new Action<IdNameDTO>(e =>
                         {
                             transferSprintTasksDTO.NewSprintId = e.Id;
