@@ -162,7 +162,7 @@ namespace TaskManager.API.Stub
                 {
                     if (!store.Projects.Any(p => p.Id == dto.ProjectId))
                         return Results.Problem(title: "The project does not exist.", statusCode: StatusCodes.Status400BadRequest);
-                    var previous = store.Sprints.Where(s => s.ProjectId == dto.ProjectId).OrderBy(s => s.EndDate).LastOrDefault();
+                    var previous = store.Sprints.Where(s => s.ProjectId == dto.ProjectId && s.StartDate < dto.Start).OrderBy(s => s.StartDate).LastOrDefault();
                     sprint = new Sprint { Id = store.Sprints.Select(s => s.Id).DefaultIfEmpty().Max() + 1, ProjectId = dto.ProjectId, Name = dto.SprintName.Trim(), StartDate = dto.Start, EndDate = dto.End };
                     store.Sprints.Add(sprint);
                     moved = dto.AddUnresolved && previous != null ? MoveUnresolved(store, previous.Id, sprint.Id) : new List<int>();
