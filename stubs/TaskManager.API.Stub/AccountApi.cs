@@ -64,7 +64,7 @@ namespace TaskManager.API.Stub
                 {
                     var user = store.Users.FirstOrDefault(u => u.Id == userId);
                     return user == null ? Results.NotFound()
-                        : Results.Json(new UserDetailed { Id = user.Id, UserName = user.Email, Name = user.Name, Surname = user.Surname, Email = user.Email, CustomerId = user.CustomerId });
+                        : Results.Json(ToUserDetailed(user));
                 }
             }).AllowAnonymous();
             app.MapPost("/api/Users/ResetPassword", (ResetPasswordViewModel model, Store store) =>
@@ -87,7 +87,7 @@ namespace TaskManager.API.Stub
                     var user = store.Users.First(u => u.Id == CurrentUserId(context));
                     return new MenuItemsModel
                     {
-                        UserId = user.Id, UserName = user.Email, ShowSetting = user.IsGlobalAdmin, ShowReports = user.IsGlobalAdmin, ShowVersionReports = true,
+                        UserId = user.Id, UserName = user.Email, ShowSetting = store.AdministersAny(user.Id), ShowReports = user.IsGlobalAdmin, ShowVersionReports = true,
                         IsGuestReporter = false, WaitListCount = store.Comments.Count(c => c.ReplyAwaited && Store.IsRecipient(c, user.Id))
                     };
                 }

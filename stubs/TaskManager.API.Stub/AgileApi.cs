@@ -25,7 +25,7 @@ namespace TaskManager.API.Stub
             app.MapHub<TasksHub>("/hubs/tasks");
             app.MapGet("/api/Users/GetSignarInfo", () => new SignarInfoModel(true));
 
-            // Presets (the Shared routes serve every page's presets)
+            // Presets (the Shared routes that serve every page's presets are in ReportsApi.cs)
             app.MapGet("/api/Filters/Agile/GetPresets", (HttpContext context, Store store) =>
             {
                 lock (store.Lock)
@@ -35,36 +35,6 @@ namespace TaskManager.API.Stub
             {
                 lock (store.Lock)
                     return store.SavePreset(CurrentUserId(context), agile, preset);
-            });
-            app.MapPost("/api/Filters/Shared/UpdatePresetName", (int presetId, string presetName, HttpContext context, Store store) =>
-            {
-                lock (store.Lock)
-                {
-                    var preset = store.Presets.FirstOrDefault(p => p.Id == presetId && p.UserId == CurrentUserId(context));
-                    if (preset == null || string.IsNullOrWhiteSpace(presetName))
-                        return false;
-                    preset.Rows.ForEach(r => r.PresetName = presetName);
-                    return true;
-                }
-            });
-            app.MapPost("/api/Filters/Shared/DeletePreset", (int presetId, HttpContext context, Store store) =>
-            {
-                lock (store.Lock)
-                    return store.Presets.RemoveAll(p => p.Id == presetId && p.UserId == CurrentUserId(context)) > 0;
-            });
-            app.MapPost("/api/Filters/Shared/UpdatePresetSort", (int presetId, int sort, HttpContext context, Store store) =>
-            {
-                lock (store.Lock)
-                {
-                    var preset = store.Presets.FirstOrDefault(p => p.Id == presetId && p.UserId == CurrentUserId(context));
-                    if (preset == null)
-                        return false;
-                    var page = store.Presets.Where(p => p.UserId == preset.UserId && p.Page == preset.Page && p != preset).OrderBy(p => p.Sort).ToList();
-                    page.Insert(Math.Clamp(sort, 0, page.Count), preset);
-                    for (int i = 0; i < page.Count; i++)
-                        page[i].Sort = i;
-                    return true;
-                }
             });
 
             // The board's tasks: the preset's project and sprint, narrowed by its other filters and search
@@ -84,12 +54,7 @@ namespace TaskManager.API.Stub
                     return store.States.OrderBy(s => s.Sort).ToList();
             });
 
-            // Filter options
-            app.MapGet("/api/Filters/Shared/GetUserProjects", (Store store) =>
-            {
-                lock (store.Lock)
-                    return store.Projects.Select(p => new IdNameDTO(p.Id, p.Name)).ToList();
-            });
+            // Filter options (GetUserProjects and GetAgileCustomers are in ActivitiesApi.cs)
             app.MapPost("/api/Filters/Agile/GetAgileSprints", (IDS ids, Store store) =>
             {
                 lock (store.Lock)
@@ -108,9 +73,13 @@ namespace TaskManager.API.Stub
                     return store.Priorities.Select(p => new IdNameDTO(p.Id, p.Name)).ToList();
             });
             // The stand-in keeps none of these.
-            foreach (var route in new[] { "GetAgileSubsystems", "GetAgileDepartments", "GetAgileCustomers", "GetAgileCustomersDepartments" })
+            foreach (var route in new[] { "GetAgileSubsystems", "GetAgileDepartments", "GetAgileCustomersDepartments" })
                 app.MapPost("/api/Filters/Agile/" + route, (IDS ids) => new List<IdNameDTO>());
-            app.MapGet("/api/Filters/Agile/GetAgileResolutions", () => new List<IdNameDTO>());
+            app.MapGet("/api/Filters/Agile/GetAgileResolutions", (Store store) =>
+            {
+                lock (store.Lock)
+                    return store.Resolutions.ToList();
+            });
 
             // Moves on the board
             app.MapPost("/api/Tasks/Task/UpdateState", async (UpdateTaskStateREQM reqm, Store store, IHubContext<TasksHub> hub) =>
@@ -267,7 +236,9 @@ namespace TaskManager.API.Stub
                 TypeName = store.Types.FirstOrDefault(t => t.Id == task.TypeId)?.Name,
                 IsBacklog = task.SprintId == null,
                 SubmitterId = task.SubmitterId,
-                Submitter = submitter?.Email
+                Submitter = submitter?.Email,
+                PricingMethodId = task.PricingMethodId,
+                HourlyReportCompleted = task.HourlyReportCompleted
             };
         }
     }

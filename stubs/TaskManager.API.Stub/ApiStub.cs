@@ -49,6 +49,9 @@ namespace TaskManager.API.Stub
             MapUsers(app);
             MapTasks(app);
             MapAccount(app);
+            MapSettings(app);
+            MapActivities(app);
+            MapReports(app);
             MapAgile(app);
             return app;
         }
@@ -76,7 +79,7 @@ namespace TaskManager.API.Stub
             app.MapGet("/api/Users/GetMenuItems", (HttpContext context, Store store) =>
             {
                 var user = store.Users.First(u => u.Id == CurrentUserId(context));
-                return new MenuItemsDTO { ShowSetting = user.IsGlobalAdmin, ShowReports = user.IsGlobalAdmin, ShowVersionReports = true, IsGuestReporter = false };
+                return new MenuItemsDTO { ShowSetting = store.AdministersAny(user.Id), ShowReports = user.IsGlobalAdmin, ShowVersionReports = true, IsGuestReporter = false };
             });
         }
 
