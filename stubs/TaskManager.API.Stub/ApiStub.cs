@@ -52,6 +52,7 @@ namespace TaskManager.API.Stub
             MapSettings(app);
             MapActivities(app);
             MapReports(app);
+            MapIssues(app);
             MapAgile(app);
             return app;
         }

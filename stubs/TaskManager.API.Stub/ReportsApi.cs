@@ -12,7 +12,7 @@ namespace TaskManager.API.Stub
     {
         static void MapReports(WebApplication app)
         {
-            foreach (var manager in new FilterManager[] { new ReportsFilterManager(), new VersionReportsFilterManager() })
+            foreach (var manager in new FilterManager[] { new ReportsFilterManager(), new VersionReportsFilterManager(), new IssuesFilterManager(), new WaitListFilterManager() })
             {
                 app.MapGet($"/api/Filters/{manager.PageName}/GetPresets", (HttpContext context, Store store) =>
                 {
@@ -57,7 +57,6 @@ namespace TaskManager.API.Stub
                     return true;
                 }
             });
-            app.MapGet("/api/Filters/Issues/GetStates", (Store store) => { lock (store.Lock) return store.States.Select(s => new IdNameDTO(s.Id, s.Name)).ToList(); });
 
             app.MapPost("/api/Filters/VersionReports/GetStates", (Store store) => StateOptions(store));
             app.MapPost("/api/Filters/Reports/GetModules", (IDS projects, Store store) => ModuleOptions(store, projects));
@@ -130,7 +129,6 @@ namespace TaskManager.API.Stub
         static bool In(List<int> ids, int? value) => ids == null || ids.Count == 0 || value.HasValue && ids.Contains(value.Value);
 
         // Also written by issue 7.
-        static string NameOf(IEnumerable<IdNameDTO> list, int? id) => list?.FirstOrDefault(o => o.Id == id)?.Name;
 
         static string FullName(StubUser user) => user == null ? null : $"{user.Name} {user.Surname}";
 

@@ -19,14 +19,11 @@ namespace TaskManager.API.Stub
 
     public partial class Store
     {
-        // Presets and its methods: also written by issue 6; Resolutions: also by issue 7. Same shapes.
+        // Presets and its methods: also written by issue 6. Same shapes.
         public List<StubPreset> Presets { get; } = new();
-        public List<IdNameDTO> Resolutions { get; } = new();
 
         static void SeedReports(Store store)
         {
-            if (store.Resolutions.Count == 0)
-                store.Resolutions.AddRange(new[] { new IdNameDTO(1, "Fixed"), new IdNameDTO(2, "Won't fix") });
 
             var task1 = store.Tasks.First(t => t.Id == 1);
             task1.RequestedByCustomerId = 1;

@@ -43,9 +43,18 @@ window.initializeInputSelection = function (id) {
     element.addEventListener("mouseup", e => e.preventDefault());
 };
 
+// CustomInputNullCheckbox draws images, so there is mostly no checkbox to set.
+window.setCheckboxValueById = function (id, value) {
+    const element = document.getElementById(id);
+    if (element && element.type === "checkbox") {
+        element.checked = value === true;
+        element.indeterminate = value === null;
+    }
+};
+
 // Outside clicks: the selects register their element; the containers register their id before their element exists.
-// The capture phase tells .NET before Blazor handles the same click; the selects hear it on window, before the
-// containers on document, so a container (PresetsView's filters) knows whether one of its selects was open.
+// The capture phase tells .NET before Blazor handles the same click: the selects first (on window), then the containers
+// (on document), which read what the selects reported (PresetsView reloads when one of its filters was open).
 window.initComponentClickTracking = function (dotnetRef, element) {
     window.addEventListener("click", e => {
         if (element && element.isConnected && !e.composedPath().includes(element)) {
