@@ -25,17 +25,7 @@ namespace TaskManager.API.Stub
             app.MapHub<TasksHub>("/hubs/tasks");
             app.MapGet("/api/Users/GetSignarInfo", () => new SignarInfoModel(true));
 
-            // Presets (the Shared routes that serve every page's presets are in ReportsApi.cs)
-            app.MapGet("/api/Filters/Agile/GetPresets", (HttpContext context, Store store) =>
-            {
-                lock (store.Lock)
-                    return store.GetPresets(CurrentUserId(context), agile);
-            });
-            app.MapPost("/api/Filters/Agile/SavePresets", (Preset preset, HttpContext context, Store store) =>
-            {
-                lock (store.Lock)
-                    return store.SavePreset(CurrentUserId(context), agile, preset);
-            });
+            // The agile presets are served with every page's presets (ReportsApi.cs).
 
             // The board's tasks: the preset's project and sprint, narrowed by its other filters and search
             app.MapPost("/api/Filters/Agile/GetTasksByPreset", (GetTasksByPresetREQM reqm, Store store) =>

@@ -12,7 +12,7 @@ namespace TaskManager.API.Stub
     {
         static void MapReports(WebApplication app)
         {
-            foreach (var manager in new FilterManager[] { new ReportsFilterManager(), new VersionReportsFilterManager(), new IssuesFilterManager(), new WaitListFilterManager() })
+            foreach (var manager in new FilterManager[] { new ReportsFilterManager(), new VersionReportsFilterManager(), new IssuesFilterManager(), new WaitListFilterManager(), new AgileFilterManager() })
             {
                 app.MapGet($"/api/Filters/{manager.PageName}/GetPresets", (HttpContext context, Store store) =>
                 {
