@@ -24,6 +24,7 @@ namespace TaskManager.API.Stub
             builder.Services.AddCors(o => o.AddDefaultPolicy(p => p.WithOrigins(origins).AllowAnyHeader().AllowAnyMethod().AllowCredentials()));
             builder.Services.AddSingleton(Store.Seed());
             builder.Services.AddSingleton<Tokens>();
+            builder.Services.AddSignalR();
 
             var app = builder.Build();
             app.UseCors();
@@ -52,6 +53,7 @@ namespace TaskManager.API.Stub
             MapActivities(app);
             MapReports(app);
             MapIssues(app);
+            MapAgile(app);
             MapTask(app);
             return app;
         }

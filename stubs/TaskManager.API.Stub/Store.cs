@@ -98,6 +98,7 @@ namespace TaskManager.API.Stub
             SeedActivities(store);
             SeedReports(store);
             SeedIssues(store);
+            SeedAgile(store);
             SeedTask(store);
             return store;
         }

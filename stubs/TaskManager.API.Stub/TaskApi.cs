@@ -278,12 +278,6 @@ namespace TaskManager.API.Stub
         // The look-ups of the task view's property selects.
         static void MapTaskLookups(WebApplication app)
         {
-            app.MapGet("/api/Filters/Agile/GetAgilePriorities", (Store store) =>
-            {
-                lock (store.Lock)
-                    return store.Priorities.Select(p => new IdNameDTO(p.Id, p.Name)).ToList();
-            });
-            app.MapGet("/api/Filters/Agile/GetAgileResolutions", (Store store) => { lock (store.Lock) return store.Resolutions.ToList(); });
             app.MapGet("/api/Projects/GetProjectSprints", (int projectId, Store store) =>
             {
                 lock (store.Lock)
