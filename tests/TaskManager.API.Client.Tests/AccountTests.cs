@@ -26,12 +26,14 @@ namespace TaskManager.API.Client.Tests
             return user;
         }
 
-        private static void Register(IRenderedComponent<Register> page, string password)
+        // Filled and sent in one go on the renderer's thread: each change re-renders the form, which retires
+        // the inputs found before it ran.
+        private static void Register(IRenderedComponent<Register> page, string password) => page.InvokeAsync(() =>
         {
             page.FindAll("input[type=password]")[0].Change(password);
             page.FindAll("input[type=password]")[1].Change(password);
             page.Find("form").Submit();
-        }
+        }).GetAwaiter().GetResult();
 
         [Fact]
         public async Task InvitedUserSetsAPasswordAndIsSignedIn()
@@ -77,8 +79,8 @@ namespace TaskManager.API.Client.Tests
             var user = AddUser("forgetful@example.com", "Old1!");
             using var context = server.NewContext();
             var forgot = context.Render<ForgotPassword>();
-            forgot.WaitForAssertion(() => forgot.Find("#email").Change(user.Email));
-            forgot.Find("form").Submit();
+            forgot.WaitForElement("#email");
+            await forgot.InvokeAsync(() => { forgot.Find("#email").Change(user.Email); forgot.Find("form").Submit(); });
             forgot.WaitForAssertion(() => Assert.Contains("Please check your email", forgot.Find(".alert-info").TextContent));
             string token;
             lock (Store.Lock)
@@ -86,27 +88,33 @@ namespace TaskManager.API.Client.Tests
 
             var reset = context.Render<ResetPassword>(p => p.Add(r => r.UserId, user.Id).Add(r => r.MailLink, token));
             reset.WaitForAssertion(() => Assert.Equal(user.Email, reset.Find("#email").GetAttribute("value")));
-            reset.Find("#password").Change("New1!");
-            reset.Find("#confirm").Change("New1!");
-            reset.Find("form").Submit();
+            await reset.InvokeAsync(() =>
+            {
+                reset.Find("#password").Change("New1!");
+                reset.Find("#confirm").Change("New1!");
+                reset.Find("form").Submit();
+            });
 
             reset.WaitForAssertion(() => Assert.Contains("Your password has been reset.", reset.Find(".alert-info").TextContent));
             Assert.True((await context.Services.GetRequiredService<IAuthenticationService>().Login(new LoginDTO { Email = user.Email, Password = "New1!" })).Successful);
         }
 
         [Fact]
-        public void ResetRefusesMismatchedPasswordsAndAnUnknownLink()
+        public async Task ResetRefusesMismatchedPasswordsAndAnUnknownLink()
         {
             var user = AddUser("mismatch@example.com", "Old1!");
             using var context = server.NewContext();
             var reset = context.Render<ResetPassword>(p => p.Add(r => r.UserId, user.Id).Add(r => r.MailLink, "never-mailed"));
-            reset.WaitForAssertion(() => reset.Find("#password").Change("New1!"));
-            reset.Find("#confirm").Change("Other1!");
-            reset.Find("form").Submit();
+            reset.WaitForElement("#password");
+            await reset.InvokeAsync(() =>
+            {
+                reset.Find("#password").Change("New1!");
+                reset.Find("#confirm").Change("Other1!");
+                reset.Find("form").Submit();
+            });
             Assert.Contains("The password and confirmation password do not match.", reset.Find(".validation-message").TextContent);
 
-            reset.Find("#confirm").Change("New1!");
-            reset.Find("form").Submit();
+            await reset.InvokeAsync(() => { reset.Find("#confirm").Change("New1!"); reset.Find("form").Submit(); });
             reset.WaitForAssertion(() => Assert.Contains("400 (Bad Request)", reset.Find(".validation-message").TextContent));
             Assert.Equal("Old1!", user.Password);
         }

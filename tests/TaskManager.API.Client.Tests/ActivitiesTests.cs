@@ -42,25 +42,34 @@ namespace TaskManager.API.Client.Tests
         }
 
         /// <summary>
-        /// Clicks an element of a page that may re-render again while it settles; a click on an earlier
-        /// render's element finds no handler, runs nothing and is made again on the new one.
+        /// The page once it shows the entry and its loader has gone: its loads have finished and the loader's
+        /// own re-render, half a second after the last one, is done.
         /// </summary>
-        internal static void Choose(IRenderedComponent<Activities> page, string selector) => Choose(() => page.Find(selector));
+        internal static void Loaded(IRenderedComponent<Activities> page, string comment) =>
+            page.WaitForAssertion(() => Assert.True(Row(page, comment) != null && page.FindAll(".overlay").Count == 0));
 
-        internal static void Choose(Func<IElement> find)
+        /// <summary>
+        /// Finds and acts in one go on the renderer's thread (so the action has run when this returns), again while
+        /// what it needs is not rendered yet or a re-render retired the element found (its handler is gone).
+        /// </summary>
+        internal static void Act(IRenderedComponent<Activities> page, Action action)
         {
-            for (var i = 0; ; i++)
-            {
-                try { find().Click(); return; }
-                catch (Bunit.Rendering.UnknownEventHandlerIdException) when (i < 20) { Thread.Sleep(50); }
-            }
+            for (var start = DateTime.Now; ; Thread.Sleep(50))
+                try { page.InvokeAsync(action).GetAwaiter().GetResult(); return; }
+                catch (Exception e) when (e is ElementNotFoundException or Bunit.Rendering.UnknownEventHandlerIdException or NullReferenceException or ArgumentOutOfRangeException
+                    && DateTime.Now - start < BunitContext.DefaultWaitTimeout) { }
         }
 
-        private static void Type(IElement input, string text)
+        internal static void Choose(IRenderedComponent<Activities> page, string selector) => Act(page, () => page.Find(selector).Click());
+
+        internal static void Choose(IRenderedComponent<Activities> page, Func<IElement> find) => Act(page, () => find().Click());
+
+        private static void Type(IRenderedComponent<Activities> page, Func<IElement> find, string text) => Act(page, () =>
         {
+            var input = find();
             input.Input(text);
             input.Change(text);
-        }
+        });
 
         private static async Task<UserSpentTime> Stored(BunitContext context, string comment) =>
             (await context.Services.GetRequiredService<ITaskRest>().GetUserSpentTimes()).SingleOrDefault(s => s.Comment == comment);
@@ -88,7 +97,7 @@ namespace TaskManager.API.Client.Tests
 
             var page = context.Render<Activities>();
 
-            page.WaitForAssertion(() => Assert.NotNull(Row(page, "Planning meeting")));
+            Loaded(page, "Planning meeting");
             Assert.Contains("Frontend", Row(page, "Fixed the login error").TextContent);
             Assert.Contains("Acme Corp", Row(page, "Fixed the login error").TextContent);
             Assert.Contains(DateTime.Today.ToString("yyyy-MM-dd"), Row(page, "Fixed the login error").TextContent);
@@ -104,9 +113,9 @@ namespace TaskManager.API.Client.Tests
         {
             using var context = await SignedIn(server);
             var page = context.Render<Activities>();
-            page.WaitForAssertion(() => Assert.NotNull(Row(page, "Planning meeting")));
+            Loaded(page, "Planning meeting");
 
-            Type(page.Find("thead input[placeholder='What have you done?']"), "Wrote the test plan");
+            Type(page, () => page.Find("thead input[placeholder='What have you done?']"), "Wrote the test plan");
             Choose(page, "thead th:nth-child(2) .select-trigger");
             Choose(page, "thead th:nth-child(2) tbody tr:contains('Backend')");
             Choose(page, "thead th:nth-child(3) .select-trigger");
@@ -114,10 +123,7 @@ namespace TaskManager.API.Client.Tests
             Choose(page, "thead th:nth-child(5) img");
             Choose(page, "thead .date-range-container");
             foreach (var (index, time) in new[] { (0, "07:00"), (1, "08:15") })
-            {
-                page.FindAll("thead .calendar-container input[type=time]")[index].Input(time);
-                page.FindAll("thead .calendar-container input[type=time]")[index].Change(time);
-            }
+                Type(page, () => page.FindAll("thead .calendar-container input[type=time]")[index], time);
             var picker = page.FindComponents<OutsideContainer>().First(c => c.Nodes.QuerySelector(".date-range-container") != null);
             await page.InvokeAsync(picker.Instance.InvokeClickOutside);
             Choose(page, "thead th:nth-child(7) div.cursor-pointer");
@@ -127,12 +133,12 @@ namespace TaskManager.API.Client.Tests
             Assert.Equal((1, 2, true), (added.ModuleId.Value, added.CustomerId.Value, added.Billable));
             Assert.Equal((DateTime.Today.AddHours(7), DateTime.Today.AddHours(8.25)), (added.Start, added.Stop.Value));
 
-            Type(Row(page, "Wrote the test plan").QuerySelector("input"), "Wrote and sent the test plan");
+            Type(page, () => Row(page, "Wrote the test plan").QuerySelector("input"), "Wrote and sent the test plan");
             page.WaitForAssertion(() => Assert.NotNull(Row(page, "Wrote and sent the test plan")));
             Assert.Equal(added.Id, (await StoredWhen(context, "Wrote and sent the test plan", s => true)).Id);
             var day = DateTime.Today.Day == 1 ? 2 : 1;
-            Choose(() => Row(page, "Wrote and sent the test plan").QuerySelector(".date-range-container"));
-            page.FindAll(".calendar-container td").First(td => td.TextContent.Trim() == day.ToString()).Click();
+            Choose(page, () => Row(page, "Wrote and sent the test plan").QuerySelector(".date-range-container"));
+            Choose(page, () => page.FindAll(".calendar-container td").First(td => td.TextContent.Trim() == day.ToString()));
             picker = page.FindComponents<OutsideContainer>().First(c => c.Nodes.QuerySelector(".calendar-container") != null);
             await page.InvokeAsync(picker.Instance.InvokeClickOutside);
             var moved = new DateTime(DateTime.Today.Year, DateTime.Today.Month, day);
@@ -140,7 +146,7 @@ namespace TaskManager.API.Client.Tests
             var edited = await StoredWhen(context, "Wrote and sent the test plan", s => s.Start.Date == moved);
             Assert.Equal((added.Id, moved.AddHours(7), moved.AddHours(8.25)), (edited.Id, edited.Start, edited.Stop.Value));
 
-            Choose(() => Row(page, "Wrote and sent the test plan").QuerySelector(".busket"));
+            Choose(page, () => Row(page, "Wrote and sent the test plan").QuerySelector(".busket"));
 
             page.WaitForAssertion(() => Assert.Null(Row(page, "Wrote and sent the test plan")));
             Assert.Null(await Stored(context, "Wrote and sent the test plan"));
@@ -152,12 +158,12 @@ namespace TaskManager.API.Client.Tests
             using var context = await SignedIn(server);
             await AddLastWeek(context, "Note to keep");
             var page = context.Render<Activities>();
-            page.WaitForAssertion(() => Assert.NotNull(Row(page, "Note to keep")));
+            Loaded(page, "Note to keep");
 
             // A new entry offers no add button until it has a comment.
             Assert.Empty(page.FindAll("thead th:nth-child(7) div.cursor-pointer"));
             // An entry whose comment is cleared is not saved.
-            Type(Row(page, "Note to keep").QuerySelector("input"), "");
+            Type(page, () => Row(page, "Note to keep").QuerySelector("input"), "");
 
             Assert.NotNull(await Stored(context, "Note to keep"));
         }
@@ -168,13 +174,13 @@ namespace TaskManager.API.Client.Tests
             using var context = await SignedIn(server);
             await AddLastWeek(context, "Entry to attach");
             var page = context.Render<Activities>();
-            page.WaitForAssertion(() => Assert.NotNull(Row(page, "Entry to attach")));
+            Loaded(page, "Entry to attach");
             IEnumerable<string> Tasks() => page.FindAll(".modal table.table-custom tbody tr span").Select(title => title.TextContent);
             var modal = page.FindComponent<AttachTaskModal>();
             async Task Filter(int trigger, string option)
             {
-                page.FindAll(".modal .select-trigger")[trigger].Click();
-                page.WaitForElement($".modal .d-flex.mb-3 tbody tr:contains('{option}')").Click();
+                Choose(page, () => page.FindAll(".modal .select-trigger")[trigger]);
+                Choose(page, $".modal .d-flex.mb-3 tbody tr:contains('{option}')");
                 // A click outside the filters, as the script reports it: to each select, then to the filters' container.
                 await page.InvokeAsync(() => modal.FindComponent<CustomInputSelect<IdNameDTO>>().Instance.HandleOutsideClick());
                 foreach (var select in modal.FindComponents<CustomInputMultiSelect<IdNameDTO>>())
@@ -183,18 +189,18 @@ namespace TaskManager.API.Client.Tests
                 await page.InvokeAsync(modal.FindComponents<OutsideContainer>()[1].Instance.InvokeClickOutside);
             }
 
-            Choose(() => Row(page, "Entry to attach").QuerySelector("td:nth-child(4) div"));
+            Choose(page, () => Row(page, "Entry to attach").QuerySelector("td:nth-child(4) div"));
             page.WaitForAssertion(() => Assert.Equal(3, Tasks().Count()));
             Assert.Contains("Demo project", page.Find(".modal .select-trigger").TextContent);
             await Filter(1, "Backend");
             page.WaitForAssertion(() => Assert.Equal(new[] { "Export issues to Excel", "Plan the next release" }, Tasks()));
             await Filter(2, "Globex");
             page.WaitForAssertion(() => Assert.Equal(new[] { "Export issues to Excel" }, Tasks()));
-            Type(page.Find(".modal input[placeholder=Search]"), "release");
+            Type(page, () => page.Find(".modal input[placeholder=Search]"), "release");
             page.WaitForAssertion(() => Assert.Empty(Tasks()));
-            Type(page.Find(".modal input[placeholder=Search]"), "excel");
+            Type(page, () => page.Find(".modal input[placeholder=Search]"), "excel");
             page.WaitForAssertion(() => Assert.Single(Tasks()));
-            page.Find(".modal table.table-custom tbody tr").Click();
+            Choose(page, ".modal table.table-custom tbody tr");
             Choose(page, ".modal button");
 
             page.WaitForAssertion(() => Assert.Equal("2", Row(page, "Entry to attach").QuerySelector("td:nth-child(4)").TextContent.Trim()));
@@ -202,7 +208,7 @@ namespace TaskManager.API.Client.Tests
             var attached = await StoredWhen(context, "Entry to attach", s => s.TaskId != null);
             Assert.Equal((2, 2, 1, 2), (attached.TaskId.Value, attached.IdInProject.Value, attached.ModuleId.Value, attached.CustomerId.Value));
 
-            Choose(() => Row(page, "Entry to attach").QuerySelector("td:nth-child(4) div"));
+            Choose(page, () => Row(page, "Entry to attach").QuerySelector("td:nth-child(4) div"));
             page.WaitForAssertion(() => Assert.Contains("Export issues to Excel", page.Find(".modal tr.tr-selected").TextContent));
             Choose(page, ".modal tr.tr-selected .busket");
 

@@ -42,10 +42,14 @@ namespace TaskManager.API.Client.Tests
             Assert.Equal("/CreateTask/1", Href(header, "New Issue"));
             Assert.Contains("Hello, admin@example.com!", header.Markup);
 
-            // An empty box opens the selected task; a typed number wins.
-            header.Find("#basic-addon2").Click();
-            header.Find("input[type=number]").Change("3");
-            header.Find("#basic-addon2").Click();
+            // An empty box opens the selected task; a typed number wins. Found and clicked at once on the renderer's
+            // thread: the header may still be drawing what its loads bring, which retires the elements found before.
+            await header.InvokeAsync(() =>
+            {
+                header.Find("#basic-addon2").Click();
+                header.Find("input[type=number]").Change("3");
+                header.Find("#basic-addon2").Click();
+            });
             var opened = context.JSInterop.Invocations.Where(i => i.Identifier == "open").Select(i => (string)i.Arguments[0] + " " + i.Arguments[1]);
             Assert.Equal(new[] { "/ViewTask/1/2 _blank", "/ViewTask/1/3 _blank" }, opened);
         }
@@ -74,10 +78,10 @@ namespace TaskManager.API.Client.Tests
             var header = context.Render<DefaultHeader>();
             header.WaitForAssertion(() => header.Find("a.cursor-pointer"));
 
-            header.Find("a.cursor-pointer").Click();
+            await header.InvokeAsync(() => header.Find("a.cursor-pointer").Click());
 
+            header.WaitForAssertion(() => Assert.Equal(navigation.BaseUri + "Identity/Login", navigation.Uri));
             Assert.Contains(context.JSInterop.Invocations, i => i.Identifier == "clearStorage");
-            Assert.Equal(navigation.BaseUri + "Identity/Login", navigation.Uri);
         }
 
         [Fact]

@@ -40,16 +40,13 @@ namespace TaskManager.API.Client.Tests
         {
             page.WaitForAssertion(() => Text(page, "div", "+Add view").Click());
             Type(page, "input", name);
-            Text(page, "button", "Add").Click();
+            page.WaitForAssertion(() => Text(page, "button", "Add").Click());
             page.WaitForAssertion(() => Assert.Contains(name, page.Find("#tabs-container").TextContent));
         }
 
         /// <summary>Types into the box: the inputs take the text as typed and tell their owner on change.</summary>
-        public static void Type<T>(IRenderedComponent<T> page, string selector, string text) where T : IComponent
-        {
-            page.Find(selector).Input(text);
-            page.Find(selector).Change(text);
-        }
+        public static void Type<T>(IRenderedComponent<T> page, string selector, string text) where T : IComponent =>
+            page.InvokeAsync(() => { page.Find(selector).Input(text); page.Find(selector).Change(text); }).GetAwaiter().GetResult();
 
         /// <summary>Adds the filter to the selected preset, ticks the option and clicks outside, as the user does.</summary>
         public static void PickFilter<T>(IRenderedComponent<T> page, string filter, string option) where T : class, IComponent
@@ -113,7 +110,7 @@ namespace TaskManager.API.Client.Tests
             PresetPage.CreatePreset(page, "Second");
             var filters = context.Services.GetRequiredService<IFilterRest>();
 
-            page.Find("#tabs-container img").Click();
+            page.WaitForAssertion(() => page.Find("#tabs-container img").Click());
             page.WaitForAssertion(() => PresetPage.Text(page, "button", "Update"));
             PresetPage.Type(page, "input", "Renamed");
             page.WaitForAssertion(() => PresetPage.Text(page, "button", "Update").Click());

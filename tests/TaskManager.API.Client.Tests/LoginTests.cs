@@ -13,12 +13,14 @@ namespace TaskManager.API.Client.Tests
 
         public LoginTests(StubServer server) => this.server = server;
 
-        private static void SignIn(IRenderedComponent<Login> page, string email, string password)
+        // Filled and sent in one go on the renderer's thread: a change re-renders the form, which retires the
+        // inputs found before it ran.
+        private static void SignIn(IRenderedComponent<Login> page, string email, string password) => page.InvokeAsync(() =>
         {
             page.Find("#email").Change(email);
             page.Find("#password").Change(password);
             page.Find("form").Submit();
-        }
+        }).GetAwaiter().GetResult();
 
         [Fact]
         public async Task RightPasswordSignsInStoresTokenAndGoesToBoard()

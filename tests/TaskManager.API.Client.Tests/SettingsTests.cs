@@ -325,6 +325,8 @@ namespace TaskManager.API.Client.Tests
             Pick(page, "Globex");
             Act(page, () => page.Find("form").Submit());
             page.WaitForAssertion(() => Assert.Contains(server.Store.Users, u => u.Email == email && u.CustomerId == 2 && u.InviteToken != null), Wait);
+            // The page answers by reloading the project and giving the form a new, empty model; the second invite comes after.
+            page.WaitForAssertion(() => Assert.Empty(page.Find("#Email").GetAttribute("value") ?? ""), Wait);
 
             Act(page, () => page.Find("#Email").Change(email));
             Act(page, () => page.Find("form").Submit());
