@@ -40,17 +40,18 @@ namespace TaskManager.API.Client.Tests
         {
             page.WaitForAssertion(() => Text(page, "div", "+Add view").Click());
             Type(page, "input", name);
-            Text(page, "button", "Add").Click();
+            page.WaitForAssertion(() => Text(page, "button", "Add").Click());
             page.WaitForAssertion(() => Assert.Contains(name, page.Find("#tabs-container").TextContent));
         }
 
         /// <summary>Types into the box: the inputs take the text as typed and tell their owner on change.</summary>
-        public static void Type<T>(IRenderedComponent<T> page, string selector, string text) where T : IComponent
-        {
-            // The task modal's view is rendered while hidden; its inputs are not the page's.
-            page.FindAll(selector).First(e => e.Closest(".task-modal-content") == null).Input(text);
-            page.FindAll(selector).First(e => e.Closest(".task-modal-content") == null).Change(text);
-        }
+        // The task modal's view is rendered while hidden; its inputs are not the page's.
+        public static void Type<T>(IRenderedComponent<T> page, string selector, string text) where T : IComponent =>
+            page.InvokeAsync(() =>
+            {
+                page.FindAll(selector).First(e => e.Closest(".task-modal-content") == null).Input(text);
+                page.FindAll(selector).First(e => e.Closest(".task-modal-content") == null).Change(text);
+            }).GetAwaiter().GetResult();
 
         /// <summary>Adds the filter to the selected preset, ticks the option and clicks outside, as the user does.</summary>
         public static void PickFilter<T>(IRenderedComponent<T> page, string filter, string option) where T : class, IComponent
@@ -114,7 +115,7 @@ namespace TaskManager.API.Client.Tests
             PresetPage.CreatePreset(page, "Second");
             var filters = context.Services.GetRequiredService<IFilterRest>();
 
-            page.Find("#tabs-container img").Click();
+            page.WaitForAssertion(() => page.Find("#tabs-container img").Click());
             page.WaitForAssertion(() => PresetPage.Text(page, "button", "Update"));
             PresetPage.Type(page, "input", "Renamed");
             page.WaitForAssertion(() => PresetPage.Text(page, "button", "Update").Click());
