@@ -249,6 +249,49 @@ namespace TaskManager.API.Client.Tests
             Assert.Contains("display: flex", Popup(app, "Transfer tasks").GetAttribute("style"));
         }
 
+        private static IElement ModalNow(IRenderedComponent<App> app) =>
+            app.FindAll("div[style*='z-index:1010']").FirstOrDefault(m => m.GetAttribute("style").Contains("display:flex"));
+
+        // A property of the task view: opens its select and clicks the option.
+        private static void Pick(IRenderedComponent<App> app, string label, string option)
+        {
+            IElement Cell() => app.FindAll("table.properties-table tr").FirstOrDefault(tr => tr.QuerySelector("td").TextContent.Trim().StartsWith(label))?.QuerySelectorAll("td")[1];
+            Act(app, () => Cell()?.QuerySelector("input, .property-input-multi"), e => e.Click());
+            Act(app, () => Cell()?.QuerySelectorAll(".element").FirstOrDefault(e => e.TextContent.Trim() == option), e => e.Click());
+        }
+
+        private static void OpenCard(IRenderedComponent<App> app, string title) =>
+            Act(app, () => app.FindAll("[draggable].mb-2").SingleOrDefault(c => c.TextContent.Contains(title))?.QuerySelector("div"), e => e.DoubleClick());
+
+        [Fact]
+        public async Task TaskCreatedFromAColumnIsOpenedFromItsCardRenamedAndDeleted()
+        {
+            var (context, app) = await OpenBoard();
+            await using var _ = context;
+
+            Act(app, () => Column(app, "Testing").QuerySelector(".fa-plus"), e => e.Click());
+            Act(app, () => ModalNow(app)?.QuerySelector("textarea.ring-input"), e => e.Change("Made on the board"));
+            foreach (var (label, option) in new[] { ("Module", "Frontend"), ("Type", "Feature"), ("Department", "Sales"), ("Customer Deps", "Accounting"), ("Sprint", "Sprint 1") })
+                Pick(app, label, option);
+            Act(app, () => ModalNow(app)?.QuerySelectorAll("button").FirstOrDefault(b => b.TextContent.Trim() == "Apply & Close"), e => e.Click());
+            app.WaitForAssertion(() => Assert.Contains("Made on the board", Column(app, "Testing").TextContent), Wait);
+            app.WaitForAssertion(() => Assert.Null(ModalNow(app)), Wait);
+
+            OpenCard(app, "Made on the board");
+            app.WaitForAssertion(() => Assert.Contains("Made on the board", ModalNow(app)?.QuerySelector("h4")?.TextContent), Wait);
+            Act(app, () => ModalNow(app)?.QuerySelector(".tooltip-container:has(img[src='images/edit-toolbar.png'])"), e => e.Click());
+            Act(app, () => ModalNow(app)?.QuerySelector("textarea.ring-input"), e => e.Change("Renamed on the board"));
+            Act(app, () => ModalNow(app)?.QuerySelectorAll("button").FirstOrDefault(b => b.TextContent.Trim() == "Apply & Close"), e => e.Click());
+            app.WaitForAssertion(() => Assert.Contains("Renamed on the board", Column(app, "Testing").TextContent), Wait);
+
+            OpenCard(app, "Renamed on the board");
+            Act(app, () => ModalNow(app)?.QuerySelector(".tooltip-container:has(img[src='images/delete-toolbar.png'])"), e => e.Click());
+            Act(app, () => ModalNow(app)?.QuerySelectorAll("div.btn").FirstOrDefault(b => b.TextContent.Trim() == "Delete"), e => e.Click());
+            app.WaitForAssertion(() => Assert.DoesNotContain("Renamed on the board", Column(app, "Testing").TextContent), Wait);
+            lock (server.Store.Lock)
+                Assert.DoesNotContain(server.Store.Tasks, t => t.Title.EndsWith("on the board"));
+        }
+
         [Fact]
         public async Task BoardFollowsAMoveMadeInAnotherBrowser()
         {

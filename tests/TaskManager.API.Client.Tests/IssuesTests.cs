@@ -246,6 +246,28 @@ namespace TaskManager.API.Client.Tests
         }
 
         [Fact]
+        public async Task ARowOpensItsTaskInTheModal()
+        {
+            AwaitReply(3, "Open the task from here");
+            using var context = await PresetPage.SignedIn(server);
+            var page = context.Render<WaitListRefactored>();
+            PresetPage.CreatePreset(page, "Opening");
+
+            // Without a browser to measure it the list draws its first row only.
+            string row = null;
+            page.WaitForAssertion(() => row = page.Find("tr.tr-task").TextContent);
+            page.InvokeAsync(() => page.Find("tr.tr-task").DoubleClick()).Wait();
+
+            page.WaitForAssertion(() => Assert.Contains("display:flex", page.Find("div[style*='z-index:1010']").GetAttribute("style")));
+            page.WaitForAssertion(() =>
+            {
+                var title = page.Find(".task-modal-content h4").TextContent.Trim();
+                Assert.NotEmpty(title);
+                Assert.Contains(title, row);
+            });
+        }
+
+        [Fact]
         public async Task APresetFilterHidesCommentsOfOtherTasks()
         {
             AwaitReply(2, "On the task in progress");
