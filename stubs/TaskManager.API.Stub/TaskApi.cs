@@ -1,8 +1,10 @@
 // Stand-in of the task manager API server's routes behind the task view (ITaskRest, IFileRest, IModuleDocumentRest and
 // the IProjectRest/IUserRest/IFilterRest look-ups it calls): a task's properties, drafts, approval, comments, attached
 // files (kept in memory and served back under /files), spent times and module documents.
+using Microsoft.AspNetCore.SignalR;
 using TaskManager.API.Shared.DTO;
 using TaskManager.API.Shared.Entities;
+using TaskManager.API.Shared.Infrastructure;
 using TaskManager.API.Shared.REQMs;
 using TaskManager.API.Shared.REQMs.Task;
 using TaskManager.API.Shared.RESMs.Tasks;
@@ -32,11 +34,13 @@ namespace TaskManager.API.Stub
                     return draft.Id;
                 }
             });
-            app.MapPost("/api/Tasks/Task/Update", (UpdateTaskREQM req, HttpContext context, Store store) =>
+            app.MapPost("/api/Tasks/Task/Update", async (UpdateTaskREQM req, HttpContext context, Store store, IHubContext<TasksHub> hub) =>
             {
+                StubTask task;
+                var created = false;
                 lock (store.Lock)
                 {
-                    var task = store.FindTask(req.Id ?? 0);
+                    task = store.FindTask(req.Id ?? 0);
                     if (task == null)
                     {
                         task = new StubTask { Id = store.NextTaskId(), SubmitterId = CurrentUserId(context), SubmitTime = DateTime.Now };
@@ -44,6 +48,7 @@ namespace TaskManager.API.Stub
                     }
                     if (store.Drafts.Remove(task))
                     {
+                        created = true;
                         task.ProjectId = req.ProjectId ?? 0;
                         task.IdInProject = store.Tasks.Where(t => t.ProjectId == task.ProjectId).Select(t => t.IdInProject).DefaultIfEmpty().Max() + 1;
                         store.Tasks.Add(task);
@@ -77,8 +82,11 @@ namespace TaskManager.API.Stub
                     task.TargetSiteIds = req.TargetSites ?? new();
                     task.CustomerDepartmentIds = req.CustomerDepartments ?? new();
                     task.ShowToCustomerIds = req.ShowToCustomers ?? new();
-                    return new UpdateTaskRESM { Id = task.Id, IdInProject = task.IdInProject };
                 }
+                // A new task goes unannounced: the board that made it reloads its tasks, and the echo would draw it twice.
+                if (!created)
+                    await NotifyTasks(hub, new List<int> { task.Id }, task.ProjectId, NotificationState.Updated);
+                return new UpdateTaskRESM { Id = task.Id, IdInProject = task.IdInProject };
             });
             app.MapPost("/api/Tasks/Task/UpdateAprrove", (UpdateTaskApproveREQM req, Store store) =>
             {
@@ -91,15 +99,18 @@ namespace TaskManager.API.Stub
                     return Results.Ok();
                 }
             });
-            app.MapPost("/api/Tasks/Task/Remove", (RemoveTaskREQM req, Store store) =>
+            app.MapPost("/api/Tasks/Task/Remove", async (RemoveTaskREQM req, Store store, IHubContext<TasksHub> hub) =>
             {
+                int projectId;
                 lock (store.Lock)
                 {
+                    projectId = store.FindTask(req.TaskId)?.ProjectId ?? 0;
                     store.Tasks.RemoveAll(t => t.Id == req.TaskId);
                     store.Drafts.RemoveAll(t => t.Id == req.TaskId);
                     store.Comments.RemoveAll(c => c.TaskId == req.TaskId);
                     store.Files.RemoveAll(f => f.TaskId == req.TaskId);
                 }
+                await NotifyTasks(hub, new List<int> { req.TaskId }, projectId, NotificationState.Deleted);
             });
 
             MapTaskIds(app, "GetTaskSubsystems", (s, t) => Store.Of(s.Subsystems, t.ProjectId).Where(i => t.SubsystemIds.Contains(i.Id)).ToList());
