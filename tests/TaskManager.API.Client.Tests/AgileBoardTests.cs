@@ -17,10 +17,7 @@ namespace TaskManager.API.Client.Tests
         /// <summary>A signed-in browser on the board: the token where the login page keeps it, the tabs measured wide enough.</summary>
         private async Task<(BunitContext, IRenderedComponent<App>)> OpenBoard()
         {
-            var context = server.NewContext();
-            await context.Services.GetRequiredService<IAuthenticationService>().Login(new LoginDTO { Email = Store.SeedEmail, Password = Store.SeedPassword });
-            var token = (string)context.JSInterop.Invocations.Single(i => i.Identifier == "localStorage.setItem").Arguments[1];
-            context.JSInterop.Setup<string>("localStorage.getItem", "authToken").SetResult(token);
+            var context = await server.SignedInContext();
             context.JSInterop.Setup<int>("getElementWidth", "tabs-container").SetResult(5000);
             context.JSInterop.Setup<int>("getElementWidth", i => ((string)i.Arguments[0]).StartsWith("tab-item-")).SetResult(100);
             context.Services.GetRequiredService<NavigationManager>().NavigateTo("/");

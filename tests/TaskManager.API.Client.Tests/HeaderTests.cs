@@ -1,8 +1,6 @@
 using Bunit;
 using Microsoft.AspNetCore.Components;
 using TaskManager.API.Client.Components.Headers;
-using TaskManager.API.Client.Interfaces;
-using TaskManager.API.Shared.DTO;
 using TaskManager.API.Stub;
 
 namespace TaskManager.API.Client.Tests
@@ -13,22 +11,13 @@ namespace TaskManager.API.Client.Tests
 
         public HeaderTests(StubServer server) => this.server = server;
 
-        private async Task<BunitContext> SignedIn(string email, string password)
-        {
-            var context = server.NewContext();
-            await context.Services.GetRequiredService<IAuthenticationService>().Login(new LoginDTO { Email = email, Password = password });
-            var token = (string)context.JSInterop.Invocations.Single(i => i.Identifier == "localStorage.setItem").Arguments[1];
-            context.JSInterop.Setup<string>("localStorage.getItem", "authToken").SetResult(token);
-            return context;
-        }
-
         private static string Href(IRenderedComponent<DefaultHeader> header, string text) =>
             header.FindAll("a").Single(a => a.TextContent.Trim() == text).GetAttribute("href");
 
         [Fact]
         public async Task HeaderShowsTheMenuAndOpensATaskNumberInANewTab()
         {
-            using var context = await SignedIn(Store.SeedEmail, Store.SeedPassword);
+            using var context = await server.SignedInContext(Store.SeedEmail, Store.SeedPassword);
             var header = context.Render<DefaultHeader>(p => p.Add(h => h.IsAgile, true).Add(h => h.SelectedProjectId, 1).Add(h => h.SelectedTaskId, 2));
 
             // The stand-in seeds one comment that awaits the admin's reply.
@@ -60,7 +49,7 @@ namespace TaskManager.API.Client.Tests
             var store = server.Store;
             lock (store.Lock)
                 store.Users.Add(new StubUser { Id = store.Users.Max(u => u.Id) + 1, Email = "member@example.com", Password = "Member1!", Name = "Max", Surname = "Member" });
-            using var context = await SignedIn("member@example.com", "Member1!");
+            using var context = await server.SignedInContext("member@example.com", "Member1!");
             var header = context.Render<DefaultHeader>();
 
             header.WaitForAssertion(() => Assert.Contains("Hello, member@example.com!", header.Markup));
@@ -73,7 +62,7 @@ namespace TaskManager.API.Client.Tests
         [Fact]
         public async Task LogOutClearsStorageAndGoesToTheLoginPage()
         {
-            using var context = await SignedIn(Store.SeedEmail, Store.SeedPassword);
+            using var context = await server.SignedInContext(Store.SeedEmail, Store.SeedPassword);
             var navigation = context.Services.GetRequiredService<NavigationManager>();
             var header = context.Render<DefaultHeader>();
             header.WaitForAssertion(() => header.Find("a.cursor-pointer"));

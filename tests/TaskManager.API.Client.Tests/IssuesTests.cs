@@ -23,10 +23,7 @@ namespace TaskManager.API.Client.Tests
     {
         public static async Task<BunitContext> SignedIn(StubServer server)
         {
-            var context = server.NewContext();
-            await context.Services.GetRequiredService<IAuthenticationService>().Login(new LoginDTO { Email = Store.SeedEmail, Password = Store.SeedPassword });
-            var token = (string)context.JSInterop.Invocations.Single(i => i.Identifier == "localStorage.setItem").Arguments[1];
-            context.JSInterop.Setup<string>("localStorage.getItem", "authToken").SetResult(token);
+            var context = await server.SignedInContext();
             // Room for every tab in the bar.
             context.JSInterop.Setup<int>("getElementWidth", i => (string)i.Arguments[0] == "tabs-container").SetResult(2000);
             context.JSInterop.Setup<int>("getElementWidth", i => (string)i.Arguments[0] != "tabs-container").SetResult(100);

@@ -1,7 +1,5 @@
 using Bunit;
 using Microsoft.AspNetCore.Components;
-using TaskManager.API.Client.Interfaces;
-using TaskManager.API.Shared.DTO;
 using TaskManager.API.Stub;
 
 namespace TaskManager.API.Client.Tests
@@ -27,10 +25,7 @@ namespace TaskManager.API.Client.Tests
         [Fact]
         public async Task SignedInLayoutShowsTheInboxCountAndLogsOut()
         {
-            using var context = server.NewContext();
-            await context.Services.GetRequiredService<IAuthenticationService>().Login(new LoginDTO { Email = Store.SeedEmail, Password = Store.SeedPassword });
-            var token = (string)context.JSInterop.Invocations.Single(i => i.Identifier == "localStorage.setItem").Arguments[1];
-            context.JSInterop.Setup<string>("localStorage.getItem", "authToken").SetResult(token);
+            using var context = await server.SignedInContext();
             var navigation = context.Services.GetRequiredService<NavigationManager>();
             // The pages draw their own header; the layout's LoginDisplay shows on the account pages.
             navigation.NavigateTo("/Identity/Login");

@@ -3,8 +3,6 @@ using Bunit;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using Microsoft.AspNetCore.Components;
-using TaskManager.API.Client.Interfaces;
-using TaskManager.API.Shared.DTO;
 using TaskManager.API.Stub;
 
 namespace TaskManager.API.Client.Tests
@@ -19,10 +17,7 @@ namespace TaskManager.API.Client.Tests
         /// <summary>A signed-in browser on the page, with a new preset of its own created through "+Add view".</summary>
         private async Task<(BunitContext, IRenderedComponent<App>)> OpenWithNewPreset(string page, string presetName)
         {
-            var context = server.NewContext();
-            await context.Services.GetRequiredService<IAuthenticationService>().Login(new LoginDTO { Email = Store.SeedEmail, Password = Store.SeedPassword });
-            var token = (string)context.JSInterop.Invocations.Single(i => i.Identifier == "localStorage.setItem").Arguments[1];
-            context.JSInterop.Setup<string>("localStorage.getItem", "authToken").SetResult(token);
+            var context = await server.SignedInContext();
             context.JSInterop.Setup<int>("getElementWidth", "tabs-container").SetResult(5000);
             context.JSInterop.Setup<int>("getElementWidth", i => ((string)i.Arguments[0]).StartsWith("tab-item-")).SetResult(100);
             context.Services.GetRequiredService<NavigationManager>().NavigateTo(page);

@@ -1,9 +1,7 @@
 using AngleSharp.Dom;
 using Bunit;
-using TaskManager.API.Client.Interfaces;
 using TaskManager.API.Client.Pages.Tasks;
 using TaskManager.API.Client.Services;
-using TaskManager.API.Shared.DTO;
 using TaskManager.API.Stub;
 
 namespace TaskManager.API.Client.Tests
@@ -17,9 +15,7 @@ namespace TaskManager.API.Client.Tests
 
         private async Task<IRenderedComponent<Settings>> Open(BunitContext context, string email = Store.SeedEmail, string password = Store.SeedPassword)
         {
-            await context.Services.GetRequiredService<IAuthenticationService>().Login(new LoginDTO { Email = email, Password = password });
-            var token = (string)context.JSInterop.Invocations.Single(i => i.Identifier == "localStorage.setItem").Arguments[1];
-            context.JSInterop.Setup<string>("localStorage.getItem", "authToken").SetResult(token);
+            await StubServer.SignIn(context, email, password);
             var page = context.Render<Settings>();
             page.WaitForElement(".projects_toolbar", Wait);
             return page;

@@ -1,6 +1,8 @@
 using Bunit;
 using Microsoft.AspNetCore.Hosting.Server;
 using Microsoft.AspNetCore.Hosting.Server.Features;
+using TaskManager.API.Client.Interfaces;
+using TaskManager.API.Shared.DTO;
 using TaskManager.API.Stub;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -36,6 +38,23 @@ namespace TaskManager.API.Client.Tests
             context.JSInterop.Mode = JSRuntimeMode.Loose;
             Program.AddServices(context.Services, Url, Url + "hubs/tasks");
             return context;
+        }
+
+        /// <summary>
+        /// A new context signed in as the login page does it: the token stored where the client reads it back.
+        /// </summary>
+        public async Task<BunitContext> SignedInContext(string email = Store.SeedEmail, string password = Store.SeedPassword)
+        {
+            var context = NewContext();
+            await SignIn(context, email, password);
+            return context;
+        }
+
+        public static async Task SignIn(BunitContext context, string email = Store.SeedEmail, string password = Store.SeedPassword)
+        {
+            await context.Services.GetRequiredService<IAuthenticationService>().Login(new LoginDTO { Email = email, Password = password });
+            var token = (string)context.JSInterop.Invocations.Single(i => i.Identifier == "localStorage.setItem").Arguments[1];
+            context.JSInterop.Setup<string>("localStorage.getItem", "authToken").SetResult(token);
         }
     }
 }

@@ -22,10 +22,7 @@ namespace TaskManager.API.Client.Tests
 
         private async Task<BunitContext> SignedIn()
         {
-            var context = server.NewContext();
-            await context.Services.GetRequiredService<IAuthenticationService>().Login(new LoginDTO { Email = Store.SeedEmail, Password = Store.SeedPassword });
-            var token = (string)context.JSInterop.Invocations.Single(i => i.Identifier == "localStorage.setItem").Arguments[1];
-            context.JSInterop.Setup<string>("localStorage.getItem", "authToken").SetResult(token);
+            var context = await server.SignedInContext();
             context.JSInterop.Setup<string>("getQuillContent", _ => true).SetResult(Delta);
             return context;
         }
