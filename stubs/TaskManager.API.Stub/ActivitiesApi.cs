@@ -75,7 +75,7 @@ namespace TaskManager.API.Stub
                             ProjectName = store.Projects.First(p => p.Id == t.ProjectId).Name,
                             Title = t.Title,
                             ModuleId = t.ModuleId,
-                            Module = store.Modules.GetValueOrDefault(t.ProjectId)?.FirstOrDefault(m => m.Id == t.ModuleId)?.Name,
+                            Module = store.ModuleName(t),
                             CustomerId = t.RequestedByCustomerId,
                             RequestedByCustomer = store.Organizations.FirstOrDefault(o => o.Id == t.RequestedByCustomerId)?.Name
                         }).ToList();

@@ -53,7 +53,7 @@ namespace TaskManager.API.Stub
             app.MapPost("/api/Filters/Agile/GetAgileModules", (IDS ids, Store store) =>
             {
                 lock (store.Lock)
-                    return ids.Ids.SelectMany(id => store.Modules.GetValueOrDefault(id) ?? new()).Select(m => new IdNameDTO(m.Id, m.Name)).ToList();
+                    return ids.Ids.SelectMany(id => Store.ProjectModules(store, id)).Select(m => new IdNameDTO(m.Id, m.Name)).ToList();
             });
             app.MapPost("/api/Filters/Agile/GetAgileFixers", (IDS ids, Store store) => AgileUsers(store));
             app.MapPost("/api/Filters/Agile/GetAgileTesters", (IDS ids, Store store) => AgileUsers(store));
@@ -209,7 +209,6 @@ namespace TaskManager.API.Stub
 
         static SprintTaskDTO ToSprintTask(Store store, StubTask task)
         {
-            var fixer = store.Users.FirstOrDefault(u => u.Id == task.FixerId);
             var submitter = store.Users.FirstOrDefault(u => u.Id == task.SubmitterId);
             return new SprintTaskDTO
             {
@@ -219,8 +218,8 @@ namespace TaskManager.API.Stub
                 Priority = store.Priorities.FirstOrDefault(p => p.Id == task.PriorityId)?.Name,
                 StateId = task.StateId,
                 StateName = store.States.FirstOrDefault(s => s.Id == task.StateId)?.Name,
-                Module = store.Modules.GetValueOrDefault(task.ProjectId)?.FirstOrDefault(m => m.Id == task.ModuleId)?.Name,
-                Fixer = fixer == null ? null : fixer.Name + " " + fixer.Surname,
+                Module = store.ModuleName(task),
+                Fixer = store.UserName(task.FixerId),
                 ProjectId = task.ProjectId,
                 ProjectName = store.Projects.FirstOrDefault(p => p.Id == task.ProjectId)?.Name,
                 TypeName = store.Types.FirstOrDefault(t => t.Id == task.TypeId)?.Name,

@@ -123,7 +123,7 @@ namespace TaskManager.API.Stub
             Priority = store.Priorities.FirstOrDefault(p => p.Id == t.PriorityId)?.Name,
             State = store.States.FirstOrDefault(s => s.Id == t.StateId)?.Name,
             Type = store.Types.FirstOrDefault(s => s.Id == t.TypeId)?.Name,
-            Module = Store.ProjectModules(store, t.ProjectId).FirstOrDefault(m => m.Id == t.ModuleId)?.Name,
+            Module = store.ModuleName(t),
             Version = NameOf(store.Versions.GetValueOrDefault(t.ProjectId), t.FoundInVersionId),
             TargetVersion = NameOf(store.Versions.GetValueOrDefault(t.ProjectId), t.TargetVersionId),
             Submitter = UserName(store, t.SubmitterId)?.Name,

@@ -19,5 +19,7 @@ namespace TaskManager.API.Stub
         }
 
         public static List<Module> ProjectModules(Store store, int projectId) => store.Modules.GetValueOrDefault(projectId) ?? new();
+
+        public string ModuleName(StubTask task) => ProjectModules(this, task.ProjectId).FirstOrDefault(m => m.Id == task.ModuleId)?.Name;
     }
 }

@@ -400,7 +400,7 @@ namespace TaskManager.API.Stub
             Id = r.Id,
             Customer = store.Organizations.FirstOrDefault(o => o.Id == r.CustomerId)?.Name,
             Module = Store.Of(store.Modules, projectId).FirstOrDefault(m => m.Id == r.ModuleId)?.Name,
-            User = store.Users.Where(u => u.Id == r.UserId).Select(u => u.Name + " " + u.Surname).FirstOrDefault(),
+            User = store.UserName(r.UserId),
             Value = r.Value
         }).ToList();
 

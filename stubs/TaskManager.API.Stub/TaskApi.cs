@@ -352,7 +352,6 @@ namespace TaskManager.API.Stub
         static object FullTask(Store store, StubTask t)
         {
             var sites = Store.Of(store.Sites, t.ProjectId);
-            string Named(List<IdNameDTO> list, int? id) => list.FirstOrDefault(i => i.Id == id)?.Name;
             var versions = Store.Of(store.Versions, t.ProjectId);
             return new
             {
@@ -362,16 +361,16 @@ namespace TaskManager.API.Stub
                 SubmitterId = (int?)t.SubmitterId, SubmitterName = store.UserName(t.SubmitterId),
                 StateId = (int?)t.StateId, StateName = store.States.FirstOrDefault(s => s.Id == t.StateId)?.Name,
                 t.FixerId, FixerName = store.UserName(t.FixerId), t.TesterId, TesterName = store.UserName(t.TesterId),
-                t.ResolutionId, ResolutionName = Named(store.Resolutions, t.ResolutionId),
-                ModuleId = (int?)t.ModuleId, ModuleName = Store.Of(store.Modules, t.ProjectId).FirstOrDefault(m => m.Id == t.ModuleId)?.Name,
-                t.DepartmentId, DepartmentName = Named(Store.Of(store.Departments, t.ProjectId), t.DepartmentId),
-                t.VersionId, VersionName = Named(versions, t.VersionId), t.FoundInVersionId, FoundInVersionName = Named(versions, t.FoundInVersionId),
-                t.TargetVersionId, TargetVersionName = Named(versions, t.TargetVersionId),
+                t.ResolutionId, ResolutionName = NameOf(store.Resolutions, t.ResolutionId),
+                ModuleId = (int?)t.ModuleId, ModuleName = store.ModuleName(t),
+                t.DepartmentId, DepartmentName = NameOf(Store.Of(store.Departments, t.ProjectId), t.DepartmentId),
+                t.VersionId, VersionName = NameOf(versions, t.VersionId), t.FoundInVersionId, FoundInVersionName = NameOf(versions, t.FoundInVersionId),
+                t.TargetVersionId, TargetVersionName = NameOf(versions, t.TargetVersionId),
                 t.FoundInSiteId, FoundInSiteName = sites.FirstOrDefault(s => s.Id == t.FoundInSiteId)?.Name,
-                t.RequestedByCustomerId, RequestedByCustomerName = Named(store.Organizations, t.RequestedByCustomerId),
+                t.RequestedByCustomerId, RequestedByCustomerName = NameOf(store.Organizations, t.RequestedByCustomerId),
                 t.ContactId, ContactName = store.UserName(t.ContactId),
                 t.SprintId, SprintName = store.Sprints.FirstOrDefault(s => s.Id == t.SprintId)?.Name,
-                t.PricingMethodId, PricingMethodName = Named(store.PricingMethods, t.PricingMethodId),
+                t.PricingMethodId, PricingMethodName = NameOf(store.PricingMethods, t.PricingMethodId),
                 t.InvoiceIssued, t.HourlyRate, t.ShowInVerContent, t.HourlyReportCompleted, t.SubmitTime, t.TargetDate, t.IsApprovalNeeded, t.Approved
             };
         }
