@@ -11,7 +11,12 @@ namespace TaskManager.API.Client.Features
     {
         public static string GetTaskChangeStatusClass(int taskId, Dictionary<int, NotificationState> changedTasks)
         {
-            if (changedTasks == null || !changedTasks.TryGetValue(taskId, out var state) || state == NotificationState.None)
+            return changedTasks != null && changedTasks.TryGetValue(taskId, out var state) ? GetTaskChangeStatusClass(state) : string.Empty;
+        }
+
+        public static string GetTaskChangeStatusClass(NotificationState state)
+        {
+            if (state == NotificationState.None)
                 return string.Empty;
             if (state == NotificationState.Added)
                 return "added-task";
@@ -32,7 +37,7 @@ namespace TaskManager.API.Client.Features
             return priorityClass == string.Empty ? string.Empty : priorityClass + "-text";
         }
 
-        private static string GetPriorityClass(string priority)
+        public static string GetPriorityClass(string priority)
         {
             switch (priority)
             {
