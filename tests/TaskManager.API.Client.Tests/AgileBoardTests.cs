@@ -9,7 +9,6 @@ namespace TaskManager.API.Client.Tests
 {
     public class AgileBoardTests : IClassFixture<StubServer>
     {
-        private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
         private readonly StubServer server;
 
         public AgileBoardTests(StubServer server) => this.server = server;
@@ -22,7 +21,7 @@ namespace TaskManager.API.Client.Tests
             context.JSInterop.Setup<int>("getElementWidth", i => ((string)i.Arguments[0]).StartsWith("tab-item-")).SetResult(100);
             context.Services.GetRequiredService<NavigationManager>().NavigateTo("/");
             var app = context.Render<App>();
-            app.WaitForAssertion(() => Assert.NotEmpty(app.FindAll(".select-trigger")), Wait);
+            app.WaitForAssertion(() => Assert.NotEmpty(app.FindAll(".select-trigger")));
             return (context, app);
         }
 
@@ -30,7 +29,7 @@ namespace TaskManager.API.Client.Tests
         private static T Eventually<T>(IRenderedComponent<App> app, Func<T> find)
         {
             T found = default;
-            app.WaitForAssertion(() => Assert.NotNull(found = find()), Wait);
+            app.WaitForAssertion(() => Assert.NotNull(found = find()));
             return found;
         }
 
@@ -77,13 +76,13 @@ namespace TaskManager.API.Client.Tests
             Assert.Equal(new[] { "Demo project", "Sprint 1" }, app.FindAll(".select-trigger").Take(2).Select(t => t.TextContent.Trim()));
             Assert.Equal(new[] { "New", "In progress", "Testing", "Fixed", "Final testing", "Closed" },
                 app.FindAll(".card-state .state-header span:first-child").Select(s => s.TextContent.Trim()));
-            app.WaitForAssertion(() => Assert.Contains("Login page shows no error", Column(app, "New").TextContent), Wait);
+            app.WaitForAssertion(() => Assert.Contains("Login page shows no error", Column(app, "New").TextContent));
             Assert.Contains("Export issues to Excel", Column(app, "In progress").TextContent);
             Assert.DoesNotContain("Plan the next release", app.Markup);
 
             Act(app, () => app.FindAll(".task_tool").FirstOrDefault(), e => e.Click());
 
-            app.WaitForAssertion(() => Assert.Contains("Plan the next release", Column(app, "Backlog").TextContent), Wait);
+            app.WaitForAssertion(() => Assert.Contains("Plan the next release", Column(app, "Backlog").TextContent));
         }
 
         [Fact]
@@ -96,23 +95,23 @@ namespace TaskManager.API.Client.Tests
             Act(app, () => app.FindAll("div").SingleOrDefault(d => d.TextContent.Trim() == "+Add view" && d.ClassList.Contains("ml-3")), e => e.Click());
             Act(app, () => PopupNow(app, "Create new view")?.QuerySelector("input"), e => e.Input("My board"));
             Act(app, () => PopupNow(app, "Create new view")?.QuerySelector("button"), e => e.Click());
-            app.WaitForAssertion(() => Assert.Contains("My board", Tabs(app)), Wait);
+            app.WaitForAssertion(() => Assert.Contains("My board", Tabs(app)));
 
             Act(app, () => app.FindAll("#tabs-container img.pl-2").FirstOrDefault(), e => e.Click());
             Act(app, () => PopupNow(app, "Update view")?.QuerySelector("input"), e => e.Input("My sprint board"));
             Act(app, () => PopupNow(app, "Update view")?.QuerySelectorAll("button").FirstOrDefault(b => b.TextContent.Trim() == "Update"), e => e.Click());
-            app.WaitForAssertion(() => Assert.Contains("My sprint board", Tabs(app)), Wait);
+            app.WaitForAssertion(() => Assert.Contains("My sprint board", Tabs(app)));
 
             Act(app, () => app.FindAll(".select-trigger")[1], e => e.Click());
             Act(app, () => app.FindAll("td").FirstOrDefault(td => td.TextContent.Trim() == "Preset sprint"), e => e.Click());
-            app.WaitForAssertion(() => Assert.Equal("Preset sprint", app.FindAll(".select-trigger")[1].TextContent.Trim()), Wait);
+            app.WaitForAssertion(() => Assert.Equal("Preset sprint", app.FindAll(".select-trigger")[1].TextContent.Trim()));
             Act(app, () => app.FindAll("button").SingleOrDefault(b => b.TextContent.Trim() == "Save" && b.GetAttribute("style")?.Contains("30px") == true), e => e.Click());
 
             Act(app, () => app.FindAll("#tabs-container [draggable] div").FirstOrDefault(t => t.TextContent.Trim() == "Sprint 1 board"), e => e.Click());
-            app.WaitForAssertion(() => Assert.Equal("Sprint 1", app.FindAll(".select-trigger")[1].TextContent.Trim()), Wait);
+            app.WaitForAssertion(() => Assert.Equal("Sprint 1", app.FindAll(".select-trigger")[1].TextContent.Trim()));
             Drag(context, app, () => app.FindAll("#tabs-container [draggable]").SingleOrDefault(t => t.TextContent.Trim() == "My sprint board"),
                 () => app.FindAll("#tabs-container > div").First());
-            app.WaitForAssertion(() => Assert.Equal("My sprint board", Tabs(app).First()), Wait);
+            app.WaitForAssertion(() => Assert.Equal("My sprint board", Tabs(app).First()));
 
             var (reloaded, again) = await OpenBoard();
             await using (reloaded)
@@ -124,7 +123,7 @@ namespace TaskManager.API.Client.Tests
 
                 Act(again, () => again.FindAll("#tabs-container img.pl-2").FirstOrDefault(), e => e.Click());
                 Act(again, () => PopupNow(again, "Update view")?.QuerySelectorAll("button").FirstOrDefault(b => b.TextContent.Trim() == "Delete"), e => e.Click());
-                again.WaitForAssertion(() => Assert.DoesNotContain("My sprint board", Tabs(again)), Wait);
+                again.WaitForAssertion(() => Assert.DoesNotContain("My sprint board", Tabs(again)));
             }
 
             var (last, board) = await OpenBoard();
@@ -142,7 +141,7 @@ namespace TaskManager.API.Client.Tests
             Act(app, () => app.FindAll("div").SingleOrDefault(d => d.TextContent.Trim() == "+Add view" && d.ClassList.Contains("ml-3")), e => e.Click());
             Act(app, () => PopupNow(app, "Create new view")?.QuerySelector("button"), e => e.Click());
 
-            app.WaitForAssertion(() => Assert.NotNull(Popup(app, "Create new view").QuerySelector("input.invalid")), Wait);
+            app.WaitForAssertion(() => Assert.NotNull(Popup(app, "Create new view").QuerySelector("input.invalid")));
             Assert.Contains("display: flex", Popup(app, "Create new view").GetAttribute("style"));
             Assert.Equal(tabs, Tabs(app));
         }
@@ -155,25 +154,25 @@ namespace TaskManager.API.Client.Tests
             Act(app, () => app.FindAll(".task_tool").FirstOrDefault(), e => e.Click());
 
             DragCard(context, app, "Export issues to Excel", "Testing");
-            app.WaitForAssertion(() => Assert.Contains("Export issues to Excel", Column(app, "Testing").TextContent), Wait);
+            app.WaitForAssertion(() => Assert.Contains("Export issues to Excel", Column(app, "Testing").TextContent));
             DragCard(context, app, "Plan the next release", "In progress");
-            app.WaitForAssertion(() => Assert.Contains("Plan the next release", Column(app, "In progress").TextContent), Wait);
+            app.WaitForAssertion(() => Assert.Contains("Plan the next release", Column(app, "In progress").TextContent));
             DragCard(context, app, "Export issues to Excel", "Backlog");
-            app.WaitForAssertion(() => Assert.Contains("Export issues to Excel", Column(app, "Backlog").TextContent), Wait);
+            app.WaitForAssertion(() => Assert.Contains("Export issues to Excel", Column(app, "Backlog").TextContent));
 
             var (reloaded, again) = await OpenBoard();
             await using (reloaded)
             {
                 Act(again, () => again.FindAll(".task_tool").FirstOrDefault(), e => e.Click());
-                again.WaitForAssertion(() => Assert.Contains("Plan the next release", Column(again, "In progress").TextContent), Wait);
+                again.WaitForAssertion(() => Assert.Contains("Plan the next release", Column(again, "In progress").TextContent));
                 Assert.Contains("Export issues to Excel", Column(again, "Backlog").TextContent);
             }
 
             // Back where the seed has them.
             DragCard(context, app, "Export issues to Excel", "In progress");
             DragCard(context, app, "Plan the next release", "Backlog");
-            app.WaitForAssertion(() => Assert.Contains("Plan the next release", Column(app, "Backlog").TextContent), Wait);
-            app.WaitForAssertion(() => Assert.Contains("Export issues to Excel", Column(app, "In progress").TextContent), Wait);
+            app.WaitForAssertion(() => Assert.Contains("Plan the next release", Column(app, "Backlog").TextContent));
+            app.WaitForAssertion(() => Assert.Contains("Export issues to Excel", Column(app, "In progress").TextContent));
         }
 
         [Fact]
@@ -189,26 +188,26 @@ namespace TaskManager.API.Client.Tests
             Act(app, () => PopupNow(app, "Create new sprint")?.QuerySelector("input[type=checkbox]"), e => e.Change(true));
             Act(app, () => PopupNow(app, "Create new sprint")?.QuerySelector("form"), e => e.Submit());
 
-            app.WaitForAssertion(() => Assert.Equal("Sprint carried", app.FindAll(".select-trigger")[1].TextContent.Trim()), Wait);
-            app.WaitForAssertion(() => Assert.Contains("Login page shows no error", Column(app, "New").TextContent), Wait);
-            app.WaitForAssertion(() => Assert.Contains("display: none", Popup(app, "Create new sprint").GetAttribute("style")), Wait);
+            app.WaitForAssertion(() => Assert.Equal("Sprint carried", app.FindAll(".select-trigger")[1].TextContent.Trim()));
+            app.WaitForAssertion(() => Assert.Contains("Login page shows no error", Column(app, "New").TextContent));
+            app.WaitForAssertion(() => Assert.Contains("display: none", Popup(app, "Create new sprint").GetAttribute("style")));
 
             Act(app, () => app.FindAll("button").SingleOrDefault(b => b.TextContent == "Edit"), e => e.Click());
-            app.WaitForAssertion(() => Assert.Equal("Sprint carried", Popup(app, "Edit sprint").QuerySelector("input.form-control").GetAttribute("value")), Wait);
+            app.WaitForAssertion(() => Assert.Equal("Sprint carried", Popup(app, "Edit sprint").QuerySelector("input.form-control").GetAttribute("value")));
             Assert.Equal("2031-01-19", Popup(app, "Edit sprint").QuerySelectorAll("input[type=date]")[1].GetAttribute("value"));
             Act(app, () => PopupNow(app, "Edit sprint")?.QuerySelector("input.form-control"), e => e.Change("Sprint carried over"));
             Act(app, () => PopupNow(app, "Edit sprint")?.QuerySelector("form"), e => e.Submit());
-            app.WaitForAssertion(() => Assert.Contains("display: none", Popup(app, "Edit sprint").GetAttribute("style")), Wait);
+            app.WaitForAssertion(() => Assert.Contains("display: none", Popup(app, "Edit sprint").GetAttribute("style")));
 
             Act(app, () => app.FindAll("button").SingleOrDefault(b => b.TextContent == "Transfer"), e => e.Click());
             Act(app, () => PopupNow(app, "Transfer tasks")?.QuerySelector("input"), e => e.Click());
-            app.WaitForAssertion(() => Assert.Contains("Sprint carried over", Popup(app, "Transfer tasks").QuerySelectorAll("td").Select(td => td.TextContent.Trim())), Wait);
+            app.WaitForAssertion(() => Assert.Contains("Sprint carried over", Popup(app, "Transfer tasks").QuerySelectorAll("td").Select(td => td.TextContent.Trim())));
             Act(app, () => PopupNow(app, "Transfer tasks")?.QuerySelectorAll("td").FirstOrDefault(td => td.TextContent.Trim() == "Sprint 1"), e => e.Click());
             Act(app, () => PopupNow(app, "Transfer tasks")?.QuerySelectorAll("button").FirstOrDefault(b => b.TextContent.Trim() == "Save"), e => e.Click());
 
-            app.WaitForAssertion(() => Assert.Equal("Sprint 1", app.FindAll(".select-trigger")[1].TextContent.Trim()), Wait);
-            app.WaitForAssertion(() => Assert.Contains("Login page shows no error", Column(app, "New").TextContent), Wait);
-            app.WaitForAssertion(() => Assert.Contains("display: none", Popup(app, "Transfer tasks").GetAttribute("style")), Wait);
+            app.WaitForAssertion(() => Assert.Equal("Sprint 1", app.FindAll(".select-trigger")[1].TextContent.Trim()));
+            app.WaitForAssertion(() => Assert.Contains("Login page shows no error", Column(app, "New").TextContent));
+            app.WaitForAssertion(() => Assert.Contains("display: none", Popup(app, "Transfer tasks").GetAttribute("style")));
         }
 
         [Fact]
@@ -219,14 +218,14 @@ namespace TaskManager.API.Client.Tests
             Act(app, () => app.FindAll("button").SingleOrDefault(b => b.TextContent == "New Sprint"), e => e.Click());
 
             Act(app, () => PopupNow(app, "Create new sprint")?.QuerySelector("form"), e => e.Submit());
-            app.WaitForAssertion(() => Assert.Contains("The sprint name is required.", Popup(app, "Error").TextContent), Wait);
+            app.WaitForAssertion(() => Assert.Contains("The sprint name is required.", Popup(app, "Error").TextContent));
             Act(app, () => PopupNow(app, "Error")?.QuerySelector("button"), e => e.Click());
 
             Act(app, () => PopupNow(app, "Create new sprint")?.QuerySelector("input.form-control"), e => e.Change("Backwards"));
             Act(app, () => PopupNow(app, "Create new sprint")?.QuerySelectorAll("input[type=date]")[0], e => e.Change("2031-02-10"));
             Act(app, () => PopupNow(app, "Create new sprint")?.QuerySelectorAll("input[type=date]")[1], e => e.Change("2031-02-01"));
             Act(app, () => PopupNow(app, "Create new sprint")?.QuerySelector("form"), e => e.Submit());
-            app.WaitForAssertion(() => Assert.Contains("The sprint cannot end before it starts.", Popup(app, "Error").TextContent), Wait);
+            app.WaitForAssertion(() => Assert.Contains("The sprint cannot end before it starts.", Popup(app, "Error").TextContent));
 
             Assert.Contains("display: flex", Popup(app, "Create new sprint").GetAttribute("style"));
             var sprints = await context.Services.GetRequiredService<IFilterRest>().GetAgileSprints(new IDS(1));
@@ -242,7 +241,7 @@ namespace TaskManager.API.Client.Tests
             Act(app, () => app.FindAll("button").SingleOrDefault(b => b.TextContent == "Transfer"), e => e.Click());
             Act(app, () => PopupNow(app, "Transfer tasks")?.QuerySelectorAll("button").FirstOrDefault(b => b.TextContent.Trim() == "Save"), e => e.Click());
 
-            app.WaitForAssertion(() => Assert.NotNull(Popup(app, "Transfer tasks").QuerySelector("input.invalid")), Wait);
+            app.WaitForAssertion(() => Assert.NotNull(Popup(app, "Transfer tasks").QuerySelector("input.invalid")));
             Assert.Contains("display: flex", Popup(app, "Transfer tasks").GetAttribute("style"));
         }
 
@@ -271,20 +270,20 @@ namespace TaskManager.API.Client.Tests
             foreach (var (label, option) in new[] { ("Module", "Frontend"), ("Type", "Feature"), ("Department", "Sales"), ("Customer Deps", "Accounting"), ("Sprint", "Sprint 1") })
                 Pick(app, label, option);
             Act(app, () => ModalNow(app)?.QuerySelectorAll("button").FirstOrDefault(b => b.TextContent.Trim() == "Apply & Close"), e => e.Click());
-            app.WaitForAssertion(() => Assert.Contains("Made on the board", Column(app, "Testing").TextContent), Wait);
-            app.WaitForAssertion(() => Assert.Null(ModalNow(app)), Wait);
+            app.WaitForAssertion(() => Assert.Contains("Made on the board", Column(app, "Testing").TextContent));
+            app.WaitForAssertion(() => Assert.Null(ModalNow(app)));
 
             OpenCard(app, "Made on the board");
-            app.WaitForAssertion(() => Assert.Contains("Made on the board", ModalNow(app)?.QuerySelector("h4")?.TextContent), Wait);
+            app.WaitForAssertion(() => Assert.Contains("Made on the board", ModalNow(app)?.QuerySelector("h4")?.TextContent));
             Act(app, () => ModalNow(app)?.QuerySelector(".tooltip-container:has(img[src='images/edit-toolbar.png'])"), e => e.Click());
             Act(app, () => ModalNow(app)?.QuerySelector("textarea.ring-input"), e => e.Change("Renamed on the board"));
             Act(app, () => ModalNow(app)?.QuerySelectorAll("button").FirstOrDefault(b => b.TextContent.Trim() == "Apply & Close"), e => e.Click());
-            app.WaitForAssertion(() => Assert.Contains("Renamed on the board", Column(app, "Testing").TextContent), Wait);
+            app.WaitForAssertion(() => Assert.Contains("Renamed on the board", Column(app, "Testing").TextContent));
 
             OpenCard(app, "Renamed on the board");
             Act(app, () => ModalNow(app)?.QuerySelector(".tooltip-container:has(img[src='images/delete-toolbar.png'])"), e => e.Click());
             Act(app, () => ModalNow(app)?.QuerySelectorAll("div.btn").FirstOrDefault(b => b.TextContent.Trim() == "Delete"), e => e.Click());
-            app.WaitForAssertion(() => Assert.DoesNotContain("Renamed on the board", Column(app, "Testing").TextContent), Wait);
+            app.WaitForAssertion(() => Assert.DoesNotContain("Renamed on the board", Column(app, "Testing").TextContent));
             lock (server.Store.Lock)
                 Assert.DoesNotContain(server.Store.Tasks, t => t.Title.EndsWith("on the board"));
         }
@@ -296,15 +295,15 @@ namespace TaskManager.API.Client.Tests
             await using var _ = context;
             var (other, otherApp) = await OpenBoard();
             await using var __ = other;
-            app.WaitForAssertion(() => Assert.Contains("Login page shows no error", Column(app, "New").TextContent), Wait);
+            app.WaitForAssertion(() => Assert.Contains("Login page shows no error", Column(app, "New").TextContent));
 
             DragCard(other, otherApp, "Login page shows no error", "Fixed");
 
-            app.WaitForAssertion(() => Assert.Contains("Login page shows no error", Column(app, "Fixed").TextContent), Wait);
+            app.WaitForAssertion(() => Assert.Contains("Login page shows no error", Column(app, "Fixed").TextContent));
             Assert.DoesNotContain("Login page shows no error", Column(app, "New").TextContent);
 
             DragCard(other, otherApp, "Login page shows no error", "New");
-            app.WaitForAssertion(() => Assert.Contains("Login page shows no error", Column(app, "New").TextContent), Wait);
+            app.WaitForAssertion(() => Assert.Contains("Login page shows no error", Column(app, "New").TextContent));
         }
     }
 }

@@ -9,7 +9,6 @@ namespace TaskManager.API.Client.Tests
 {
     public class ReportsTests : IClassFixture<StubServer>
     {
-        private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
         private readonly StubServer server;
 
         public ReportsTests(StubServer server) => this.server = server;
@@ -23,17 +22,17 @@ namespace TaskManager.API.Client.Tests
             context.Services.GetRequiredService<NavigationManager>().NavigateTo(page);
             var app = context.Render<App>();
 
-            app.WaitForAssertion(() => app.FindAll("div").Single(d => d.TextContent.Trim() == "+Add view" && d.ClassList.Contains("ml-3")).Click(), Wait);
+            app.WaitForAssertion(() => app.FindAll("div").Single(d => d.TextContent.Trim() == "+Add view" && d.ClassList.Contains("ml-3")).Click());
             Popup(app, "Create new view").QuerySelector("input").Input(presetName);
             Click(app, () => Popup(app, "Create new view").QuerySelector("button"));
-            app.WaitForAssertion(() => Assert.Contains(presetName, app.Find("#tabs-container .font-weight-bold").TextContent), Wait);
+            app.WaitForAssertion(() => Assert.Contains(presetName, app.Find("#tabs-container .font-weight-bold").TextContent));
             return (context, app);
         }
 
         private static IElement Popup(IRenderedComponent<App> app, string title)
         {
             IElement found = null;
-            app.WaitForAssertion(() => Assert.NotNull(found = app.FindAll(".popup_container").FirstOrDefault(p => p.QuerySelector("h3")?.TextContent.Contains(title) == true)), Wait);
+            app.WaitForAssertion(() => Assert.NotNull(found = app.FindAll(".popup_container").FirstOrDefault(p => p.QuerySelector("h3")?.TextContent.Contains(title) == true)));
             return found;
         }
 
@@ -50,7 +49,7 @@ namespace TaskManager.API.Client.Tests
         private static List<string[]> Workbook(BunitContext context, IRenderedComponent<App> app, string fileName)
         {
             string base64 = null;
-            app.WaitForAssertion(() => base64 = (string)context.JSInterop.Invocations.Single(i => i.Identifier == "downloadFromByteArray" && ((string)i.Arguments[1]).StartsWith(fileName)).Arguments[0], Wait);
+            app.WaitForAssertion(() => base64 = (string)context.JSInterop.Invocations.Single(i => i.Identifier == "downloadFromByteArray" && ((string)i.Arguments[1]).StartsWith(fileName)).Arguments[0]);
             using var document = SpreadsheetDocument.Open(new MemoryStream(Convert.FromBase64String(base64)), false);
             return document.WorkbookPart.WorksheetParts.Single().Worksheet.Descendants<Row>()
                 .Select(r => r.Elements<Cell>().Select(c => c.CellValue.Text).ToArray()).ToList();
@@ -64,7 +63,7 @@ namespace TaskManager.API.Client.Tests
 
             // The page opens on last month, where the stand-in logged 2h 15m and 45m (billable, 60 an hour) for Acme Corp
             // and 1h 30m (not billable) for Globex.
-            app.WaitForAssertion(() => Assert.Equal(new[] { "Acme Corp 3h 0m 180", "Globex 1h 30m 0" }, Rows(app)), Wait);
+            app.WaitForAssertion(() => Assert.Equal(new[] { "Acme Corp 3h 0m 180", "Globex 1h 30m 0" }, Rows(app)));
             Assert.Equal("Matches 3 reports", Matches(app));
 
             string[] tasks = null;
@@ -74,15 +73,15 @@ namespace TaskManager.API.Client.Tests
                 if (!Rows(app).Any(r => r.Contains("Login page shows no error")))
                     Click(app, () => app.FindAll("table:not(.properties-table) tbody tr").First(r => r.TextContent.Contains("Acme Corp")));
                 Assert.Equal(2, (tasks = Rows(app).Where(r => r.Contains("Login page shows no error")).ToArray()).Length);
-            }, Wait);
+            });
             Assert.Contains("Ada Admin", tasks[0]);
             Assert.Contains("09:00 11:15 2h 15m 60 135", tasks[0]);
             Assert.Contains("14:00 14:45 0h 45m 60 45", tasks[1]);
 
             Click(app, () => app.Find("img[src='images/play-previously.png']").ParentElement);
-            app.WaitForAssertion(() => Assert.Equal("Matches 0 reports", Matches(app)), Wait);
+            app.WaitForAssertion(() => Assert.Equal("Matches 0 reports", Matches(app)));
             Click(app, () => app.Find("img[src='images/play-next.png']").ParentElement);
-            app.WaitForAssertion(() => Assert.Equal("Matches 3 reports", Matches(app)), Wait);
+            app.WaitForAssertion(() => Assert.Equal("Matches 3 reports", Matches(app)));
         }
 
         [Fact]
@@ -90,20 +89,20 @@ namespace TaskManager.API.Client.Tests
         {
             var (context, app) = await OpenWithNewPreset("/Reports", "Hiding");
             await using var _ = context;
-            app.WaitForAssertion(() => Assert.Equal(2, Rows(app).Length), Wait);
+            app.WaitForAssertion(() => Assert.Equal(2, Rows(app).Length));
             IElement Check(string label) => app.FindAll("label").Single(l => l.TextContent.Trim() == label).PreviousElementSibling.QuerySelector(".cursor-pointer");
 
             Click(app, () => Check("Hide zero sum"));
-            app.WaitForAssertion(() => Assert.Equal(new[] { "Acme Corp 3h 0m 180" }, Rows(app)), Wait);
+            app.WaitForAssertion(() => Assert.Equal(new[] { "Acme Corp 3h 0m 180" }, Rows(app)));
             Click(app, () => Check("Hide zero sum"));
-            app.WaitForAssertion(() => Assert.Equal(2, Rows(app).Length), Wait);
+            app.WaitForAssertion(() => Assert.Equal(2, Rows(app).Length));
 
             // Globex's only time is not billable.
             Click(app, () => Check("Hide non billable"));
-            app.WaitForAssertion(() => Assert.Equal(new[] { "Acme Corp 3h 0m 180" }, Rows(app)), Wait);
+            app.WaitForAssertion(() => Assert.Equal(new[] { "Acme Corp 3h 0m 180" }, Rows(app)));
             // Nothing was logged without time, and the count stays on all fetched rows.
             Click(app, () => Check("Hide zero time"));
-            app.WaitForAssertion(() => Assert.Equal(new[] { "Acme Corp 3h 0m 180" }, Rows(app)), Wait);
+            app.WaitForAssertion(() => Assert.Equal(new[] { "Acme Corp 3h 0m 180" }, Rows(app)));
             Assert.Equal("Matches 3 reports", Matches(app));
         }
 
@@ -112,7 +111,7 @@ namespace TaskManager.API.Client.Tests
         {
             var (context, app) = await OpenWithNewPreset("/Reports", "For Excel");
             await using var _ = context;
-            app.WaitForAssertion(() => Assert.Equal(2, Rows(app).Length), Wait);
+            app.WaitForAssertion(() => Assert.Equal(2, Rows(app).Length));
 
             Click(app, () => app.FindAll("table:not(.properties-table) tbody tr").First(r => r.TextContent.Contains("Acme Corp")).QuerySelector("img[src='images/download_excel.png']").ParentElement);
 
@@ -133,7 +132,7 @@ namespace TaskManager.API.Client.Tests
             await using var _ = context;
 
             // Tasks 1 and 2 are in versions 1.0 and 1.1; task 3 is in none.
-            app.WaitForAssertion(() => Assert.Equal("Matches 2 reports", Matches(app)), Wait);
+            app.WaitForAssertion(() => Assert.Equal("Matches 2 reports", Matches(app)));
             var rows = Rows(app);
             Assert.Contains("Demo project-1 Login page shows no error Critical Frontend Fixed 1.0 Ada Admin", rows[0]);
             Assert.Contains("Demo project-2 Export issues to Excel Normal Backend 1.1", rows[1]);
@@ -147,7 +146,7 @@ namespace TaskManager.API.Client.Tests
 
             Click(app, () => app.FindAll(".btn").Single(b => b.TextContent.Trim() == "Export to PDF"));
             JSRuntimeInvocation print = default;
-            app.WaitForAssertion(() => print = context.JSInterop.Invocations.Single(i => i.Identifier == "printHtmlAsPdf"), Wait);
+            app.WaitForAssertion(() => print = context.JSInterop.Invocations.Single(i => i.Identifier == "printHtmlAsPdf"));
             Assert.Equal("VersionReports_Demo project", print.Arguments[1]);
             var html = (string)print.Arguments[0];
             Assert.Contains("Login page shows no error", html);

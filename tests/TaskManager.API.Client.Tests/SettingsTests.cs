@@ -8,7 +8,6 @@ namespace TaskManager.API.Client.Tests
 {
     public class SettingsTests : IClassFixture<StubServer>
     {
-        private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
         private readonly StubServer server;
 
         public SettingsTests(StubServer server) => this.server = server;
@@ -17,7 +16,7 @@ namespace TaskManager.API.Client.Tests
         {
             await StubServer.SignIn(context, email, password);
             var page = context.Render<Settings>();
-            page.WaitForElement(".projects_toolbar", Wait);
+            page.WaitForElement(".projects_toolbar");
             return page;
         }
 
@@ -41,7 +40,7 @@ namespace TaskManager.API.Client.Tests
                     page.InvokeAsync(action).GetAwaiter().GetResult();
                     return;
                 }
-                catch (Exception) when (DateTime.Now - start < Wait) { }
+                catch (Exception) when (DateTime.Now - start < BunitContext.DefaultWaitTimeout) { }
         }
 
         private static IElement ShownPopup(IRenderedComponent<Settings> page) =>
@@ -60,19 +59,19 @@ namespace TaskManager.API.Client.Tests
             Act(page, () => page.Find(".category-wrap h3 span").Click());
             Act(page, () => page.Find("input[placeholder='Project name']").Change(name));
             Act(page, () => page.Find("form").Submit());
-            page.WaitForAssertion(() => Assert.Contains(server.Store.Projects, p => p.Name == name), Wait);
+            page.WaitForAssertion(() => Assert.Contains(server.Store.Projects, p => p.Name == name));
             if (!page.Find(".category-wrap").TextContent.Contains(name))
                 Act(page, () => page.Find(".category-wrap h3").Click());
             Act(page, () => Find(page, ".category-wrap li p", name).Click());
-            page.WaitForAssertion(() => Assert.Equal(name, page.Find(".projectRow_title span").TextContent), Wait);
+            page.WaitForAssertion(() => Assert.Equal(name, page.Find(".projectRow_title span").TextContent));
 
             Act(page, () => Find(page, ".projectRow_title button", "Edit").Click());
             Act(page, () => page.Find(".projectRow_title input").Change(name + " II"));
             Act(page, () => Find(page, ".projectRow_title button", "Accept").Click());
-            page.WaitForAssertion(() => Assert.Equal(name + " II", page.Find(".projectRow_title span").TextContent), Wait);
+            page.WaitForAssertion(() => Assert.Equal(name + " II", page.Find(".projectRow_title span").TextContent));
 
             Act(page, () => Find(page, ".projectRow_title button", "Remove").Click());
-            page.WaitForAssertion(() => Assert.DoesNotContain(name, page.Find(".category-wrap").TextContent), Wait);
+            page.WaitForAssertion(() => Assert.DoesNotContain(name, page.Find(".category-wrap").TextContent));
             Assert.DoesNotContain(server.Store.Projects, p => p.Name.StartsWith(name));
         }
 
@@ -84,7 +83,7 @@ namespace TaskManager.API.Client.Tests
 
             Act(page, () => Find(page, ".projectRow_title button", "Remove").Click());
 
-            page.WaitForAssertion(() => Assert.Contains("400", ShownPopup(page).TextContent), Wait);
+            page.WaitForAssertion(() => Assert.Contains("400", ShownPopup(page).TextContent));
             Assert.Contains(server.Store.Projects, p => p.Name == "Demo project");
         }
 
@@ -99,22 +98,22 @@ namespace TaskManager.API.Client.Tests
             Act(page, () => page.Find(".projectRow_buttonToolbar .drop_btn_wrp button").Click());
             Pick(page, "Time by staff");
             Act(page, () => page.Find(".projectRow_buttonToolbar form").Submit());
-            page.WaitForAssertion(() => Assert.Contains("Time by staff", Row(page, name).TextContent), Wait);
+            page.WaitForAssertion(() => Assert.Contains("Time by staff", Row(page, name).TextContent));
 
             Act(page, () => Row(page, name).QuerySelector("a").Click());
             Act(page, () => page.Find("tr.data_list_card input.form-control").Change(name + "b"));
             Act(page, () => page.Find("tr.data_list_card .drop_btn_wrp button").Click());
             Pick(page, "Fixed price");
             Act(page, () => Find(page, "tr.data_list_card a", "Accept").Click());
-            page.WaitForAssertion(() => Assert.Contains("Fixed price", Row(page, name + "b").TextContent), Wait);
+            page.WaitForAssertion(() => Assert.Contains("Fixed price", Row(page, name + "b").TextContent));
 
             Act(page, () => Row(page, name + "b").QuerySelector("input[type=checkbox]").Click());
             var module = server.Store.Modules[1].Single(m => m.Name == name + "b");
-            page.WaitForAssertion(() => Assert.Contains(module.Id, server.Store.InactiveModules), Wait);
+            page.WaitForAssertion(() => Assert.Contains(module.Id, server.Store.InactiveModules));
             Assert.Equal(1, module.PricingMethodId);
 
             Act(page, () => Row(page, name + "b").QuerySelectorAll("a").First(a => a.TextContent.Trim() == "Remove").Click());
-            page.WaitForAssertion(() => Assert.Null(Row(page, name + "b")), Wait);
+            page.WaitForAssertion(() => Assert.Null(Row(page, name + "b")));
             Assert.DoesNotContain(server.Store.Modules[1], m => m.Id == module.Id);
         }
 
@@ -127,7 +126,7 @@ namespace TaskManager.API.Client.Tests
             Act(page, () => Row(page, "Backend").QuerySelectorAll("a").First(a => a.TextContent.Trim() == "Remove").Click());
 
             var alerts = context.Services.GetRequiredService<AlertService>();
-            page.WaitForAssertion(() => Assert.Contains(alerts.GetAlerts(), a => a.Message.Contains("2 task(s) use it")), Wait);
+            page.WaitForAssertion(() => Assert.Contains(alerts.GetAlerts(), a => a.Message.Contains("2 task(s) use it")));
             Assert.Contains(server.Store.Modules[1], m => m.Name == "Backend");
         }
 
@@ -146,19 +145,19 @@ namespace TaskManager.API.Client.Tests
 
             Act(page, () => page.Find($"input[placeholder='{placeholder}']").Change(name));
             Act(page, () => page.Find(".projectRow_buttonToolbar form").Submit());
-            page.WaitForAssertion(() => Assert.NotNull(Row(page, name)), Wait);
+            page.WaitForAssertion(() => Assert.NotNull(Row(page, name)));
             Act(page, () => Row(page, name).QuerySelectorAll("a").First(a => a.TextContent.Trim() == "Edit").Click());
             Act(page, () => page.Find("tr.data_list_card input.form-control").Change(name + "b"));
             Act(page, () => Find(page, "tr.data_list_card a", "Accept").Click());
-            page.WaitForAssertion(() => Assert.NotNull(Row(page, name + "b")), Wait);
+            page.WaitForAssertion(() => Assert.NotNull(Row(page, name + "b")));
             if (tab == "Sites")
             {
                 Act(page, () => Row(page, name + "b").QuerySelector("input[type=checkbox]").Click());
-                page.WaitForAssertion(() => Assert.True(server.Store.Sites[1].Single(s => s.Name == name + "b").IsProduction), Wait);
+                page.WaitForAssertion(() => Assert.True(server.Store.Sites[1].Single(s => s.Name == name + "b").IsProduction));
             }
 
             Act(page, () => Row(page, name + "b").QuerySelectorAll("a").First(a => a.TextContent.Trim() == "Remove").Click());
-            page.WaitForAssertion(() => Assert.Null(Row(page, name + "b")), Wait);
+            page.WaitForAssertion(() => Assert.Null(Row(page, name + "b")));
         }
 
         [Theory]
@@ -173,7 +172,7 @@ namespace TaskManager.API.Client.Tests
 
             Act(page, () => Row(page, linked).QuerySelectorAll("a").First(a => a.TextContent.Trim() == "Remove").Click());
 
-            page.WaitForAssertion(() => Assert.Contains("#1 Login page shows no error", ShownPopup(page).TextContent), Wait);
+            page.WaitForAssertion(() => Assert.Contains("#1 Login page shows no error", ShownPopup(page).TextContent));
             Assert.NotNull(Row(page, linked));
         }
 
@@ -187,19 +186,19 @@ namespace TaskManager.API.Client.Tests
 
             Act(page, () => Dana().QuerySelector("input[type=checkbox]").Click());
             Act(page, () => Find(page, "button", "Remove from Team").Click());
-            page.WaitForAssertion(() => Assert.Null(Dana()), Wait);
+            page.WaitForAssertion(() => Assert.Null(Dana()));
 
             Act(page, () => Find(page, "button", "Add Members").Click());
             Pick(page, "Dana Developer");
-            page.WaitForAssertion(() => Assert.NotNull(Dana()), Wait);
+            page.WaitForAssertion(() => Assert.NotNull(Dana()));
 
             Act(page, () => Dana().QuerySelector("button").Click());
             Pick(page, "Tester");
-            page.WaitForAssertion(() => Assert.Contains("Tester", Dana().QuerySelector(".badge1").TextContent), Wait);
+            page.WaitForAssertion(() => Assert.Contains("Tester", Dana().QuerySelector(".badge1").TextContent));
             Assert.Equal(new List<int> { 5 }, server.Store.Members.Single(m => m.ProjectId == 1 && m.UserId == 2).RoleIds);
 
             Act(page, () => Dana().QuerySelector(".badge1").Click());
-            page.WaitForAssertion(() => Assert.Null(Dana().QuerySelector(".badge1")), Wait);
+            page.WaitForAssertion(() => Assert.Null(Dana().QuerySelector(".badge1")));
         }
 
         [Fact]
@@ -220,17 +219,17 @@ namespace TaskManager.API.Client.Tests
             }
 
             Add();
-            page.WaitForAssertion(() => Assert.Equal(new[] { "Acme Corp", "Backend", "Leo Lead", "17", "Remove" }, page.FindAll("tr").Last().QuerySelectorAll("td").Select(td => td.TextContent.Trim())), Wait);
+            page.WaitForAssertion(() => Assert.Equal(new[] { "Acme Corp", "Backend", "Leo Lead", "17", "Remove" }, page.FindAll("tr").Last().QuerySelectorAll("td").Select(td => td.TextContent.Trim())));
             var rate = server.Store.Rates.Single(r => r.Value == 17);
             Assert.Equal((1, 1, 3), (rate.CustomerId, rate.ModuleId.Value, rate.UserId.Value));
 
             Add();
             var alerts = context.Services.GetRequiredService<AlertService>();
-            page.WaitForAssertion(() => Assert.Contains(alerts.GetAlerts(), a => a.Message == "This rate already exists."), Wait);
+            page.WaitForAssertion(() => Assert.Contains(alerts.GetAlerts(), a => a.Message == "This rate already exists."));
             Assert.Single(server.Store.Rates, r => r.Value == 17);
 
             Act(page, () => page.FindAll("tr").Last().QuerySelector("a").Click());
-            page.WaitForAssertion(() => Assert.Empty(server.Store.Rates), Wait);
+            page.WaitForAssertion(() => Assert.Empty(server.Store.Rates));
         }
 
         [Fact]
@@ -244,21 +243,21 @@ namespace TaskManager.API.Client.Tests
             Act(page, () => page.FindAll(".category-wrap h3 span").Last().Click());
             Act(page, () => page.Find("input[placeholder='Org name']").Change(name));
             Act(page, () => Find(page, "div.btn", "Add Organization").Click());
-            page.WaitForAssertion(() => Assert.Contains(name, Sidebar()), Wait);
+            page.WaitForAssertion(() => Assert.Contains(name, Sidebar()));
             Act(page, () => Find(page, ".category-wrap li p", name).Click());
-            page.WaitForAssertion(() => Assert.Equal(name, page.Find(".projectRow_title span").TextContent), Wait);
+            page.WaitForAssertion(() => Assert.Equal(name, page.Find(".projectRow_title span").TextContent));
 
             Act(page, () => Find(page, ".projectRow_title button", "Edit").Click());
             Act(page, () => page.Find(".projectRow_title input").Change(name + " Ltd"));
             Act(page, () => Find(page, ".projectRow_title button", "Accept").Click());
-            page.WaitForAssertion(() => Assert.Contains(name + " Ltd", Sidebar()), Wait);
+            page.WaitForAssertion(() => Assert.Contains(name + " Ltd", Sidebar()));
 
             Act(page, () => Find(page, ".projectRow_title button", "Remove").Click());
-            page.WaitForAssertion(() => Assert.DoesNotContain(name, Sidebar()), Wait);
+            page.WaitForAssertion(() => Assert.DoesNotContain(name, Sidebar()));
 
             Act(page, () => Find(page, ".category-wrap li p", "Acme Corp").Click());
             Act(page, () => Find(page, ".projectRow_title button", "Remove").Click());
-            page.WaitForAssertion(() => Assert.Contains("400", ShownPopup(page).TextContent), Wait);
+            page.WaitForAssertion(() => Assert.Contains("400", ShownPopup(page).TextContent));
             Assert.Contains("Acme Corp", Sidebar());
         }
 
@@ -279,12 +278,12 @@ namespace TaskManager.API.Client.Tests
             Act(page, () => page.Find(".users_container .drop_btn_wrp button").Click());
             Pick(page, "Acme Corp");
             Act(page, () => page.Find(".users_container form").Submit());
-            page.WaitForAssertion(() => Assert.Contains("Successfully updated", page.Markup), Wait);
+            page.WaitForAssertion(() => Assert.Contains("Successfully updated", page.Markup));
             Assert.Equal(("Umber", 1), (user.Surname, user.CustomerId.Value));
             Assert.Contains("Uma Umber", page.FindAll(".category-wrap ul")[1].TextContent);
 
             Act(page, () => Find(page, ".users_container div.btn", "Resend invite").Click());
-            page.WaitForAssertion(() => Assert.Contains("Mail has been sended", page.Markup), Wait);
+            page.WaitForAssertion(() => Assert.Contains("Mail has been sended", page.Markup));
             Assert.NotNull(user.InviteToken);
             Assert.NotNull(user.TempPass);
         }
@@ -301,7 +300,7 @@ namespace TaskManager.API.Client.Tests
             Act(page, () => page.Find("#Name").Change("Nina"));
             Act(page, () => page.Find("form").Submit());
 
-            page.WaitForAssertion(() => Assert.Contains(server.Store.Users, u => u.Email == email), Wait);
+            page.WaitForAssertion(() => Assert.Contains(server.Store.Users, u => u.Email == email));
             var invited = server.Store.Users.Single(u => u.Email == email);
             Assert.Null(invited.Password);
             Assert.NotNull(invited.InviteToken);
@@ -320,13 +319,13 @@ namespace TaskManager.API.Client.Tests
             Act(page, () => page.Find(".projectRow_buttonToolbar .drop_btn_wrp button").Click());
             Pick(page, "Globex");
             Act(page, () => page.Find("form").Submit());
-            page.WaitForAssertion(() => Assert.Contains(server.Store.Users, u => u.Email == email && u.CustomerId == 2 && u.InviteToken != null), Wait);
+            page.WaitForAssertion(() => Assert.Contains(server.Store.Users, u => u.Email == email && u.CustomerId == 2 && u.InviteToken != null));
             // The page answers by reloading the project and giving the form a new, empty model; the second invite comes after.
-            page.WaitForAssertion(() => Assert.Empty(page.Find("#Email").GetAttribute("value") ?? ""), Wait);
+            page.WaitForAssertion(() => Assert.Empty(page.Find("#Email").GetAttribute("value") ?? ""));
 
             Act(page, () => page.Find("#Email").Change(email));
             Act(page, () => page.Find("form").Submit());
-            page.WaitForAssertion(() => Assert.Contains("400", page.Find(".validation-errors").TextContent), Wait);
+            page.WaitForAssertion(() => Assert.Contains("400", page.Find(".validation-errors").TextContent));
             Assert.Single(server.Store.Users, u => u.Email == email);
         }
 
@@ -338,23 +337,23 @@ namespace TaskManager.API.Client.Tests
             int modules = server.Store.Modules[1].Count, versions = server.Store.Versions[1].Count;
 
             Act(page, () => page.Find(".projectRow_buttonToolbar form").Submit());
-            page.WaitForAssertion(() => Assert.Contains("The NewModuleName field is required.", page.Find(".validation-errors").TextContent), Wait);
+            page.WaitForAssertion(() => Assert.Contains("The NewModuleName field is required.", page.Find(".validation-errors").TextContent));
             Tab(page, "Versions");
             Act(page, () => page.Find(".projectRow_buttonToolbar form").Submit());
-            page.WaitForAssertion(() => Assert.Contains("The NewModuleName field is required.", page.Find(".validation-errors").TextContent), Wait);
+            page.WaitForAssertion(() => Assert.Contains("The NewModuleName field is required.", page.Find(".validation-errors").TextContent));
             Tab(page, "Rates");
-            page.WaitForAssertion(() => page.Find("input.ri"), Wait);
+            page.WaitForAssertion(() => page.Find("input.ri"));
             Act(page, () => page.Find("form").Submit());
-            page.WaitForAssertion(() => Assert.Contains("The field CustomerId must be between", page.Find(".validation-errors").TextContent), Wait);
+            page.WaitForAssertion(() => Assert.Contains("The field CustomerId must be between", page.Find(".validation-errors").TextContent));
 
             Act(page, () => Find(page, ".category-wrap li p", "Ada Admin").Click());
             Act(page, () => page.Find("input[placeholder='Email']").Change("not-an-email"));
             Act(page, () => page.Find(".users_container form").Submit());
-            page.WaitForAssertion(() => Assert.Contains("The Email field is not a valid e-mail address.", page.Find(".validation-errors").TextContent), Wait);
+            page.WaitForAssertion(() => Assert.Contains("The Email field is not a valid e-mail address.", page.Find(".validation-errors").TextContent));
 
             Act(page, () => page.Find(".category-wrap h3 span").Click());
             Act(page, () => page.Find("form").Submit());
-            page.WaitForAssertion(() => Assert.Contains("The Title field is required.", page.Find(".validation-errors").TextContent), Wait);
+            page.WaitForAssertion(() => Assert.Contains("The Title field is required.", page.Find(".validation-errors").TextContent));
             Assert.Equal((modules, versions, Store.SeedEmail), (server.Store.Modules[1].Count, server.Store.Versions[1].Count, server.Store.Users[0].Email));
             Assert.Empty(server.Store.Rates);
         }
