@@ -88,7 +88,7 @@ namespace TaskManager.API.Stub
                     return new MenuItemsModel
                     {
                         UserId = user.Id, UserName = user.Email, ShowSetting = store.AdministersAny(user.Id), ShowReports = user.IsGlobalAdmin, ShowVersionReports = true,
-                        IsGuestReporter = false, WaitListCount = store.Comments.Count(c => c.ReplyAwaited && Store.IsRecipient(c, user.Id))
+                        IsGuestReporter = false, WaitListCount = store.AwaitedReplies(user.Id)
                     };
                 }
             });

@@ -90,7 +90,7 @@ namespace TaskManager.API.Stub
             app.MapGet("/api/Tasks/GetWaitReplyTaskCount", (int userId, Store store) =>
             {
                 lock (store.Lock)
-                    return store.Comments.Count(c => c.ReplyAwaited && Store.IsRecipient(c, userId));
+                    return store.AwaitedReplies(userId);
             });
         }
 

@@ -107,5 +107,8 @@ namespace TaskManager.API.Stub
         {
             return (comment.Recipients ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries).Any(r => r.Trim() == userId.ToString());
         }
+
+        // The comments that await the user's reply: the Inbox count.
+        public int AwaitedReplies(int userId) => Comments.Count(c => c.ReplyAwaited && IsRecipient(c, userId));
     }
 }
