@@ -235,7 +235,7 @@ namespace TaskManager.API.Client.Tests
             var task = NewTask("Time me");
             using var context = await SignedIn();
             var view = await Open(context, task);
-            view.Find(".nav-item:contains('Reporting')").Click();
+            view.WaitForAssertion(() => view.Find(".nav-item:contains('Reporting')").Click());
             string Total() => view.Find(".bold:contains('Total') + .bold").TextContent;
             async Task EditAndClose(string start, string stop)
             {
@@ -255,13 +255,19 @@ namespace TaskManager.API.Client.Tests
             view.WaitForAssertion(() => view.Find(".timeTable_row > div.pointer").Click());
             await EditAndClose(null, "11:15:00");
             view.WaitForAssertion(() => Assert.Equal("02:15", Total()));
-            lock (server.Store.Lock)
-                Assert.Equal(TimeSpan.FromMinutes(135), server.Store.UserSpentTimes.Where(s => s.TaskId == task.Id).Sum(s => (s.Stop - s.Start)?.Ticks ?? 0) is var t ? TimeSpan.FromTicks(t) : default);
+            view.WaitForAssertion(() =>
+            {
+                lock (server.Store.Lock)
+                    Assert.Equal(TimeSpan.FromMinutes(135), server.Store.UserSpentTimes.Where(s => s.TaskId == task.Id).Sum(s => (s.Stop - s.Start)?.Ticks ?? 0) is var t ? TimeSpan.FromTicks(t) : default);
+            });
 
             view.WaitForAssertion(() => view.Find(".timeTable_row img[src='/Red_X.png']").Click());
             view.WaitForAssertion(() => Assert.Equal("00:00", Total()));
-            lock (server.Store.Lock)
-                Assert.DoesNotContain(server.Store.UserSpentTimes, s => s.TaskId == task.Id);
+            view.WaitForAssertion(() =>
+            {
+                lock (server.Store.Lock)
+                    Assert.DoesNotContain(server.Store.UserSpentTimes, s => s.TaskId == task.Id);
+            });
         }
 
         [Fact]
