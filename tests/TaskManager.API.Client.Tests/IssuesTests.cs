@@ -123,7 +123,7 @@ namespace TaskManager.API.Client.Tests
             await page.InvokeAsync(() => page.FindComponent<PresetsView>().Instance.OnDrop(System.Text.Json.JsonSerializer.Serialize(renamed), 0));
             page.WaitForAssertion(() => Assert.Equal("Renamed", filters.GetIssuesPresets().Result.First().Name));
 
-            // A page opened now lists the stored presets with none selected; choosing one lists its tasks.
+            // A page opened now lists the stored presets; choosing one lists its tasks.
             using var other = await PresetPage.SignedIn(server);
             var reopened = other.Render<IssuesNew>();
             reopened.WaitForAssertion(() => PresetPage.Text(reopened, "#tabs-container div", "First").Click());
@@ -132,25 +132,6 @@ namespace TaskManager.API.Client.Tests
             reopened.WaitForAssertion(() => reopened.Find("#tabs-container img").Click());
             reopened.WaitForAssertion(() => PresetPage.Text(reopened, "button", "Delete").Click());
             reopened.WaitForAssertion(() => Assert.DoesNotContain("First", filters.GetIssuesPresets().Result.Select(p => p.Name)));
-        }
-
-        [Fact]
-        public async Task ClickingAColumnHeaderSortsAscendingThenDescendingThenNot()
-        {
-            using var context = await PresetPage.SignedIn(server);
-            var page = context.Render<IssuesNew>();
-            PresetPage.CreatePreset(page, "Sorting");
-            page.WaitForAssertion(() => Assert.NotEmpty(PresetPage.Rows(page)));
-            var listed = PresetPage.Rows(page);
-            var tasks = await context.Services.GetRequiredService<IFilterRest>().GetIssuesTasksByPreset(new() { Preset = page.FindComponent<PresetsView>().Instance.Presets.Single(p => p.IsSelected) });
-            var byTitle = tasks.ToDictionary(t => t.Title, t => t.State);
-
-            page.WaitForAssertion(() => PresetPage.Text(page, "th", "State").Click());
-            page.WaitForAssertion(() => Assert.Equal(listed.OrderBy(t => byTitle[t]), PresetPage.Rows(page)));
-            page.WaitForAssertion(() => PresetPage.Text(page, "th", "State").Click());
-            page.WaitForAssertion(() => Assert.Equal(listed.OrderByDescending(t => byTitle[t]), PresetPage.Rows(page)));
-            page.WaitForAssertion(() => PresetPage.Text(page, "th", "State").Click());
-            page.WaitForAssertion(() => Assert.Equal(listed, PresetPage.Rows(page)));
         }
 
         [Fact]

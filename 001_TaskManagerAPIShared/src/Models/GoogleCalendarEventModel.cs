@@ -6,8 +6,8 @@ namespace TaskManager.API.Shared.Models
     {
         public string EventId { get; set; }
         public string Summary { get; set; }
-        public DateTime StartTime { get; set; }
-        public DateTime EndTime { get; set; }
+        public DateTime? StartTime { get; set; }
+        public DateTime? EndTime { get; set; }
         public string HtmlLink { get; set; }
     }
 }

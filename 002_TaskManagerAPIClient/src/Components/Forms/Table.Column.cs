@@ -18,14 +18,14 @@ namespace TaskManager.API.Client.Components.Forms
     {
         private List<TableColumnInfo<T>> Columns = new List<TableColumnInfo<T>>();
 
-        public TableColumnInfoBuilder<T> Add(string name, Func<T, string> valueFunc = null, decimal? width = null, bool sortable = false)
+        public TableColumnInfoBuilder<T> Add(string name, Func<T, string> valueFunc = null, decimal? colWidthMd = null, bool sortable = false)
         {
             Columns.Add(new TableColumnInfo<T>()
             {
                 Name = name,
                 ValueFunc = valueFunc,
-                Width = width,
-                Sortable = sortable || valueFunc != null
+                Width = colWidthMd,
+                Sortable = sortable
             });
             return this;
         }

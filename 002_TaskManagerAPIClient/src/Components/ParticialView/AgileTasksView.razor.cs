@@ -68,17 +68,10 @@ namespace TaskManager.API.Client.Components.ParticialView
         #endregion
 
         #region [ --- REST Communications --- ] 
-
-
-
-
-
         #endregion
 
         #region [ --- Session Control --- ]
         #endregion
-
-
 
         [Parameter]
         public bool IsUserCanCreate { get; set; } = true;

@@ -84,9 +84,30 @@ namespace TaskManager.API.Client.Components.ParticialView
         [Inject]
         private Microsoft.JSInterop.IJSRuntime JSRunTime { get; set; }
 
-        string GetTaskChangeStatusClass() => Features.ComponentExtensions.GetTaskChangeStatusClass(ChangeState);
+        string GetTaskChangeStatusClass()
+        {
+            if (ChangeState == NotificationState.None) return string.Empty;
 
-        string GetPriorityClass() => Features.ComponentExtensions.GetPriorityClass(Task.Priority);
+            if (ChangeState == NotificationState.Added) return "added-task";
+
+            if (ChangeState == NotificationState.Deleted) return "deleted-task";
+
+            return "updated-task";
+        }
+
+        string GetPriorityClass()
+        {
+            switch (Task.Priority)
+            {
+                case "Normal": return "normal";
+                case "No Fix Planned": return "no-fix-planned";
+                case "Show-stopper": return "show-stopper";
+                case "Critical": return "critical";
+                case "Major": return "major";
+                case "Minor": return "minor";
+                default: return string.Empty;
+            }
+        }
 
         string GetCardClass()
         {

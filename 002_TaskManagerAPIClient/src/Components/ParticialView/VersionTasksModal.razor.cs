@@ -113,24 +113,5 @@ namespace TaskManager.API.Client.Components.ParticialView
             _tasks = await VersionREST.GetInstallPackageTasks(reqm);
             StateHasChanged();
         }
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
     }
 }
