@@ -1,0 +1,6 @@
+namespace TaskManager.API.Shared.REQMs
+{
+    public class GetWaitListREQM
+    {
+    }
+}

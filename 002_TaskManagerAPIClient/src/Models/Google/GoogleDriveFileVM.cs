@@ -1,0 +1,6 @@
+namespace TaskManager.API.Client.Models.Google
+{
+    public class GoogleDriveFileVM : TaskManager.API.Shared.RESMs.Google.GoogleDriveFileRESM
+    {
+    }
+}
