@@ -45,13 +45,13 @@ namespace TaskManager.API.Client.Tests
             var page = context.Render<Register>(p => p.Add(r => r.Token, "invite-1"));
 
             page.WaitForAssertion(() => Assert.Contains("Create new password for invitee1@example.com", page.Find("h4").TextContent));
-            Register(page, "Welcome1!");
+            Register(page, "Welcome#1");
 
             page.WaitForAssertion(() => Assert.Equal(navigation.BaseUri, navigation.Uri));
-            Assert.Equal("Welcome1!", user.Password);
+            Assert.Equal("Welcome#1", user.Password);
             Assert.Null(user.InviteToken);
             Assert.Contains(context.JSInterop.Invocations, i => i.Identifier == "localStorage.setItem" && (string)i.Arguments[0] == "authToken");
-            Assert.True((await context.Services.GetRequiredService<IAuthenticationService>().Login(new LoginDTO { Email = user.Email, Password = "Welcome1!" })).Successful);
+            Assert.True((await context.Services.GetRequiredService<IAuthenticationService>().Login(new LoginDTO { Email = user.Email, Password = "Welcome#1" })).Successful);
         }
 
         [Fact]

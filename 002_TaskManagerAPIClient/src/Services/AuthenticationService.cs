@@ -52,7 +52,7 @@ namespace TaskManager.API.Client.Services
 
         public async Task<IdentityResult> ChangePassword(int userId, string tempPass, string password)
         {
-            var content = await (await _client.GetAsync($"/ChangePassword/{userId}/{tempPass}/{password}")).Content.ReadAsStringAsync();
+            var content = await (await _client.GetAsync($"/ChangePassword/{userId}/{Uri.EscapeDataString(tempPass)}/{Uri.EscapeDataString(password)}")).Content.ReadAsStringAsync();
             IdentityResult res = null;
             try
             {
