@@ -26,7 +26,6 @@ namespace TaskManager.API.Stub
                 });
             }
 
-            // Also written by issues 6, 7 and 8 (the same routes and answers).
             app.MapPost("/api/Filters/Shared/UpdatePresetName", (int presetId, string presetName, HttpContext context, Store store) =>
             {
                 lock (store.Lock)
@@ -127,8 +126,6 @@ namespace TaskManager.API.Stub
         }
 
         static bool In(List<int> ids, int? value) => ids == null || ids.Count == 0 || value.HasValue && ids.Contains(value.Value);
-
-        // Also written by issue 7.
 
         static string FullName(StubUser user) => user == null ? null : $"{user.Name} {user.Surname}";
 

@@ -6,7 +6,6 @@ using TaskManager.API.Shared.RawDTOs;
 
 namespace TaskManager.API.Stub
 {
-    // Also written by issue 6 (AgileStore.cs), same shape.
     public class StubPreset
     {
         public int Id { get; set; }
@@ -19,7 +18,6 @@ namespace TaskManager.API.Stub
 
     public partial class Store
     {
-        // Presets and its methods: also written by issue 6. Same shapes.
         public List<StubPreset> Presets { get; } = new();
 
         static void SeedReports(Store store)
