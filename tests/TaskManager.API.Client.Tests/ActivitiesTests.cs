@@ -84,10 +84,10 @@ namespace TaskManager.API.Client.Tests
             return await Stored(context, comment);
         }
 
-        private static async Task<int> AddLastWeek(BunitContext context, string comment)
+        private static async Task<int> AddLastWeek(BunitContext context, string comment, int? moduleId = null)
         {
             var start = DateTime.Today.AddDays(-8).AddHours(10);
-            return (await context.Services.GetRequiredService<ITaskRest>().AddUpdateUserSpentTime(new AddUpdateUserSpentTimeREQM { Comment = comment, StartTime = start, EndTime = start.AddHours(1) })).Id;
+            return (await context.Services.GetRequiredService<ITaskRest>().AddUpdateUserSpentTime(new AddUpdateUserSpentTimeREQM { Comment = comment, ModuleId = moduleId, StartTime = start, EndTime = start.AddHours(1) })).Id;
         }
 
         [Fact]
@@ -166,6 +166,24 @@ namespace TaskManager.API.Client.Tests
             Type(page, () => Row(page, "Note to keep").QuerySelector("input"), "");
 
             Assert.NotNull(await Stored(context, "Note to keep"));
+        }
+
+        [Fact]
+        public async Task UnselectClearsTheEntrysModule()
+        {
+            using var context = await SignedIn(server);
+            await AddLastWeek(context, "Entry to unselect", moduleId: 2);
+            var page = context.Render<Activities>();
+            Loaded(page, "Entry to unselect");
+            page.WaitForAssertion(() => Assert.Contains("Frontend", Row(page, "Entry to unselect").TextContent));
+
+            Choose(page, () => Row(page, "Entry to unselect").QuerySelector("td:nth-child(2) .select-trigger"));
+            Choose(page, () => Row(page, "Entry to unselect").QuerySelectorAll("td:nth-child(2) tr").First(tr => tr.TextContent.Trim() == "Unselect"));
+
+            Assert.Null((await StoredWhen(context, "Entry to unselect", s => s.ModuleId == null)).ModuleId);
+            var reloaded = context.Render<Activities>();
+            Loaded(reloaded, "Entry to unselect");
+            Assert.DoesNotContain("Frontend", Row(reloaded, "Entry to unselect").TextContent);
         }
 
         [Fact]
