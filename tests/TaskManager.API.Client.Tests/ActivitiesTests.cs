@@ -162,8 +162,9 @@ namespace TaskManager.API.Client.Tests
 
             // A new entry offers no add button until it has a comment.
             Assert.Empty(page.FindAll("thead th:nth-child(7) div.cursor-pointer"));
-            // An entry whose comment is cleared is not saved.
+            // An entry whose comment is cleared is not saved (a save shows the loader until the answer is in).
             Type(page, () => Row(page, "Note to keep").QuerySelector("input"), "");
+            Loaded(page, "");
 
             Assert.NotNull(await Stored(context, "Note to keep"));
         }
