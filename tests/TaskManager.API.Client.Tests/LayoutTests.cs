@@ -15,7 +15,8 @@ namespace TaskManager.API.Client.Tests
         {
             using var context = server.NewContext();
             var navigation = context.Services.GetRequiredService<NavigationManager>();
-            navigation.NavigateTo("/Issues");
+            // A route that renders in MainLayout: no page of its own sends the stranger on, the layout's LoginDisplay does.
+            navigation.NavigateTo("/NoSuchPage");
 
             var app = context.Render<App>();
 
