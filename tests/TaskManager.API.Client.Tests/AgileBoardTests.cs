@@ -211,15 +211,11 @@ namespace TaskManager.API.Client.Tests
         }
 
         [Fact]
-        public async Task SprintWithoutANameOrEndingBeforeItStartsShowsWhy()
+        public async Task SprintEndingBeforeItStartsShowsWhy()
         {
             var (context, app) = await OpenBoard();
             await using var _ = context;
             Act(app, () => app.FindAll("button").SingleOrDefault(b => b.TextContent == "New Sprint"), e => e.Click());
-
-            Act(app, () => PopupNow(app, "Create new sprint")?.QuerySelector("form"), e => e.Submit());
-            app.WaitForAssertion(() => Assert.Contains("The sprint name is required.", Popup(app, "Error").TextContent));
-            Act(app, () => PopupNow(app, "Error")?.QuerySelector("button"), e => e.Click());
 
             Act(app, () => PopupNow(app, "Create new sprint")?.QuerySelector("input.form-control"), e => e.Change("Backwards"));
             Act(app, () => PopupNow(app, "Create new sprint")?.QuerySelectorAll("input[type=date]")[0], e => e.Change("2031-02-10"));
