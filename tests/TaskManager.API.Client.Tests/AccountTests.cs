@@ -50,7 +50,7 @@ namespace TaskManager.API.Client.Tests
             page.WaitForAssertion(() => Assert.Equal(navigation.BaseUri, navigation.Uri));
             Assert.Equal("Welcome1!", user.Password);
             Assert.Null(user.InviteToken);
-            Assert.Contains(context.JSInterop.Invocations, i => i.Identifier == "localStorage.setItem" && (string)i.Arguments[0] == "authToken");
+            Assert.Contains(StubServer.Invocations(context), i => i.Identifier == "localStorage.setItem" && (string)i.Arguments[0] == "authToken");
             Assert.True((await context.Services.GetRequiredService<IAuthenticationService>().Login(new LoginDTO { Email = user.Email, Password = "Welcome1!" })).Successful);
         }
 
@@ -70,7 +70,7 @@ namespace TaskManager.API.Client.Tests
 
             page.WaitForAssertion(() => Assert.Contains("New password Error: Incorrect password.", page.Find("ul.danger").TextContent));
             Assert.Null(user.Password);
-            Assert.DoesNotContain(context.JSInterop.Invocations, i => i.Identifier == "localStorage.setItem");
+            Assert.DoesNotContain(StubServer.Invocations(context), i => i.Identifier == "localStorage.setItem");
         }
 
         [Fact]

@@ -33,7 +33,7 @@ namespace TaskManager.API.Client.Tests
             Assert.StartsWith(app + "external-login/", signIn.Headers.Location.ToString());
             var external = context.Render<ExternalLogin>(p => p.Add(e => e.RedirectUrl, signIn.Headers.Location.Segments.Last()));
             external.WaitForAssertion(() => Assert.Equal("/Activities", new Uri(navigation.Uri).AbsolutePath));
-            var token = context.JSInterop.Invocations["cryptoHelper.encrypt"].Select(i => (string)i.Arguments[0]).Single(t => t.Contains("refresh-"));
+            var token = StubServer.Invocations(context).Where(i => i.Identifier == "cryptoHelper.encrypt").Select(i => (string)i.Arguments[0]).Single(t => t.Contains("refresh-"));
             context.JSInterop.Setup<string>("localStorage.getItem", "googleToken").SetResult(System.Text.Json.JsonSerializer.Serialize(sealedValue));
             context.JSInterop.Setup<string>("cryptoHelper.decrypt", _ => true).SetResult(token);
 
@@ -50,7 +50,7 @@ namespace TaskManager.API.Client.Tests
             var entry = (await context.Services.GetRequiredService<ITaskRest>().GetUserSpentTimes()).Single(s => s.Comment == "Daily stand-up");
             Assert.Equal((DateTime.Today.AddHours(9.5), DateTime.Today.AddHours(9.75)), (entry.Start, entry.Stop.Value));
             ActivitiesTests.Choose(page, "table.hoverred tr:contains('Sprint review')");
-            Assert.EndsWith("/google/calendar/event/ev2", (string)context.JSInterop.Invocations["open"].Single().Arguments[0]);
+            Assert.EndsWith("/google/calendar/event/ev2", (string)StubServer.Invocations(context).Single(i => i.Identifier == "open").Arguments[0]);
             ActivitiesTests.Act(page, () => page.Find("input[pattern]").Change(DateTime.Today.AddDays(1).ToString("yyyy-MM-dd")));
             page.WaitForAssertion(() => Assert.Equal(new[] { "Release planning" }, page.FindAll("table.hoverred tr div.pl-1").Select(d => d.TextContent)));
 

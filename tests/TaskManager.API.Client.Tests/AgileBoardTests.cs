@@ -56,7 +56,7 @@ namespace TaskManager.API.Client.Tests
         /// <summary>Drags as the browser does: the dragged item stores its data, the drop target reads it back.</summary>
         private static void Drag(BunitContext context, IRenderedComponent<App> app, Func<IElement> item, Func<IElement> target)
         {
-            var before = context.JSInterop.Invocations.Count(StoresDragData);
+            var before = StubServer.Invocations(context).Count(StoresDragData);
             Act(app, item, e => e.DragStart());
             var data = Eventually(app, () => context.JSInterop.Invocations.Where(StoresDragData).Skip(before).FirstOrDefault().Arguments?[1]);
             context.JSInterop.Setup<string>("localStorage.getItem", "DragAndDropData").SetResult((string)data);

@@ -39,7 +39,7 @@ namespace TaskManager.API.Client.Tests
                 header.Find("input[type=number]").Change("3");
                 header.Find("#basic-addon2").Click();
             });
-            var opened = context.JSInterop.Invocations.Where(i => i.Identifier == "open").Select(i => (string)i.Arguments[0] + " " + i.Arguments[1]);
+            var opened = StubServer.Invocations(context).Where(i => i.Identifier == "open").Select(i => (string)i.Arguments[0] + " " + i.Arguments[1]);
             Assert.Equal(new[] { "/ViewTask/1/2 _blank", "/ViewTask/1/3 _blank" }, opened);
         }
 
@@ -70,7 +70,7 @@ namespace TaskManager.API.Client.Tests
             await header.InvokeAsync(() => header.Find("a.cursor-pointer").Click());
 
             header.WaitForAssertion(() => Assert.Equal(navigation.BaseUri + "Identity/Login", navigation.Uri));
-            Assert.Contains(context.JSInterop.Invocations, i => i.Identifier == "clearStorage");
+            Assert.Contains(StubServer.Invocations(context), i => i.Identifier == "clearStorage");
         }
 
         [Fact]

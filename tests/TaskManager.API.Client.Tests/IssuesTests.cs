@@ -188,7 +188,7 @@ namespace TaskManager.API.Client.Tests
             page.WaitForAssertion(() => PresetPage.Text(page, "div", "Export to excel").Click());
 
             page.WaitForAssertion(() => Assert.Single(context.JSInterop.Invocations, i => i.Identifier == "downloadFromByteArray"));
-            var download = context.JSInterop.Invocations.Single(i => i.Identifier == "downloadFromByteArray");
+            var download = StubServer.Invocations(context).Single(i => i.Identifier == "downloadFromByteArray");
             Assert.Equal("tasks.xlsx", download.Arguments[1]);
             using var workbook = SpreadsheetDocument.Open(new MemoryStream(Convert.FromBase64String((string)download.Arguments[0])), false);
             var rows = workbook.WorkbookPart.WorksheetParts.Single().Worksheet.Descendants<Row>().ToList();

@@ -36,7 +36,7 @@ namespace TaskManager.API.Client.Tests
             // The stand-in seeds one comment that awaits the user's reply.
             app.WaitForAssertion(() => Assert.Contains("Inbox (1)", app.Markup));
             app.Find("button.btn-link").Click();
-            Assert.Contains(context.JSInterop.Invocations, i => i.Identifier == "clearStorage");
+            Assert.Contains(StubServer.Invocations(context), i => i.Identifier == "clearStorage");
             Assert.Equal(navigation.BaseUri + "Identity/Login", navigation.Uri);
         }
     }

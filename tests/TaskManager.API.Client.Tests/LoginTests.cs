@@ -36,7 +36,7 @@ namespace TaskManager.API.Client.Tests
             page.WaitForAssertion(() => Assert.Equal(navigation.BaseUri, navigation.Uri));
             Assert.True(announced.User.Identity.IsAuthenticated);
             Assert.Equal(Store.SeedEmail, announced.User.Identity.Name);
-            var stored = context.JSInterop.Invocations.Single(i => i.Identifier == "localStorage.setItem" && (string)i.Arguments[0] == "authToken");
+            var stored = StubServer.Invocations(context).Single(i => i.Identifier == "localStorage.setItem" && (string)i.Arguments[0] == "authToken");
             var token = System.Text.Json.JsonSerializer.Deserialize<string>((string)stored.Arguments[1]);
             Assert.Equal(Store.SeedEmail, Features.JwtParser.ParseClaimsFromJwt(token).Single(c => c.Type == System.Security.Claims.ClaimTypes.Name).Value);
         }
@@ -53,7 +53,7 @@ namespace TaskManager.API.Client.Tests
             SignIn(page, Store.SeedEmail, "wrong");
 
             page.WaitForAssertion(() => Assert.Contains("Invalid email or password.", page.Find(".alert-danger").TextContent));
-            Assert.DoesNotContain(context.JSInterop.Invocations, i => i.Identifier == "localStorage.setItem");
+            Assert.DoesNotContain(StubServer.Invocations(context), i => i.Identifier == "localStorage.setItem");
             Assert.Equal(start, navigation.Uri);
         }
     }

@@ -56,5 +56,12 @@ namespace TaskManager.API.Client.Tests
             var token = (string)context.JSInterop.Invocations.Single(i => i.Identifier == "localStorage.setItem").Arguments[1];
             context.JSInterop.Setup<string>("localStorage.getItem", "authToken").SetResult(token);
         }
+
+        /// <summary>
+        /// The JS calls made so far, copied on the renderer's thread: a live page adds to bunit's list there, and a read
+        /// from the test's thread meanwhile throws.
+        /// </summary>
+        public static JSRuntimeInvocation[] Invocations(BunitContext context) =>
+            context.Renderer.Dispatcher.InvokeAsync(() => context.JSInterop.Invocations.ToArray()).GetAwaiter().GetResult();
     }
 }

@@ -283,16 +283,16 @@ namespace TaskManager.API.Client.Tests
             ClickTool(view, "title-toolbar.png");
             ClickTool(view, "mail-toolbar.png");
             view.WaitForAssertion(() => Assert.Contains("Copied to clipboard!", view.Markup));
-            var copies = context.JSInterop.Invocations.Where(i => i.Identifier.StartsWith("clipboardCopy.")).Select(i => i.Identifier + " " + string.Join(" ", i.Arguments));
+            var copies = StubServer.Invocations(context).Where(i => i.Identifier.StartsWith("clipboardCopy.")).Select(i => i.Identifier + " " + string.Join(" ", i.Arguments));
             Assert.Equal(new[] { $"clipboardCopy.copyText {url} {url}", $"clipboardCopy.copyText #{task.IdInProject} - Copy me", $"clipboardCopy.copyLink #{task.IdInProject} - Copy me {url}" }, copies);
 
             ClickTool(view, "copy-toolbar.png");
-            Assert.Contains(context.JSInterop.Invocations, i => i.Identifier == "open" && (string)i.Arguments[0] == $"/CopyTask/1/{task.IdInProject}");
+            Assert.Contains(StubServer.Invocations(context), i => i.Identifier == "open" && (string)i.Arguments[0] == $"/CopyTask/1/{task.IdInProject}");
             var clone = context.Render<ParticialViewTask>();
             await clone.InvokeAsync(() => clone.Instance.OpenCloneTask(task.IdInProject, 1));
             clone.WaitForAssertion(() => Assert.Equal("Copy me", clone.Find("textarea.ring-input").GetAttribute("value")));
             Assert.Contains("New Issue in", clone.Markup);
-            Assert.Contains(context.JSInterop.Invocations, i => i.Identifier == "setQuillContent" && (string)i.Arguments[1] == task.Description);
+            Assert.Contains(StubServer.Invocations(context), i => i.Identifier == "setQuillContent" && (string)i.Arguments[1] == task.Description);
 
             ClickTool(view, "delete-toolbar.png");
             view.WaitForAssertion(() => view.Find("div.btn:contains('Delete')").Click());
