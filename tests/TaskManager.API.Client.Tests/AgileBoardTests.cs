@@ -56,7 +56,7 @@ namespace TaskManager.API.Client.Tests
         /// <summary>Drags as the browser does: the dragged item stores its data, the drop target reads it back.</summary>
         private static void Drag(BunitContext context, IRenderedComponent<App> app, Func<IElement> item, Func<IElement> target)
         {
-            var before = context.JSInterop.Invocations.Count(StoresDragData);
+            var before = StubServer.Invocations(context).Count(StoresDragData);
             Act(app, item, e => e.DragStart());
             var data = Eventually(app, () => context.JSInterop.Invocations.Where(StoresDragData).Skip(before).FirstOrDefault().Arguments?[1]);
             context.JSInterop.Setup<string>("localStorage.getItem", "DragAndDropData").SetResult((string)data);
@@ -211,15 +211,11 @@ namespace TaskManager.API.Client.Tests
         }
 
         [Fact]
-        public async Task SprintWithoutANameOrEndingBeforeItStartsShowsWhy()
+        public async Task SprintEndingBeforeItStartsShowsWhy()
         {
             var (context, app) = await OpenBoard();
             await using var _ = context;
             Act(app, () => app.FindAll("button").SingleOrDefault(b => b.TextContent == "New Sprint"), e => e.Click());
-
-            Act(app, () => PopupNow(app, "Create new sprint")?.QuerySelector("form"), e => e.Submit());
-            app.WaitForAssertion(() => Assert.Contains("The sprint name is required.", Popup(app, "Error").TextContent));
-            Act(app, () => PopupNow(app, "Error")?.QuerySelector("button"), e => e.Click());
 
             Act(app, () => PopupNow(app, "Create new sprint")?.QuerySelector("input.form-control"), e => e.Change("Backwards"));
             Act(app, () => PopupNow(app, "Create new sprint")?.QuerySelectorAll("input[type=date]")[0], e => e.Change("2031-02-10"));

@@ -15,7 +15,8 @@ namespace TaskManager.API.Client.Tests
         {
             using var context = server.NewContext();
             var navigation = context.Services.GetRequiredService<NavigationManager>();
-            navigation.NavigateTo("/Issues");
+            // A route that renders in MainLayout: no page of its own sends the stranger on, the layout's LoginDisplay does.
+            navigation.NavigateTo("/NoSuchPage");
 
             var app = context.Render<App>();
 
@@ -35,7 +36,7 @@ namespace TaskManager.API.Client.Tests
             // The stand-in seeds one comment that awaits the user's reply.
             app.WaitForAssertion(() => Assert.Contains("Inbox (1)", app.Markup));
             app.Find("button.btn-link").Click();
-            Assert.Contains(context.JSInterop.Invocations, i => i.Identifier == "clearStorage");
+            Assert.Contains(StubServer.Invocations(context), i => i.Identifier == "clearStorage");
             Assert.Equal(navigation.BaseUri + "Identity/Login", navigation.Uri);
         }
     }

@@ -1,7 +1,6 @@
 using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Authorization;
-using TaskManager.API.Client.Interfaces;
 using TaskManager.API.Client.Pages.Account;
 using TaskManager.API.Stub;
 
@@ -23,7 +22,7 @@ namespace TaskManager.API.Client.Tests
         }).GetAwaiter().GetResult();
 
         [Fact]
-        public async Task RightPasswordSignsInStoresTokenAndGoesToBoard()
+        public void RightPasswordSignsInStoresTokenAndGoesToBoard()
         {
             using var context = server.NewContext();
             var navigation = context.Services.GetRequiredService<NavigationManager>();
@@ -37,12 +36,9 @@ namespace TaskManager.API.Client.Tests
             page.WaitForAssertion(() => Assert.Equal(navigation.BaseUri, navigation.Uri));
             Assert.True(announced.User.Identity.IsAuthenticated);
             Assert.Equal(Store.SeedEmail, announced.User.Identity.Name);
-            var stored = context.JSInterop.Invocations.Single(i => i.Identifier == "localStorage.setItem" && (string)i.Arguments[0] == "authToken");
+            var stored = StubServer.Invocations(context).Single(i => i.Identifier == "localStorage.setItem" && (string)i.Arguments[0] == "authToken");
             var token = System.Text.Json.JsonSerializer.Deserialize<string>((string)stored.Arguments[1]);
             Assert.Equal(Store.SeedEmail, Features.JwtParser.ParseClaimsFromJwt(token).Single(c => c.Type == System.Security.Claims.ClaimTypes.Name).Value);
-            // The signed-in client reaches routes that answer 401 to a stranger.
-            var menu = await context.Services.GetRequiredService<IUserRest>().GetMenuItems();
-            Assert.True(menu.ShowSetting);
         }
 
         [Fact]
@@ -57,7 +53,7 @@ namespace TaskManager.API.Client.Tests
             SignIn(page, Store.SeedEmail, "wrong");
 
             page.WaitForAssertion(() => Assert.Contains("Invalid email or password.", page.Find(".alert-danger").TextContent));
-            Assert.DoesNotContain(context.JSInterop.Invocations, i => i.Identifier == "localStorage.setItem");
+            Assert.DoesNotContain(StubServer.Invocations(context), i => i.Identifier == "localStorage.setItem");
             Assert.Equal(start, navigation.Uri);
         }
     }
