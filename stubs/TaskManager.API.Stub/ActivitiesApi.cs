@@ -12,13 +12,14 @@ namespace TaskManager.API.Stub
     {
         static void MapActivities(WebApplication app)
         {
-            app.MapGet("/api/Filters/Shared/GetUserProjects", (Store store) =>
+            // The projects whose team the signed-in user is in.
+            app.MapGet("/api/Filters/Shared/GetUserProjects", (HttpContext context, Store store) =>
             {
                 lock (store.Lock)
-                    return store.Projects.Select(p => new IdNameDTO(p.Id, p.Name)).ToList();
+                    return store.Projects.Where(p => store.Members.Any(m => m.ProjectId == p.Id && m.UserId == CurrentUserId(context))).Select(p => new IdNameDTO(p.Id, p.Name)).ToList();
             });
             // The customers who requested tasks in the projects.
-            foreach (var route in new[] { "/api/Filters/Agile/GetAgileCustomers", "/api/Filters/Issues/GetCustomers" })
+            foreach (var route in new[] { "/api/Filters/Agile/GetAgileCustomers", "/api/Filters/Issues/GetCustomers", "/api/Filters/Reports/GetCustomers", "/api/Filters/VersionReports/GetCustomers" })
                 app.MapPost(route, (IDS ids, Store store) =>
                 {
                     lock (store.Lock)

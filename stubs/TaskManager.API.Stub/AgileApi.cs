@@ -44,7 +44,7 @@ namespace TaskManager.API.Stub
                     return store.States.OrderBy(s => s.Sort).ToList();
             });
 
-            // Filter options (GetUserProjects and GetAgileCustomers are in ActivitiesApi.cs)
+            // Filter options (GetUserProjects and GetAgileCustomers are in ActivitiesApi.cs; sub-systems, departments and customer departments in IssuesApi.cs)
             app.MapPost("/api/Filters/Agile/GetAgileSprints", (IDS ids, Store store) =>
             {
                 lock (store.Lock)
@@ -55,16 +55,14 @@ namespace TaskManager.API.Stub
                 lock (store.Lock)
                     return ids.Ids.SelectMany(id => Store.ProjectModules(store, id)).Select(m => new IdNameDTO(m.Id, m.Name)).ToList();
             });
-            app.MapPost("/api/Filters/Agile/GetAgileFixers", (IDS ids, Store store) => AgileUsers(store));
-            app.MapPost("/api/Filters/Agile/GetAgileTesters", (IDS ids, Store store) => AgileUsers(store));
+            // The projects' members.
+            app.MapPost("/api/Filters/Agile/GetAgileFixers", (IDS ids, Store store) => ProjectLists(store, ids, p => Members(store, p)));
+            app.MapPost("/api/Filters/Agile/GetAgileTesters", (IDS ids, Store store) => ProjectLists(store, ids, p => Members(store, p)));
             app.MapGet("/api/Filters/Agile/GetAgilePriorities", (Store store) =>
             {
                 lock (store.Lock)
                     return store.Priorities.Select(p => new IdNameDTO(p.Id, p.Name)).ToList();
             });
-            // The stand-in keeps none of these.
-            foreach (var route in new[] { "GetAgileSubsystems", "GetAgileDepartments", "GetAgileCustomersDepartments" })
-                app.MapPost("/api/Filters/Agile/" + route, (IDS ids) => new List<IdNameDTO>());
             app.MapGet("/api/Filters/Agile/GetAgileResolutions", (Store store) =>
             {
                 lock (store.Lock)
@@ -180,12 +178,6 @@ namespace TaskManager.API.Stub
             var tasks = store.Tasks.Where(t => t.SprintId == oldSprintId && t.StateId != ClosedStateId).ToList();
             tasks.ForEach(t => t.SprintId = newSprintId);
             return tasks.Select(t => t.Id).ToList();
-        }
-
-        static List<IdNameDTO> AgileUsers(Store store)
-        {
-            lock (store.Lock)
-                return store.Users.Select(u => new IdNameDTO(u.Id, u.Name + " " + u.Surname)).ToList();
         }
 
         static List<SprintTaskDTO> AgileTasks(Store store, AgileFilterManager agile, GetTasksByPresetREQM reqm, int? sprintId)

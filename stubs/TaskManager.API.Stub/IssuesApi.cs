@@ -24,10 +24,16 @@ namespace TaskManager.API.Stub
             app.MapPost("/api/Filters/Issues/GetVersions", (IDS ids, Store store) => ProjectLists(store, ids, p => store.Versions.GetValueOrDefault(p) ?? new()));
             app.MapPost("/api/Filters/Issues/GetTargetVersions", (IDS ids, Store store) => ProjectLists(store, ids, p => store.Versions.GetValueOrDefault(p) ?? new()));
             app.MapPost("/api/Filters/Issues/GetSprints", (IDS ids, Store store) => ProjectLists(store, ids, p => store.Sprints.Where(s => s.ProjectId == p).Select(s => new IdNameDTO(s.Id, s.Name))));
-            // The stand-in keeps no sub-systems, departments, sites, customers or pricing methods of tasks.
-            foreach (var name in new[] { "GetSubSystems", "GetDepartments", "GetCustomerDepartments", "GetShowInVerContents", "GetSites" })
-                app.MapPost("/api/Filters/Issues/" + name, (IDS ids) => new List<IdNameDTO>());
-            app.MapGet("/api/Filters/Issues/GetPricingMethods", () => new List<IdNameDTO>());
+            // The projects' sub-systems, departments and customer departments, for the issues and the agile board.
+            foreach (var route in new[] { "Issues/GetSubSystems", "Agile/GetAgileSubsystems" })
+                app.MapPost("/api/Filters/" + route, (IDS ids, Store store) => ProjectLists(store, ids, p => store.Subsystems.GetValueOrDefault(p) ?? new()));
+            foreach (var route in new[] { "Issues/GetDepartments", "Agile/GetAgileDepartments" })
+                app.MapPost("/api/Filters/" + route, (IDS ids, Store store) => ProjectLists(store, ids, p => store.Departments.GetValueOrDefault(p) ?? new()));
+            foreach (var route in new[] { "Issues/GetCustomerDepartments", "Agile/GetAgileCustomersDepartments" })
+                app.MapPost("/api/Filters/" + route, (IDS ids, Store store) => ProjectLists(store, ids, p => store.CustomerDepartments.GetValueOrDefault(p) ?? new()));
+            app.MapPost("/api/Filters/Issues/GetSites", (IDS ids, Store store) => ProjectLists(store, ids, p => (store.Sites.GetValueOrDefault(p) ?? new()).Select(s => new IdNameDTO(s.Id, s.Name))));
+            app.MapPost("/api/Filters/Issues/GetShowInVerContents", (IDS ids) => new TasksFilterDTO().AllShowInVerContent);
+            app.MapGet("/api/Filters/Issues/GetPricingMethods", (Store store) => { lock (store.Lock) return store.PricingMethods.ToList(); });
 
             app.MapPost("/api/Filters/Issues/GetTasksByPreset", (GetTasksByPresetREQM request, Store store) =>
             {

@@ -63,8 +63,6 @@ namespace TaskManager.API.Stub
             app.MapPost("/api/Filters/VersionReports/GetModules", (IDS projects, Store store) => ModuleOptions(store, projects));
             app.MapPost("/api/Filters/Reports/GetVersions", (IDS projects, Store store) => VersionOptions(store, projects));
             app.MapPost("/api/Filters/VersionReports/GetVersions", (IDS projects, Store store) => VersionOptions(store, projects));
-            app.MapPost("/api/Filters/Reports/GetCustomers", (IDS projects, Store store) => CustomerOptions(store));
-            app.MapPost("/api/Filters/VersionReports/GetCustomers", (IDS projects, Store store) => CustomerOptions(store));
             app.MapPost("/api/Filters/Reports/GetPricingMethods", (Store store) =>
             {
                 lock (store.Lock)
@@ -75,8 +73,7 @@ namespace TaskManager.API.Stub
                 lock (store.Lock)
                     return store.Resolutions.ToList();
             });
-            app.MapPost("/api/Filters/VersionReports/GetShowInVerContents", (IDS projects) =>
-                new List<IdNameDTO> { new IdNameDTO(1, "Yes"), new IdNameDTO(2, "No") });
+            app.MapPost("/api/Filters/VersionReports/GetShowInVerContents", (IDS projects) => new TasksFilterDTO().AllShowInVerContent);
             // The users who logged time on the projects' tasks.
             app.MapPost("/api/Filters/Reports/GetFixers", (IDS projects, Store store) =>
             {
@@ -118,7 +115,7 @@ namespace TaskManager.API.Stub
                     return store.Tasks.Where(t => t.VersionId.HasValue
                             && In(reqm.Projects, t.ProjectId) && In(reqm.Modules, t.ModuleId) && In(reqm.States, t.StateId)
                             && In(reqm.Customers, t.RequestedByCustomerId) && In(reqm.Resolutions, t.ResolutionId)
-                            && In(reqm.ShoInVerContents, t.ShowInVerContent ? 1 : 2) && In(reqm.Versions, t.VersionId) && In(reqm.ChangedTasks, t.Id))
+                            && In(reqm.ShoInVerContents, t.ShowInVerContent ? 1 : 0) && In(reqm.Versions, t.VersionId) && In(reqm.ChangedTasks, t.Id))
                         .OrderBy(t => t.ProjectId).ThenBy(t => t.IdInProject)
                         .Select(t => ToVersionReport(store, t))
                         .ToList();
@@ -148,12 +145,6 @@ namespace TaskManager.API.Stub
         {
             lock (store.Lock)
                 return store.Versions.Where(v => In(projects.Ids, v.Key)).SelectMany(v => v.Value).ToList();
-        }
-
-        static List<IdNameDTO> CustomerOptions(Store store)
-        {
-            lock (store.Lock)
-                return store.Organizations.ToList();
         }
 
         static ReportTaskModel ToReportTask(Store store, StubTask task, UserSpentTime spent)

@@ -254,10 +254,14 @@ namespace TaskManager.API.Stub
                 lock (store.Lock)
                     return AdminUsers(store, CurrentUserId(context));
             });
+            // The users one administers, for a project one administers.
             app.MapGet("/api/Users/GetAdminUsersByProject/{projectId}", (int projectId, HttpContext context, Store store) =>
             {
                 lock (store.Lock)
-                    return AdminUsers(store, CurrentUserId(context));
+                {
+                    var userId = CurrentUserId(context);
+                    return store.Users.First(u => u.Id == userId).IsGlobalAdmin || store.HoldsRole(userId, projectId, Store.AdminRoles) ? AdminUsers(store, userId) : new List<IdNameDTO>();
+                }
             });
             app.MapPost("/api/Users/UpdateUser", (UserDetailed dto, Store store) =>
             {
