@@ -184,16 +184,14 @@ namespace TaskManager.API.Stub
         {
             var preset = reqm.Preset;
             int projectId = preset.GetFilterValues<IdNameDTO>(agile.Project).FirstOrDefault()?.Id ?? 0;
-            var modules = preset.GetFilterValuesShowCheck<IdNameDTO>(agile.Modules).Select(v => v.Id).ToList();
-            var fixers = preset.GetFilterValuesShowCheck<IdNameDTO>(agile.Fixers).Select(v => v.Id).ToList();
-            var priorities = preset.GetFilterValuesShowCheck<IdNameDTO>(agile.Priorities).Select(v => v.Id).ToList();
             var search = preset.SearchValue;
             return store.Tasks
                 .Where(t => t.ProjectId == projectId && t.SprintId == sprintId)
                 .Where(t => reqm.ChangedTasks == null || reqm.ChangedTasks.Contains(t.Id))
-                .Where(t => modules.Count == 0 || modules.Contains(t.ModuleId))
-                .Where(t => fixers.Count == 0 || (t.FixerId != null && fixers.Contains(t.FixerId.Value)))
-                .Where(t => priorities.Count == 0 || priorities.Contains(t.PriorityId))
+                .Where(t => Allows(preset, agile.Modules, t.ModuleId) && Allows(preset, agile.SubSystems, t.SubsystemIds) && Allows(preset, agile.Departments, t.DepartmentId)
+                    && Allows(preset, agile.Testers, t.TesterId) && Allows(preset, agile.Fixers, t.FixerId) && Allows(preset, agile.ShowToCustomers, t.ShowToCustomerIds)
+                    && Allows(preset, agile.CustomerDepartments, t.CustomerDepartmentIds) && Allows(preset, agile.Customers, t.RequestedByCustomerId)
+                    && Allows(preset, agile.Priorities, t.PriorityId) && Allows(preset, agile.Resolutions, t.ResolutionId))
                 .Where(t => string.IsNullOrEmpty(search) || t.Title.Contains(search, StringComparison.OrdinalIgnoreCase) || t.IdInProject.ToString() == search)
                 .Select(t => ToSprintTask(store, t))
                 .ToList();

@@ -44,6 +44,9 @@ namespace TaskManager.API.Stub
                             && Allows(preset, issues.Types, t.TypeId) && Allows(preset, issues.Priorities, t.PriorityId) && Allows(preset, issues.Submitters, t.SubmitterId)
                             && Allows(preset, issues.Fixers, t.FixerId) && Allows(preset, issues.Testers, t.TesterId) && Allows(preset, issues.Versions, t.FoundInVersionId)
                             && Allows(preset, issues.TargetVersions, t.TargetVersionId) && Allows(preset, issues.Sprints, t.SprintId) && Allows(preset, issues.Resolutions, t.ResolutionId)
+                            && Allows(preset, issues.SubSystems, t.SubsystemIds) && Allows(preset, issues.Departments, t.DepartmentId) && Allows(preset, issues.CustomerDepartments, t.CustomerDepartmentIds)
+                            && (Allows(preset, issues.Sites, t.FoundInSiteId) || Allows(preset, issues.Sites, t.TargetSiteIds)) && Allows(preset, issues.ShowInVerContents, t.ShowInVerContent ? 1 : 0)
+                            && Allows(preset, issues.Customers, t.RequestedByCustomerId) && Allows(preset, issues.PricingMethods, t.PricingMethodId)
                             && Matches(preset.SearchValue, t))
                         .Select(t => ToTaskDTO(store, t)).ToList();
             });
@@ -93,10 +96,13 @@ namespace TaskManager.API.Stub
         /// True when the preset's filter of that type lets the value through: a required filter by its selection, any
         /// other only while it is shown and some, but not all, of its options are selected.
         /// </summary>
-        static bool Allows(Preset preset, FilterType type, int? value)
+        static bool Allows(Preset preset, FilterType type, int? value) => Allows(preset, type, value.HasValue ? new List<int> { value.Value } : new List<int>());
+
+        /// <summary>The same for a task that holds a list of them: one of them must be selected.</summary>
+        static bool Allows(Preset preset, FilterType type, List<int> values)
         {
             var selected = type.IsRequired ? preset.GetFilterValues<IdNameDTO>(type) : preset.GetFilterValuesShowCheck<IdNameDTO>(type);
-            return selected.Count == 0 || (value.HasValue && selected.Any(s => s.Id == value.Value));
+            return selected.Count == 0 || selected.Any(s => values.Contains(s.Id));
         }
 
         static bool Matches(string search, StubTask task) =>

@@ -104,6 +104,18 @@ namespace TaskManager.API.Client.Tests
         }
 
         [Fact]
+        public async Task ASubSystemFilterListsTheTasksOfThatSubSystem()
+        {
+            using var context = await PresetPage.SignedIn(server);
+            var page = context.Render<IssuesNew>();
+            PresetPage.CreatePreset(page, "Sub systems");
+            page.WaitForAssertion(() => Assert.Contains("Export issues to Excel", PresetPage.Rows(page)));
+
+            PresetPage.PickFilter(page, "Sub systems", "Billing");
+            page.WaitForAssertion(() => Assert.Equal(new[] { "Login page shows no error" }, PresetPage.Rows(page)));
+        }
+
+        [Fact]
         public async Task PresetsAreCreatedRenamedReorderedAndDeleted()
         {
             using var context = await PresetPage.SignedIn(server);
