@@ -138,6 +138,7 @@ namespace TaskManager.API.Stub
             Module = store.ModuleName(t),
             Version = NameOf(store.Versions.GetValueOrDefault(t.ProjectId), t.FoundInVersionId),
             TargetVersion = NameOf(store.Versions.GetValueOrDefault(t.ProjectId), t.TargetVersionId),
+            RequestedByCustomer = NameOf(store.Organizations, t.RequestedByCustomerId),
             Submitter = UserName(store, t.SubmitterId)?.Name,
             Fixer = UserName(store, t.FixerId)?.Name,
             Tester = UserName(store, t.TesterId)?.Name,
@@ -151,7 +152,7 @@ namespace TaskManager.API.Stub
             return new WaitListTaskDto
             {
                 Id = t.Id, IdInProject = t.IdInProject, ProjectId = t.ProjectId, ProjectName = task.ProjectName, Title = t.Title, Priority = task.Priority,
-                State = task.State, Type = task.Type, Module = task.Module, TargetVersion = task.TargetVersion, Resolution = task.Resolution,
+                State = task.State, Type = task.Type, Module = task.Module, TargetVersion = task.TargetVersion, RequestedByCustomer = task.RequestedByCustomer, Resolution = task.Resolution,
                 CommentId = c.Id, Text = c.Text, CommentSubmitter = UserName(store, c.UserId)?.Name ?? c.UserName
             };
         }

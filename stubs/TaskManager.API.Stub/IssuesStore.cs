@@ -21,5 +21,7 @@ namespace TaskManager.API.Stub
         public static List<Module> ProjectModules(Store store, int projectId) => store.Modules.GetValueOrDefault(projectId) ?? new();
 
         public string ModuleName(StubTask task) => ProjectModules(this, task.ProjectId).FirstOrDefault(m => m.Id == task.ModuleId)?.Name;
+
+        public List<IdNameDTO> SubsystemsOf(StubTask task) => Of(Subsystems, task.ProjectId).Where(s => task.SubsystemIds.Contains(s.Id)).ToList();
     }
 }

@@ -194,7 +194,7 @@ namespace TaskManager.API.Stub
                 Tester = FullName(store.Users.FirstOrDefault(u => u.Id == task.TesterId)),
                 Version = NameOf(store.Versions.GetValueOrDefault(task.ProjectId), task.VersionId),
                 Type = store.Types.FirstOrDefault(t => t.Id == task.TypeId)?.Name,
-                Subsystems = "",
+                Subsystems = string.Join(", ", store.SubsystemsOf(task).Select(s => s.Name)),
                 LastChange = changes.DefaultIfEmpty(project.CreatedDate).Max()
             };
         }

@@ -113,7 +113,7 @@ namespace TaskManager.API.Stub
                 await NotifyTasks(hub, new List<int> { req.TaskId }, projectId, NotificationState.Deleted);
             });
 
-            MapTaskIds(app, "GetTaskSubsystems", (s, t) => Store.Of(s.Subsystems, t.ProjectId).Where(i => t.SubsystemIds.Contains(i.Id)).ToList());
+            MapTaskIds(app, "GetTaskSubsystems", (s, t) => s.SubsystemsOf(t));
             MapTaskIds(app, "GetTaskSubfixers", (s, t) => Members(s, t.ProjectId).Where(i => t.SubFixerIds.Contains(i.Id)).ToList());
             MapTaskIds(app, "GetTaskTargetSites", (s, t) => Store.Of(s.Sites, t.ProjectId).Where(i => t.TargetSiteIds.Contains(i.Id)).ToList());
             MapTaskIds(app, "GetTaskCustomers", (s, t) => s.Organizations.Where(i => t.ShowToCustomerIds.Contains(i.Id)).ToList());
