@@ -59,18 +59,18 @@ namespace TaskManager.API.Stub
                     task.PriorityId = req.PriorityId ?? 0;
                     task.TypeId = req.TypeId ?? 0;
                     task.StateId = req.StateId ?? 0;
-                    task.FixerId = req.FixerId;
-                    task.TesterId = req.TesterId;
-                    task.ResolutionId = req.ResolutionId;
-                    task.VersionId = req.VersionId;
-                    task.FoundInVersionId = req.FoundInVersionId;
-                    task.TargetVersionId = req.TargetVersionId;
-                    task.FoundInSiteId = req.FoundInSiteId;
-                    task.DepartmentId = req.DepartmentId;
-                    task.RequestedByCustomerId = req.RequestedByCustomerId;
-                    task.ContactId = req.ContactId;
-                    task.SprintId = req.SprintId;
-                    task.PricingMethodId = req.PricingMethodId;
+                    task.FixerId = Given(req.FixerId);
+                    task.TesterId = Given(req.TesterId);
+                    task.ResolutionId = Given(req.ResolutionId);
+                    task.VersionId = Given(req.VersionId);
+                    task.FoundInVersionId = Given(req.FoundInVersionId);
+                    task.TargetVersionId = Given(req.TargetVersionId);
+                    task.FoundInSiteId = Given(req.FoundInSiteId);
+                    task.DepartmentId = Given(req.DepartmentId);
+                    task.RequestedByCustomerId = Given(req.RequestedByCustomerId);
+                    task.ContactId = Given(req.ContactId);
+                    task.SprintId = Given(req.SprintId);
+                    task.PricingMethodId = Given(req.PricingMethodId);
                     task.HourlyRate = req.HourlyRate;
                     task.InvoiceIssued = req.InvoiceIssued;
                     task.HourlyReportCompleted = req.HourlyReportCompleted;
@@ -308,6 +308,9 @@ namespace TaskManager.API.Stub
                 app.MapGet($"/api/Users/{route}/{{projectId}}", (int projectId, Store store) => { lock (store.Lock) return Members(store, projectId); });
         }
 
+        // The task view sends back the 0 that GetFullTask gives where the task has none.
+        static int? Given(int? id) => id == 0 ? null : id;
+
         static void MapTaskIds<T>(WebApplication app, string route, Func<Store, StubTask, List<T>> items)
         {
             app.MapGet($"/api/Tasks/{route}/{{taskId}}", (int taskId, Store store) =>
@@ -349,29 +352,32 @@ namespace TaskManager.API.Stub
             Path = $"{request.Scheme}://{request.Host}/files/{file.Id}/{Uri.EscapeDataString(file.Name)}"
         };
 
-        static object FullTask(Store store, StubTask t)
+        // As the server answers it: 0 and no name where the task has none.
+        static FullTaskRESM FullTask(Store store, StubTask t)
         {
             var sites = Store.Of(store.Sites, t.ProjectId);
             var versions = Store.Of(store.Versions, t.ProjectId);
-            return new
+            return new FullTaskRESM
             {
-                t.Id, t.IdInProject, t.Title, t.Description, t.ProjectId, ProjectName = store.Projects.FirstOrDefault(p => p.Id == t.ProjectId)?.Name,
-                PriorityId = (int?)t.PriorityId, PriorityName = store.Priorities.FirstOrDefault(p => p.Id == t.PriorityId)?.Name,
-                TypeId = (int?)t.TypeId, TypeName = store.Types.FirstOrDefault(p => p.Id == t.TypeId)?.Name,
-                SubmitterId = (int?)t.SubmitterId, SubmitterName = store.UserName(t.SubmitterId),
-                StateId = (int?)t.StateId, StateName = store.States.FirstOrDefault(s => s.Id == t.StateId)?.Name,
-                t.FixerId, FixerName = store.UserName(t.FixerId), t.TesterId, TesterName = store.UserName(t.TesterId),
-                t.ResolutionId, ResolutionName = NameOf(store.Resolutions, t.ResolutionId),
-                ModuleId = (int?)t.ModuleId, ModuleName = store.ModuleName(t),
-                t.DepartmentId, DepartmentName = NameOf(Store.Of(store.Departments, t.ProjectId), t.DepartmentId),
-                t.VersionId, VersionName = NameOf(versions, t.VersionId), t.FoundInVersionId, FoundInVersionName = NameOf(versions, t.FoundInVersionId),
-                t.TargetVersionId, TargetVersionName = NameOf(versions, t.TargetVersionId),
-                t.FoundInSiteId, FoundInSiteName = sites.FirstOrDefault(s => s.Id == t.FoundInSiteId)?.Name,
-                t.RequestedByCustomerId, RequestedByCustomerName = NameOf(store.Organizations, t.RequestedByCustomerId),
-                t.ContactId, ContactName = store.UserName(t.ContactId),
-                t.SprintId, SprintName = store.Sprints.FirstOrDefault(s => s.Id == t.SprintId)?.Name,
-                t.PricingMethodId, PricingMethodName = NameOf(store.PricingMethods, t.PricingMethodId),
-                t.InvoiceIssued, t.HourlyRate, t.ShowInVerContent, t.HourlyReportCompleted, t.SubmitTime, t.TargetDate, t.IsApprovalNeeded, t.Approved
+                Id = t.Id, IdInProject = t.IdInProject, Title = t.Title, Description = t.Description, ProjectId = t.ProjectId, ProjectName = store.Projects.FirstOrDefault(p => p.Id == t.ProjectId)?.Name,
+                PriorityId = t.PriorityId, PriorityName = store.Priorities.FirstOrDefault(p => p.Id == t.PriorityId)?.Name,
+                TypeId = t.TypeId, TypeName = store.Types.FirstOrDefault(p => p.Id == t.TypeId)?.Name,
+                SubmitterId = t.SubmitterId, SubmitterName = store.UserName(t.SubmitterId),
+                StateId = t.StateId, StateName = store.States.FirstOrDefault(s => s.Id == t.StateId)?.Name,
+                FixerId = t.FixerId ?? 0, FixerName = store.UserName(t.FixerId), TesterId = t.TesterId ?? 0, TesterName = store.UserName(t.TesterId),
+                ResolutionId = t.ResolutionId ?? 0, ResolutionName = NameOf(store.Resolutions, t.ResolutionId),
+                ModuleId = t.ModuleId, ModuleName = store.ModuleName(t),
+                DepartmentId = t.DepartmentId ?? 0, DepartmentName = NameOf(Store.Of(store.Departments, t.ProjectId), t.DepartmentId),
+                VersionId = t.VersionId ?? 0, VersionName = NameOf(versions, t.VersionId), FoundInVersionId = t.FoundInVersionId ?? 0, FoundInVersionName = NameOf(versions, t.FoundInVersionId),
+                TargetVersionId = t.TargetVersionId ?? 0, TargetVersionName = NameOf(versions, t.TargetVersionId),
+                FoundInSiteId = t.FoundInSiteId ?? 0, FoundInSiteName = sites.FirstOrDefault(s => s.Id == t.FoundInSiteId)?.Name,
+                TargetSiteId = t.TargetSiteIds.FirstOrDefault(), TargetSiteName = sites.FirstOrDefault(s => s.Id == t.TargetSiteIds.FirstOrDefault())?.Name,
+                RequestedByCustomerId = t.RequestedByCustomerId ?? 0, RequestedByCustomerName = NameOf(store.Organizations, t.RequestedByCustomerId),
+                ContactId = t.ContactId ?? 0, ContactName = store.UserName(t.ContactId),
+                SprintId = t.SprintId ?? 0, SprintName = store.Sprints.FirstOrDefault(s => s.Id == t.SprintId)?.Name,
+                PricingMethodId = t.PricingMethodId ?? 0, PricingMethodName = NameOf(store.PricingMethods, t.PricingMethodId),
+                InvoiceIssued = t.InvoiceIssued, HourlyRate = t.HourlyRate, ShowInVerContent = t.ShowInVerContent, HourlyReportCompleted = t.HourlyReportCompleted,
+                SubmitTime = t.SubmitTime, TargetDate = t.TargetDate, IsApprovalNeeded = t.IsApprovalNeeded, Approved = t.Approved
             };
         }
     }

@@ -177,6 +177,20 @@ namespace TaskManager.API.Client.Tests
         }
 
         [Fact]
+        public async Task FixingNeedsAResolution()
+        {
+            var task = NewTask("Fix me");
+            using var context = await SignedIn();
+            var view = await Open(context, task);
+
+            Pick(view, "State", "Fixed");
+            view.Find("button:contains('Apply')").Click();
+
+            view.WaitForAssertion(() => Assert.Contains("Resolution required if state Fixed or Closed", view.Markup));
+            Assert.Equal(1, Stored(task.Id).StateId);
+        }
+
+        [Fact]
         public async Task CommentsAreWrittenForRecipientsRepliedToAndEmptyOnesRefused()
         {
             var task = NewTask("Discuss me");
