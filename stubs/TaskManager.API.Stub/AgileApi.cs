@@ -28,15 +28,21 @@ namespace TaskManager.API.Stub
             // The agile presets are served with every page's presets (ReportsApi.cs).
 
             // The board's tasks: the preset's project and sprint, narrowed by its other filters and search
-            app.MapPost("/api/Filters/Agile/GetTasksByPreset", (GetTasksByPresetREQM reqm, Store store) =>
+            app.MapPost("/api/Filters/Agile/GetTasksByPreset", (GetTasksByPresetREQM reqm, HttpContext context, Store store) =>
             {
                 lock (store.Lock)
+                {
+                    store.KeepTimeUse(CurrentUserId(context), agile, reqm.Preset);
                     return AgileTasks(store, agile, reqm, reqm.Preset.GetFilterValues<IdNameDTO>(agile.Sprint).FirstOrDefault()?.Id ?? 0);
+                }
             });
-            app.MapPost("/api/Filters/Agile/GetTasksBacklogByPreset", (GetTasksByPresetREQM reqm, Store store) =>
+            app.MapPost("/api/Filters/Agile/GetTasksBacklogByPreset", (GetTasksByPresetREQM reqm, HttpContext context, Store store) =>
             {
                 lock (store.Lock)
+                {
+                    store.KeepTimeUse(CurrentUserId(context), agile, reqm.Preset);
                     return AgileTasks(store, agile, reqm, null);
+                }
             });
             app.MapGet("/api/Tasks/GetSortedTaskStates", (Store store) =>
             {

@@ -35,10 +35,12 @@ namespace TaskManager.API.Stub
             app.MapPost("/api/Filters/Issues/GetShowInVerContents", (IDS ids) => new TasksFilterDTO().AllShowInVerContent);
             app.MapGet("/api/Filters/Issues/GetPricingMethods", (Store store) => { lock (store.Lock) return store.PricingMethods.ToList(); });
 
-            app.MapPost("/api/Filters/Issues/GetTasksByPreset", (GetTasksByPresetREQM request, Store store) =>
+            app.MapPost("/api/Filters/Issues/GetTasksByPreset", (GetTasksByPresetREQM request, HttpContext context, Store store) =>
             {
                 var preset = request.Preset;
                 lock (store.Lock)
+                {
+                    store.KeepTimeUse(CurrentUserId(context), issues, preset);
                     return store.Tasks.Where(t => (request.ChangedTasks == null || request.ChangedTasks.Contains(t.Id))
                             && Allows(preset, issues.Project, t.ProjectId) && Allows(preset, issues.Modules, t.ModuleId) && Allows(preset, issues.States, t.StateId)
                             && Allows(preset, issues.Types, t.TypeId) && Allows(preset, issues.Priorities, t.PriorityId) && Allows(preset, issues.Submitters, t.SubmitterId)
@@ -49,6 +51,7 @@ namespace TaskManager.API.Stub
                             && Allows(preset, issues.Customers, t.RequestedByCustomerId) && Allows(preset, issues.PricingMethods, t.PricingMethodId)
                             && Matches(preset.SearchValue, t))
                         .Select(t => ToTaskDTO(store, t)).ToList();
+                }
             });
             app.MapPost("/api/Tasks/Task/RemoveList", (RemoveTasksREQM request, Store store) =>
             {
@@ -73,6 +76,8 @@ namespace TaskManager.API.Stub
                 var preset = request.Preset;
                 var userId = CurrentUserId(context);
                 lock (store.Lock)
+                {
+                    store.KeepTimeUse(userId, waitList, preset);
                     return (from c in store.Comments
                             where c.ReplyAwaited && Store.IsRecipient(c, userId)
                             join t in store.Tasks on c.TaskId equals t.Id
@@ -81,6 +86,7 @@ namespace TaskManager.API.Stub
                                 && Allows(preset, waitList.Types, t.TypeId) && Allows(preset, waitList.TargetVersions, t.TargetVersionId)
                                 && Allows(preset, waitList.CommentSubmitters, c.UserId) && Matches(preset.SearchValue, t)
                             select ToWaitListTaskDto(store, t, c)).ToList();
+                }
             });
             app.MapPost("/api/Tasks/ResetReplyComments", (List<WaitListTaskDto> tasks, HttpContext context, Store store) =>
             {

@@ -63,6 +63,13 @@ namespace TaskManager.API.Stub
             return ToPreset(manager, stored);
         }
 
+        // The page lists tasks by a preset when the user selects it: it keeps the time of that use.
+        public void KeepTimeUse(int userId, FilterManager manager, Preset preset)
+        {
+            var stored = Presets.FirstOrDefault(p => p.Id == preset.Id && p.UserId == userId && p.Page == manager.PageName);
+            stored?.Rows.ForEach(r => r.LastUsedTime = preset.TimeUse);
+        }
+
         // The user's presets of the page in their order; the one used last comes selected.
         public List<Preset> GetPresets(int userId, FilterManager manager)
         {

@@ -118,8 +118,10 @@ namespace TaskManager.API.Client.Tests
             {
                 Assert.Equal("My sprint board", Tabs(again).First());
                 Assert.Contains("Sprint 1 board", Tabs(again));
-                // The preset saved last comes selected, with the sprint chosen in its filter.
-                Assert.Equal("Preset sprint", again.FindAll(".select-trigger")[1].TextContent.Trim());
+                // The preset used last comes selected; the other keeps the sprint chosen in its filter.
+                Assert.Equal("Sprint 1", again.FindAll(".select-trigger")[1].TextContent.Trim());
+                Act(again, () => again.FindAll("#tabs-container [draggable] div").FirstOrDefault(t => t.TextContent.Trim() == "My sprint board"), e => e.Click());
+                again.WaitForAssertion(() => Assert.Equal("Preset sprint", again.FindAll(".select-trigger")[1].TextContent.Trim()));
 
                 Act(again, () => again.FindAll("#tabs-container img.pl-2").FirstOrDefault(), e => e.Click());
                 Act(again, () => PopupNow(again, "Update view")?.QuerySelectorAll("button").FirstOrDefault(b => b.TextContent.Trim() == "Delete"), e => e.Click());
