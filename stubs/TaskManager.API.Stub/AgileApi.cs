@@ -124,7 +124,7 @@ namespace TaskManager.API.Stub
                 lock (store.Lock)
                 {
                     if (!store.Projects.Any(p => p.Id == dto.ProjectId))
-                        return Results.Problem(title: "The project does not exist.", statusCode: StatusCodes.Status400BadRequest);
+                        return Refusal("The project does not exist.");
                     var previous = store.Sprints.Where(s => s.ProjectId == dto.ProjectId && s.StartDate < dto.Start).OrderBy(s => s.StartDate).LastOrDefault();
                     sprint = new Sprint { Id = store.Sprints.Select(s => s.Id).DefaultIfEmpty().Max() + 1, ProjectId = dto.ProjectId, Name = dto.SprintName.Trim(), StartDate = dto.Start, EndDate = dto.End };
                     store.Sprints.Add(sprint);
@@ -155,7 +155,7 @@ namespace TaskManager.API.Stub
                 lock (store.Lock)
                 {
                     if (!store.Sprints.Any(s => s.Id == dto.NewSprintId && (dto.ProjectId == null || s.ProjectId == dto.ProjectId)))
-                        return Results.Problem(title: "Select the sprint to transfer the tasks to.", statusCode: StatusCodes.Status400BadRequest);
+                        return Refusal("Select the sprint to transfer the tasks to.");
                     moved = MoveUnresolved(store, dto.OldSprintId, dto.NewSprintId);
                 }
                 await NotifyTasks(hub, moved, dto.ProjectId ?? 0, NotificationState.Updated);
@@ -172,9 +172,9 @@ namespace TaskManager.API.Stub
         static IResult SprintProblem(string name, DateTime start, DateTime end)
         {
             if (string.IsNullOrWhiteSpace(name))
-                return Results.Problem(title: "The sprint name is required.", statusCode: StatusCodes.Status400BadRequest);
+                return Refusal("The sprint name is required.");
             if (end < start)
-                return Results.Problem(title: "The sprint cannot end before it starts.", statusCode: StatusCodes.Status400BadRequest);
+                return Refusal("The sprint cannot end before it starts.");
             return null;
         }
 

@@ -60,6 +60,9 @@ namespace TaskManager.API.Stub
 
         static int CurrentUserId(HttpContext context) => (int)context.Items["userId"];
 
+        // A 400 whose message the pages show (the title) and log (the detail).
+        static IResult Refusal(string message) => Results.Problem(title: message, detail: message, statusCode: StatusCodes.Status400BadRequest);
+
         static void MapAuth(WebApplication app)
         {
             app.MapPost("/api/auth/login", (LoginDTO login, Store store, Tokens tokens) =>

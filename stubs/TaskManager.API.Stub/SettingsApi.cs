@@ -43,7 +43,7 @@ namespace TaskManager.API.Stub
                         return Results.Ok();
                     }
                     if (store.Tasks.Any(t => t.ProjectId == dto.ProjectId))
-                        return Results.Problem(title: "The project holds tasks.", statusCode: StatusCodes.Status400BadRequest);
+                        return Refusal("The project holds tasks.");
                     store.Projects.RemoveAll(p => p.Id == dto.ProjectId);
                     store.Members.RemoveAll(m => m.ProjectId == dto.ProjectId);
                     store.Rates.RemoveAll(r => r.ProjectId == dto.ProjectId);
@@ -243,7 +243,7 @@ namespace TaskManager.API.Stub
                 lock (store.Lock)
                 {
                     if (store.Users.Any(u => u.CustomerId == id) || store.Rates.Any(r => r.CustomerId == id))
-                        return Results.Problem(title: "The organization has users or rates.", statusCode: StatusCodes.Status400BadRequest);
+                        return Refusal("The organization has users or rates.");
                     store.Organizations.RemoveAll(o => o.Id == id);
                     return Results.Json(AdminOrganizations(store, CurrentUserId(context)));
                 }
@@ -361,7 +361,7 @@ namespace TaskManager.API.Stub
         static IResult Invite(Store store, SendInviteDTO dto, string clientOrigin)
         {
             if (string.IsNullOrWhiteSpace(dto.Email) || store.Users.Any(u => string.Equals(u.Email, dto.Email, StringComparison.OrdinalIgnoreCase)))
-                return Results.Problem(title: "A user with this email already exists.", statusCode: StatusCodes.Status400BadRequest);
+                return Refusal("A user with this email already exists.");
             var user = new StubUser { Id = store.Users.Max(u => u.Id) + 1, Email = dto.Email, Name = dto.Name, Surname = dto.Surname, CustomerId = dto.OrganizationId };
             store.Users.Add(user);
             if (store.Projects.Any(p => p.Id == dto.ProjectId))
