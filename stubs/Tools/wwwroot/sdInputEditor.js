@@ -22,7 +22,16 @@ export function setHtml(element, html) {
     if (!quill) {
         return;
     }
-    quill.setContents(quill.clipboard.convert({ html: html || '', text: '' }), 'api');
+    // Quill leaves off the line breaks that end the HTML; they stay, as lines of their own.
+    const text = html || '';
+    const body = text.replace(/\n+$/, '');
+    const delta = quill.clipboard.convert({ html: body, text: '' });
+    if (body.length < text.length) {
+        const last = delta.ops[delta.ops.length - 1];
+        const ended = last && typeof last.insert === 'string' && last.insert.endsWith('\n');
+        delta.insert('\n'.repeat(text.length - body.length + (ended ? 0 : 1)));
+    }
+    quill.setContents(delta, 'api');
 }
 
 export function focusToEnd(element) {
