@@ -28,15 +28,21 @@ namespace TaskManager.API.Stub
             // The agile presets are served with every page's presets (ReportsApi.cs).
 
             // The board's tasks: the preset's project and sprint, narrowed by its other filters and search
-            app.MapPost("/api/Filters/Agile/GetTasksByPreset", (GetTasksByPresetREQM reqm, Store store) =>
+            app.MapPost("/api/Filters/Agile/GetTasksByPreset", (GetTasksByPresetREQM reqm, HttpContext context, Store store) =>
             {
                 lock (store.Lock)
+                {
+                    store.KeepTimeUse(CurrentUserId(context), agile, reqm.Preset);
                     return AgileTasks(store, agile, reqm, reqm.Preset.GetFilterValues<IdNameDTO>(agile.Sprint).FirstOrDefault()?.Id ?? 0);
+                }
             });
-            app.MapPost("/api/Filters/Agile/GetTasksBacklogByPreset", (GetTasksByPresetREQM reqm, Store store) =>
+            app.MapPost("/api/Filters/Agile/GetTasksBacklogByPreset", (GetTasksByPresetREQM reqm, HttpContext context, Store store) =>
             {
                 lock (store.Lock)
+                {
+                    store.KeepTimeUse(CurrentUserId(context), agile, reqm.Preset);
                     return AgileTasks(store, agile, reqm, null);
+                }
             });
             app.MapGet("/api/Tasks/GetSortedTaskStates", (Store store) =>
             {
@@ -44,7 +50,7 @@ namespace TaskManager.API.Stub
                     return store.States.OrderBy(s => s.Sort).ToList();
             });
 
-            // Filter options (GetUserProjects and GetAgileCustomers are in ActivitiesApi.cs)
+            // Filter options (GetUserProjects and GetAgileCustomers are in ActivitiesApi.cs; sub-systems, departments and customer departments in IssuesApi.cs)
             app.MapPost("/api/Filters/Agile/GetAgileSprints", (IDS ids, Store store) =>
             {
                 lock (store.Lock)
@@ -55,16 +61,14 @@ namespace TaskManager.API.Stub
                 lock (store.Lock)
                     return ids.Ids.SelectMany(id => Store.ProjectModules(store, id)).Select(m => new IdNameDTO(m.Id, m.Name)).ToList();
             });
-            app.MapPost("/api/Filters/Agile/GetAgileFixers", (IDS ids, Store store) => AgileUsers(store));
-            app.MapPost("/api/Filters/Agile/GetAgileTesters", (IDS ids, Store store) => AgileUsers(store));
+            // The projects' members.
+            app.MapPost("/api/Filters/Agile/GetAgileFixers", (IDS ids, Store store) => ProjectLists(store, ids, p => Members(store, p)));
+            app.MapPost("/api/Filters/Agile/GetAgileTesters", (IDS ids, Store store) => ProjectLists(store, ids, p => Members(store, p)));
             app.MapGet("/api/Filters/Agile/GetAgilePriorities", (Store store) =>
             {
                 lock (store.Lock)
                     return store.Priorities.Select(p => new IdNameDTO(p.Id, p.Name)).ToList();
             });
-            // The stand-in keeps none of these.
-            foreach (var route in new[] { "GetAgileSubsystems", "GetAgileDepartments", "GetAgileCustomersDepartments" })
-                app.MapPost("/api/Filters/Agile/" + route, (IDS ids) => new List<IdNameDTO>());
             app.MapGet("/api/Filters/Agile/GetAgileResolutions", (Store store) =>
             {
                 lock (store.Lock)
@@ -120,7 +124,7 @@ namespace TaskManager.API.Stub
                 lock (store.Lock)
                 {
                     if (!store.Projects.Any(p => p.Id == dto.ProjectId))
-                        return Results.Problem(title: "The project does not exist.", statusCode: StatusCodes.Status400BadRequest);
+                        return Refusal("The project does not exist.");
                     var previous = store.Sprints.Where(s => s.ProjectId == dto.ProjectId && s.StartDate < dto.Start).OrderBy(s => s.StartDate).LastOrDefault();
                     sprint = new Sprint { Id = store.Sprints.Select(s => s.Id).DefaultIfEmpty().Max() + 1, ProjectId = dto.ProjectId, Name = dto.SprintName.Trim(), StartDate = dto.Start, EndDate = dto.End };
                     store.Sprints.Add(sprint);
@@ -151,7 +155,7 @@ namespace TaskManager.API.Stub
                 lock (store.Lock)
                 {
                     if (!store.Sprints.Any(s => s.Id == dto.NewSprintId && (dto.ProjectId == null || s.ProjectId == dto.ProjectId)))
-                        return Results.Problem(title: "Select the sprint to transfer the tasks to.", statusCode: StatusCodes.Status400BadRequest);
+                        return Refusal("Select the sprint to transfer the tasks to.");
                     moved = MoveUnresolved(store, dto.OldSprintId, dto.NewSprintId);
                 }
                 await NotifyTasks(hub, moved, dto.ProjectId ?? 0, NotificationState.Updated);
@@ -168,9 +172,9 @@ namespace TaskManager.API.Stub
         static IResult SprintProblem(string name, DateTime start, DateTime end)
         {
             if (string.IsNullOrWhiteSpace(name))
-                return Results.Problem(title: "The sprint name is required.", statusCode: StatusCodes.Status400BadRequest);
+                return Refusal("The sprint name is required.");
             if (end < start)
-                return Results.Problem(title: "The sprint cannot end before it starts.", statusCode: StatusCodes.Status400BadRequest);
+                return Refusal("The sprint cannot end before it starts.");
             return null;
         }
 
@@ -182,26 +186,18 @@ namespace TaskManager.API.Stub
             return tasks.Select(t => t.Id).ToList();
         }
 
-        static List<IdNameDTO> AgileUsers(Store store)
-        {
-            lock (store.Lock)
-                return store.Users.Select(u => new IdNameDTO(u.Id, u.Name + " " + u.Surname)).ToList();
-        }
-
         static List<SprintTaskDTO> AgileTasks(Store store, AgileFilterManager agile, GetTasksByPresetREQM reqm, int? sprintId)
         {
             var preset = reqm.Preset;
             int projectId = preset.GetFilterValues<IdNameDTO>(agile.Project).FirstOrDefault()?.Id ?? 0;
-            var modules = preset.GetFilterValuesShowCheck<IdNameDTO>(agile.Modules).Select(v => v.Id).ToList();
-            var fixers = preset.GetFilterValuesShowCheck<IdNameDTO>(agile.Fixers).Select(v => v.Id).ToList();
-            var priorities = preset.GetFilterValuesShowCheck<IdNameDTO>(agile.Priorities).Select(v => v.Id).ToList();
             var search = preset.SearchValue;
             return store.Tasks
                 .Where(t => t.ProjectId == projectId && t.SprintId == sprintId)
                 .Where(t => reqm.ChangedTasks == null || reqm.ChangedTasks.Contains(t.Id))
-                .Where(t => modules.Count == 0 || modules.Contains(t.ModuleId))
-                .Where(t => fixers.Count == 0 || (t.FixerId != null && fixers.Contains(t.FixerId.Value)))
-                .Where(t => priorities.Count == 0 || priorities.Contains(t.PriorityId))
+                .Where(t => Allows(preset, agile.Modules, t.ModuleId) && Allows(preset, agile.SubSystems, t.SubsystemIds) && Allows(preset, agile.Departments, t.DepartmentId)
+                    && Allows(preset, agile.Testers, t.TesterId) && Allows(preset, agile.Fixers, t.FixerId) && Allows(preset, agile.ShowToCustomers, t.ShowToCustomerIds)
+                    && Allows(preset, agile.CustomerDepartments, t.CustomerDepartmentIds) && Allows(preset, agile.Customers, t.RequestedByCustomerId)
+                    && Allows(preset, agile.Priorities, t.PriorityId) && Allows(preset, agile.Resolutions, t.ResolutionId))
                 .Where(t => string.IsNullOrEmpty(search) || t.Title.Contains(search, StringComparison.OrdinalIgnoreCase) || t.IdInProject.ToString() == search)
                 .Select(t => ToSprintTask(store, t))
                 .ToList();

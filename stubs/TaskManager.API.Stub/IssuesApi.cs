@@ -24,22 +24,34 @@ namespace TaskManager.API.Stub
             app.MapPost("/api/Filters/Issues/GetVersions", (IDS ids, Store store) => ProjectLists(store, ids, p => store.Versions.GetValueOrDefault(p) ?? new()));
             app.MapPost("/api/Filters/Issues/GetTargetVersions", (IDS ids, Store store) => ProjectLists(store, ids, p => store.Versions.GetValueOrDefault(p) ?? new()));
             app.MapPost("/api/Filters/Issues/GetSprints", (IDS ids, Store store) => ProjectLists(store, ids, p => store.Sprints.Where(s => s.ProjectId == p).Select(s => new IdNameDTO(s.Id, s.Name))));
-            // The stand-in keeps no sub-systems, departments, sites, customers or pricing methods of tasks.
-            foreach (var name in new[] { "GetSubSystems", "GetDepartments", "GetCustomerDepartments", "GetShowInVerContents", "GetSites" })
-                app.MapPost("/api/Filters/Issues/" + name, (IDS ids) => new List<IdNameDTO>());
-            app.MapGet("/api/Filters/Issues/GetPricingMethods", () => new List<IdNameDTO>());
+            // The projects' sub-systems, departments and customer departments, for the issues and the agile board.
+            foreach (var route in new[] { "Issues/GetSubSystems", "Agile/GetAgileSubsystems" })
+                app.MapPost("/api/Filters/" + route, (IDS ids, Store store) => ProjectLists(store, ids, p => store.Subsystems.GetValueOrDefault(p) ?? new()));
+            foreach (var route in new[] { "Issues/GetDepartments", "Agile/GetAgileDepartments" })
+                app.MapPost("/api/Filters/" + route, (IDS ids, Store store) => ProjectLists(store, ids, p => store.Departments.GetValueOrDefault(p) ?? new()));
+            foreach (var route in new[] { "Issues/GetCustomerDepartments", "Agile/GetAgileCustomersDepartments" })
+                app.MapPost("/api/Filters/" + route, (IDS ids, Store store) => ProjectLists(store, ids, p => store.CustomerDepartments.GetValueOrDefault(p) ?? new()));
+            app.MapPost("/api/Filters/Issues/GetSites", (IDS ids, Store store) => ProjectLists(store, ids, p => (store.Sites.GetValueOrDefault(p) ?? new()).Select(s => new IdNameDTO(s.Id, s.Name))));
+            app.MapPost("/api/Filters/Issues/GetShowInVerContents", (IDS ids) => new TasksFilterDTO().AllShowInVerContent);
+            app.MapGet("/api/Filters/Issues/GetPricingMethods", (Store store) => { lock (store.Lock) return store.PricingMethods.ToList(); });
 
-            app.MapPost("/api/Filters/Issues/GetTasksByPreset", (GetTasksByPresetREQM request, Store store) =>
+            app.MapPost("/api/Filters/Issues/GetTasksByPreset", (GetTasksByPresetREQM request, HttpContext context, Store store) =>
             {
                 var preset = request.Preset;
                 lock (store.Lock)
+                {
+                    store.KeepTimeUse(CurrentUserId(context), issues, preset);
                     return store.Tasks.Where(t => (request.ChangedTasks == null || request.ChangedTasks.Contains(t.Id))
                             && Allows(preset, issues.Project, t.ProjectId) && Allows(preset, issues.Modules, t.ModuleId) && Allows(preset, issues.States, t.StateId)
                             && Allows(preset, issues.Types, t.TypeId) && Allows(preset, issues.Priorities, t.PriorityId) && Allows(preset, issues.Submitters, t.SubmitterId)
                             && Allows(preset, issues.Fixers, t.FixerId) && Allows(preset, issues.Testers, t.TesterId) && Allows(preset, issues.Versions, t.FoundInVersionId)
                             && Allows(preset, issues.TargetVersions, t.TargetVersionId) && Allows(preset, issues.Sprints, t.SprintId) && Allows(preset, issues.Resolutions, t.ResolutionId)
+                            && Allows(preset, issues.SubSystems, t.SubsystemIds) && Allows(preset, issues.Departments, t.DepartmentId) && Allows(preset, issues.CustomerDepartments, t.CustomerDepartmentIds)
+                            && (Allows(preset, issues.Sites, t.FoundInSiteId) || Allows(preset, issues.Sites, t.TargetSiteIds)) && Allows(preset, issues.ShowInVerContents, t.ShowInVerContent ? 1 : 0)
+                            && Allows(preset, issues.Customers, t.RequestedByCustomerId) && Allows(preset, issues.PricingMethods, t.PricingMethodId)
                             && Matches(preset.SearchValue, t))
                         .Select(t => ToTaskDTO(store, t)).ToList();
+                }
             });
             app.MapPost("/api/Tasks/Task/RemoveList", (RemoveTasksREQM request, Store store) =>
             {
@@ -64,6 +76,8 @@ namespace TaskManager.API.Stub
                 var preset = request.Preset;
                 var userId = CurrentUserId(context);
                 lock (store.Lock)
+                {
+                    store.KeepTimeUse(userId, waitList, preset);
                     return (from c in store.Comments
                             where c.ReplyAwaited && Store.IsRecipient(c, userId)
                             join t in store.Tasks on c.TaskId equals t.Id
@@ -72,6 +86,7 @@ namespace TaskManager.API.Stub
                                 && Allows(preset, waitList.Types, t.TypeId) && Allows(preset, waitList.TargetVersions, t.TargetVersionId)
                                 && Allows(preset, waitList.CommentSubmitters, c.UserId) && Matches(preset.SearchValue, t)
                             select ToWaitListTaskDto(store, t, c)).ToList();
+                }
             });
             app.MapPost("/api/Tasks/ResetReplyComments", (List<WaitListTaskDto> tasks, HttpContext context, Store store) =>
             {
@@ -87,10 +102,13 @@ namespace TaskManager.API.Stub
         /// True when the preset's filter of that type lets the value through: a required filter by its selection, any
         /// other only while it is shown and some, but not all, of its options are selected.
         /// </summary>
-        static bool Allows(Preset preset, FilterType type, int? value)
+        static bool Allows(Preset preset, FilterType type, int? value) => Allows(preset, type, value.HasValue ? new List<int> { value.Value } : new List<int>());
+
+        /// <summary>The same for a task that holds a list of them: one of them must be selected.</summary>
+        static bool Allows(Preset preset, FilterType type, List<int> values)
         {
             var selected = type.IsRequired ? preset.GetFilterValues<IdNameDTO>(type) : preset.GetFilterValuesShowCheck<IdNameDTO>(type);
-            return selected.Count == 0 || (value.HasValue && selected.Any(s => s.Id == value.Value));
+            return selected.Count == 0 || selected.Any(s => values.Contains(s.Id));
         }
 
         static bool Matches(string search, StubTask task) =>
@@ -126,6 +144,7 @@ namespace TaskManager.API.Stub
             Module = store.ModuleName(t),
             Version = NameOf(store.Versions.GetValueOrDefault(t.ProjectId), t.FoundInVersionId),
             TargetVersion = NameOf(store.Versions.GetValueOrDefault(t.ProjectId), t.TargetVersionId),
+            RequestedByCustomer = NameOf(store.Organizations, t.RequestedByCustomerId),
             Submitter = UserName(store, t.SubmitterId)?.Name,
             Fixer = UserName(store, t.FixerId)?.Name,
             Tester = UserName(store, t.TesterId)?.Name,
@@ -139,7 +158,7 @@ namespace TaskManager.API.Stub
             return new WaitListTaskDto
             {
                 Id = t.Id, IdInProject = t.IdInProject, ProjectId = t.ProjectId, ProjectName = task.ProjectName, Title = t.Title, Priority = task.Priority,
-                State = task.State, Type = task.Type, Module = task.Module, TargetVersion = task.TargetVersion, Resolution = task.Resolution,
+                State = task.State, Type = task.Type, Module = task.Module, TargetVersion = task.TargetVersion, RequestedByCustomer = task.RequestedByCustomer, Resolution = task.Resolution,
                 CommentId = c.Id, Text = c.Text, CommentSubmitter = UserName(store, c.UserId)?.Name ?? c.UserName
             };
         }
