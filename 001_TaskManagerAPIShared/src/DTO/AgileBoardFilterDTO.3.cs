@@ -40,7 +40,7 @@ namespace TaskManager.API.Shared.DTO
         var filter = $"{{ \"ProjectId\": {ProjectId}, " +
                     $"\"SprintId\": {SprintId}, " +
                     $"\"UserId\": {this.UserId}, " +
-                    "\"TaskTitle\": " + (TaskTitle == null ? "\"\"" : "\"" + TaskTitle + "\"") + ", " +
+                    "\"TaskTitle\": " + (TaskTitle == null ? "\"\"" : JsonSerializer.Serialize(TaskTitle)) + ", " +
                      "\"Projects\": " + projects + ", " +
                      "\"Modules\": " + modules + ", " +
                      "\"Subsystems\": " + subsystems + ", " +
