@@ -36,6 +36,7 @@ namespace TaskManager.API.Shared.DTO
                 InvoiceIssued = task.InvoiceIssued,
                 HourlyRate = task.HourlyRate,
                 HourlyReportCompleted = task.HourlyReportCompleted,
+                SpentTime = task.SpentTime,
                 Id = task.Id
             };
         }
