@@ -15,7 +15,12 @@ namespace TaskManager.API.Shared.DTO
 
         public override bool Equals(object obj)
         {
-            return obj is UserVM && ((UserVM)obj).UserId == this.UserId;
+            return obj is TeamViewModel && ((TeamViewModel)obj).UserId == this.UserId;
+        }
+
+        public override int GetHashCode()
+        {
+            return UserId.GetHashCode();
         }
     }
 }
