@@ -57,6 +57,11 @@ namespace TaskManager.API.Shared.DTO
                 {
                     Console.WriteLine("Error " + ex.Message);
                 }
+                Modules ??= new List<IdNameDTO>();
+                States ??= new List<IdNameDTO>();
+                Versions ??= new List<IdNameDTO>();
+                Customers ??= new List<IdNameDTO>();
+                Resolutions ??= new List<IdNameDTO>();
             }
             else
             {
