@@ -62,7 +62,7 @@ namespace TaskManager.API.Shared.Filters
             var properties = new List<IdNameDTO>();
             foreach (var raw in rawProperies)
             {
-                if(raw.PropertyValue == emptyFilter.Id || raw.PropertyValueName == emptyFilter.Name)
+                if(raw.PropertyValue == emptyFilter.Id && raw.PropertyValueName == emptyFilter.Name)
                 {
                     continue;
                 }
