@@ -91,7 +91,17 @@ namespace TaskManager.API.Shared.Filters
                 IsSelected = IsSelected,
                 IsEdited = IsEdited,
                 TimeUse = TimeUse,
-                Filters = Filters.ToList(),
+                SearchValue = SearchValue,
+                Filters = Filters.Select(f => new PresetFilter
+                {
+                    OnChange = f.OnChange,
+                    FilterType = f.FilterType,
+                    IsSingle = f.IsSingle,
+                    IsShowed = f.IsShowed,
+                    IsRequired = f.IsRequired,
+                    AllOptions = f.AllOptions?.ToList(),
+                    SelectedOptions = f.SelectedOptions?.ToList()
+                }).ToList(),
                 Sort = Sort
             };
         }
