@@ -46,7 +46,7 @@ namespace TaskManager.API.Shared.Infrastructure
                 return ReadObject(document.RootElement);
             }
 
-            var doc = JsonDocument.ParseValue(ref reader);
+            using var doc = JsonDocument.ParseValue(ref reader);
             return doc.RootElement.Clone();
         }
 
