@@ -8,7 +8,7 @@ namespace TaskManager.API.Shared.Infrastructure
     {
         public static string FormatToValid(string url)
         {
-            return Uri.EscapeUriString(Convert.ToBase64String(Encoding.UTF8.GetBytes(url)));
+            return Uri.EscapeDataString(Convert.ToBase64String(Encoding.UTF8.GetBytes(url)));
         }
 
         public static string ParseFormattedUrl(string formatted)
