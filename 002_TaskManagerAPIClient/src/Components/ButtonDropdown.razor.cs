@@ -25,7 +25,7 @@ namespace TaskManager.API.Client.Components
             }
             set
             {
-                inputText = "";
+                if (!ReferenceEquals(elements, value)) inputText = "";
                 elements = value;
             }
         }
