@@ -82,7 +82,7 @@ namespace TaskManager.API.Client.Components
         {
             get
             {
-                if (CultureInfoName == "AR-AE" || CultureInfoName == "he-IL" || CultureInfoName == "ur-PK" || CultureInfoName == "syr-SY")
+                if (string.Equals(CultureInfoName, "ar-AE", StringComparison.OrdinalIgnoreCase) || CultureInfoName == "he-IL" || CultureInfoName == "ur-PK" || CultureInfoName == "syr-SY")
                 {
                     return TextDirection.FromRightToLeft;
                 }
@@ -293,7 +293,7 @@ namespace TaskManager.API.Client.Components
         public async void InputChange(string value)
         {
             DateTime date = default;
-            DateTime.TryParse(value, out date);
+            DateTime.TryParseExact(value, "dd'/'MM'/'yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out date);
 
             if (date != default)
             {
