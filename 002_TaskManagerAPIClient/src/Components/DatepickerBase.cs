@@ -90,7 +90,7 @@ namespace TaskManager.API.Client.Components
 
                     // Only exactly ten characters in strict dd/MM/yyyy form pass, so an unpadded
                     // single-digit day or month fails and sets the error flag.
-                    if (inputedDate.Length == 10 
+                    if (inputedDate?.Length == 10 
                         && DateTime.TryParseExact(inputedDate, "dd'/'MM'/'yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime inputedDateInDateTimeFormat)) {
                         dateError = false;
                         SelectedDate = inputedDateInDateTimeFormat;
@@ -106,7 +106,9 @@ namespace TaskManager.API.Client.Components
                         // On empty or bad text the date part falls back to today, keeping the
                         // existing times, and the raw text is returned so the user's input stays
                         // visible.
-                        SelectedDate = DateTime.Now;
+                        if (SelectedDate.Date != DateTime.Today) {
+                            SelectedDate = DateTime.Now;
+                        }
                         return inputedDate;
                     }
 
@@ -123,12 +125,11 @@ namespace TaskManager.API.Client.Components
         }
 
         /// <summary>
-        /// Exact, case-sensitive match on four culture names; every other name, including other
-        /// casings of these, renders left to right.
+        /// Case-insensitive match on four culture names; every other name renders left to right.
         /// </summary>
         public TextDirection CurrentTextDirection {
             get {
-                if ((CultureInfoName == "AR-AE") || (CultureInfoName == "he-IL") || (CultureInfoName == "ur-PK") || (CultureInfoName == "syr-SY")) {
+                if (string.Equals(CultureInfoName, "ar-AE", StringComparison.OrdinalIgnoreCase) || string.Equals(CultureInfoName, "he-IL", StringComparison.OrdinalIgnoreCase) || string.Equals(CultureInfoName, "ur-PK", StringComparison.OrdinalIgnoreCase) || string.Equals(CultureInfoName, "syr-SY", StringComparison.OrdinalIgnoreCase)) {
                     return TextDirection.FromRightToLeft;
                 }
                 return TextDirection.FromLeftToRight;
@@ -320,8 +321,8 @@ namespace TaskManager.API.Client.Components
 
         /// <summary>
         /// The getter yields Stop, or midnight of the selected date when there is none. The setter
-        /// adds the given hours and minutes to SelectedDate itself, which carries Start's time of
-        /// day: with Start at 09:30, a value of 01:15 puts Stop at 10:45. A value of 00:00 clears
+        /// puts Stop at the given hours and minutes on the selected date: a value of 10:45 puts
+        /// Stop at 10:45 whatever Start's time of day is. A value of 00:00 clears
         /// Stop. Unlike the proxies, this raises no SpentTimeChanged.
         /// </summary>
         public DateTime SomeTime {
@@ -335,7 +336,7 @@ namespace TaskManager.API.Client.Components
                 if(value.Hour==0 && value.Minute == 0) {
                     SpentTime.Stop = null;
                 } else {
-                    SpentTime.Stop = SelectedDate.Add(new TimeSpan(value.Hour, value.Minute, 0));
+                    SpentTime.Stop = SelectedDate.Date.Add(new TimeSpan(value.Hour, value.Minute, 0));
                 }
             }
         }
@@ -351,6 +352,11 @@ namespace TaskManager.API.Client.Components
             ci = new CultureInfo(CultureInfoName);
             dtfi = ci.DateTimeFormat;
             tempDate = SelectedDate;
+        }
+
+        protected override void OnParametersSet() {
+            Close -= CloseDatepicker;
+            Close += CloseDatepicker;
         }
 
         /// <summary>
