@@ -47,8 +47,8 @@ namespace TaskManager.API.Client.Components.DragAndDrop
         }
 
         /// <summary>
-        /// Reads the payload DragItem stored, and an empty or missing value is logged and ignored.
-        /// Otherwise OnDrop gets the raw string, then the counter and highlight are reset, because
+        /// Reads the payload DragItem stored, and an empty or missing value is logged and not passed on.
+        /// Otherwise OnDrop gets the raw string. In both cases the counter and highlight are reset, because
         /// the drop target gets no dragleave after a drop.
         /// </summary>
         private async Task HandleDrop()
@@ -57,6 +57,9 @@ namespace TaskManager.API.Client.Components.DragAndDrop
             Console.WriteLine("Received JSON data: {0}", rawData);
             if (string.IsNullOrEmpty(rawData)) {
                 Console.WriteLine("Received empty JSON data");
+                isHandleOver = false;
+                enterCounter = 0;
+                StateHasChanged();
                 return;
             }
 
