@@ -18,7 +18,7 @@ using Microsoft.AspNetCore.Components;
 
 namespace TaskManager.API.Client.Components.DragAndDrop
 {
-    public class DropContainerFile : ProjectComponent
+    public class DropContainerFile : ProjectComponent, IDisposable
     {
         /// <summary>
         /// Defines the drag-enter class, which the div gets while files hover over it; it is
@@ -31,6 +31,8 @@ namespace TaskManager.API.Client.Components.DragAndDrop
         public RenderFragment ChildContent { get; set; }
 
         private ElementReference dropZoneElement;
+
+        private DotNetObjectReference<DropContainerFile> objectReference;
 
         [Parameter]
         public Action<DropFileVM> OnDrop { get; set; }
@@ -68,7 +70,8 @@ namespace TaskManager.API.Client.Components.DragAndDrop
             if (firstRender)
             {
                 // Runs once, so the script is wired to this element a single time.
-                await JSRuntime.InvokeVoidAsync("initializeDropZone", dropZoneElement, DotNetObjectReference.Create(this));
+                objectReference = DotNetObjectReference.Create(this);
+                await JSRuntime.InvokeVoidAsync("initializeDropZone", dropZoneElement, objectReference);
             }
         }
 
@@ -98,6 +101,11 @@ namespace TaskManager.API.Client.Components.DragAndDrop
             isHandleOver = true;
             StateHasChanged();
         }
+        public void Dispose()
+        {
+            objectReference?.Dispose();
+        }
+
         private void HandleDragLeave()
         {
             enterCounter--;
