@@ -50,7 +50,7 @@ namespace TaskManager.API.Client.Components
                 return ValueFunc(SelectedElement);
             }
             set {
-                SelectedElement = Elements.Where(p => ValueFunc(p).Equals(value)).FirstOrDefault();
+                SelectedElement = Elements.Where(p => EqualityComparer<TValueType>.Default.Equals(ValueFunc(p), value)).FirstOrDefault();
             }
         }
         [Parameter] public EventCallback<TValueType> SelectedValueChanged { get; set; }
