@@ -14,7 +14,7 @@ using Task = System.Threading.Tasks.Task;
 
 namespace TaskManager.API.Client.Components
 {
-    public class EditorHTML : ComponentBase
+    public class EditorHTML : ComponentBase, IAsyncDisposable
     {
         [Parameter] public bool ReadOnly { get; set; }
         [Parameter] public EventCallback<string> OnInput { get; set; }
@@ -81,6 +81,21 @@ namespace TaskManager.API.Client.Components
             // The script receives the link before the text, the reverse of this method's parameter
             // order.
             await JSRuntime.InvokeVoidAsync("insertLinkQuill", _quillInstance, link, text);
+        }
+
+        public async System.Threading.Tasks.ValueTask DisposeAsync()
+        {
+            if (_quillInstance != null)
+            {
+                try
+                {
+                    await _quillInstance.DisposeAsync();
+                }
+                catch (JSDisconnectedException)
+                {
+                }
+                _quillInstance = null;
+            }
         }
 
         [Inject] private IJSRuntime JSRuntime { get; set; }
