@@ -18,14 +18,14 @@ namespace TaskManager.API.Client.Components.Forms
 
         public string Id { get; set; }  = Guid.NewGuid().ToString();
 
-        protected override Task OnInitializedAsync(){
-            JSRuntime.InvokeAsync<Object>(
+        protected override async Task OnInitializedAsync(){
+            await JSRuntime.InvokeAsync<Object>(
                 "outsideHandler.addEvent",
                 Id,
                 DotNetObjectReference.Create(this)
             );
 
-            return base.OnInitializedAsync();
+            await base.OnInitializedAsync();
         }
 
         [JSInvokable]
