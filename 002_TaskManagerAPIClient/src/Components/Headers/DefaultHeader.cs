@@ -290,7 +290,7 @@ namespace TaskManager.API.Client.Components.Headers
             // Routes are synced first, and the links rendered later read their href values from
             // NavigationService route properties.
             await NavigationService.SyncRoutes();
-            SyncMenuItems();
+            await SyncMenuItems();
             await base.OnInitializedAsync();
         }
 
