@@ -97,7 +97,10 @@ namespace TaskManager.API.Client.Components.Inputs
             get => this.ValidationInfoBuilder.ValidationInfos.Any(v => v.ValidationType == ValidationType.Reguired);
             set
             {
-                this.ValidationInfoBuilder.Required();
+                if (value)
+                {
+                    this.ValidationInfoBuilder.Required();
+                }
             }
         }
 
