@@ -135,6 +135,11 @@ namespace TaskManager.API.Client.Components.Inputs.Checkbox
 
         private async Task OnClick()
         {
+            if (Readonly)
+            {
+                return;
+            }
+
             if (Value == true)
             {
                 Value = Required ? false : (bool?)null;
