@@ -97,7 +97,8 @@ namespace TaskManager.API.Client.Components.Inputs
             get => base.Required;
             set 
             {
-                this.ValidationInfoBuilder = this.ValidationInfoBuilder.Required(f => !String.IsNullOrEmpty(f));
+                if (value)
+                    this.ValidationInfoBuilder = this.ValidationInfoBuilder.Required(f => !String.IsNullOrEmpty(f));
             }
         }
 
