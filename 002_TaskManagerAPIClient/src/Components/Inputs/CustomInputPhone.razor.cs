@@ -133,7 +133,8 @@ namespace TaskManager.API.Client.Components.Inputs
             } 
             set 
             {
-                this.ValidationInfoBuilder.Required(f => !String.IsNullOrEmpty(f));
+                if (value)
+                    this.ValidationInfoBuilder.Required(f => !String.IsNullOrEmpty(f));
             }
         }
 
