@@ -111,6 +111,10 @@ namespace TaskManager.API.Client.Components.Inputs
             // Value null takes that last branch.
             set
             {
+                if (!value)
+                {
+                    return;
+                }
                 if (Value is int)
                 {
                     ValidationInfoBuilder = ValidationInfoBuilder.Required(f => (int)(object)f != 0);
