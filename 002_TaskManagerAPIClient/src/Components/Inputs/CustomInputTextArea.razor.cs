@@ -57,11 +57,12 @@ namespace TaskManager.API.Client.Components.Inputs
         public override bool Required
         {
             get => base.Required;
-            // Any assignment, true or false, adds a rule requiring non-empty text; the getter
+            // Assigning true adds a rule requiring non-empty text; the getter
             // still reads base.Required.
             set
             {
-                ValidationInfoBuilder = ValidationInfoBuilder.Required(f => !string.IsNullOrEmpty(f));
+                if (value)
+                    ValidationInfoBuilder = ValidationInfoBuilder.Required(f => !string.IsNullOrEmpty(f));
             }
         }
         #endregion
@@ -129,8 +130,8 @@ namespace TaskManager.API.Client.Components.Inputs
         {
             if (MaxCharsAmount != null)
             {
-                // With Value null the lifted comparison is false, so this rule reports failure.
-                ValidationInfoBuilder = ValidationInfoBuilder.Other(v => Value?.Length <= MaxCharsAmount, $"Max amount of chars {MaxCharsAmount}");
+                // A null Value counts as zero characters, so this rule passes for it.
+                ValidationInfoBuilder = ValidationInfoBuilder.Other(v => (Value?.Length ?? 0) <= MaxCharsAmount, $"Max amount of chars {MaxCharsAmount}");
             }
         }
 
