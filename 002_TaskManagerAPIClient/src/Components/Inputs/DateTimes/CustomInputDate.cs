@@ -73,10 +73,16 @@ namespace TaskManager.API.Client.Components.Inputs.DateTimes
             get => base.Required;
             // default(DateTime) counts as no entry, so a required field fails until a real date is
             // set.
-            set => ValidationInfoBuilder = ValidationInfoBuilder.Required((DateTime f) =>
+            set
             {
-                return f != default(DateTime);
-            });
+                if (value)
+                {
+                    ValidationInfoBuilder = ValidationInfoBuilder.Required((DateTime f) =>
+                    {
+                        return f != default(DateTime);
+                    });
+                }
+            }
         }
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
