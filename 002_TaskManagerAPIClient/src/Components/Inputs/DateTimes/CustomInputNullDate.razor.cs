@@ -100,10 +100,11 @@ namespace TaskManager.API.Client.Components.Inputs.DateTimes
             get => base.Required;
             set
             {
-                // Assigning the property chains onto ValidationInfoBuilder a Required rule that
-                // passes only for a non-null Value. The getter still returns base.Required.
-                ValidationInfoBuilder = ValidationInfoBuilder
-                    .Required(f => f != null);
+                // Turning the property on chains onto ValidationInfoBuilder, once, a Required rule
+                // that passes only for a non-null Value. The getter returns base.Required.
+                if (value && !base.Required)
+                    ValidationInfoBuilder = ValidationInfoBuilder
+                        .Required(f => f != null);
             }
         }
 
@@ -201,6 +202,8 @@ namespace TaskManager.API.Client.Components.Inputs.DateTimes
         protected override async Task OnAfterRenderAsync(bool firstRender)
         {
             await base.OnAfterRenderAsync(firstRender);
+            if (firstRender)
+                await this.JSRuntime.InvokeVoidAsync("setInputValue", ElementId, Value.ToDateOnlyString());
         }
 
         private async Task ClickOutside()
