@@ -82,10 +82,11 @@ namespace TaskManager.API.Client.Components.Inputs.DateTimes
             get => base.Required;
             set
             {
-                // Assigning the property adds to ValidationInfoBuilder a Required rule that passes
+                // Assigning true adds once to ValidationInfoBuilder a Required rule that passes
                 // only for a non-null TimeSpan. The getter still returns base.Required.
-                ValidationInfoBuilder = ValidationInfoBuilder
-                    .Required(f => f != null);
+                if (value && !base.Required)
+                    ValidationInfoBuilder = ValidationInfoBuilder
+                        .Required(f => f != null);
             }
         }
 
