@@ -61,7 +61,8 @@ namespace TaskManager.API.Client.Components.Inputs.DateTimes
 			get { return base.Required; }
 			set
 			{
-				ValidationInfoBuilder = ValidationInfoBuilder.Required(f => f != default);
+				if (value)
+					ValidationInfoBuilder = ValidationInfoBuilder.Required(f => f != default);
 			}
 		}
 
@@ -72,7 +73,8 @@ namespace TaskManager.API.Client.Components.Inputs.DateTimes
 
 		private async Task OnInput(Microsoft.AspNetCore.Components.ChangeEventArgs e)
 		{
-			this.Value = System.TimeSpan.Parse(e.Value?.ToString());
+			System.TimeSpan.TryParse(e.Value?.ToString(), out var parsed);
+			this.Value = parsed;
 
 			await HandlenOnInput(this.Value);
 		}
