@@ -53,10 +53,16 @@ namespace TaskManager.API.Client.Components.Inputs.Decimal
             get => base.Required;
             // The check handed to ValidationInfoBuilder.Required accepts any nonzero number, so 0
             // counts as no entry for this input.
-            set => ValidationInfoBuilder.Required((decimal f) =>
+            set
+            {
+                if (value)
+                {
+                    ValidationInfoBuilder.Required((decimal f) =>
                     {
                         return f != 0;
                     });
+                }
+            }
         }
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
