@@ -21,13 +21,17 @@ namespace TaskManager.API.Client.Components.Inputs.Int
         private string Id => Attributes.Id;
 
         /// <summary>
-        /// Assigning Required installs a required rule on ValidationInfoBuilder that counts 0 as
+        /// Setting Required to true installs a required rule on ValidationInfoBuilder that counts 0 as
         /// missing, so a required field left at zero fails validation.
         /// </summary>
         public override bool Required 
         {
             get => base.Required; 
-            set => ValidationInfoBuilder = ValidationInfoBuilder.Required(f => f != 0); 
+            set
+            {
+                if (value)
+                    ValidationInfoBuilder = ValidationInfoBuilder.Required(f => f != 0);
+            }
         }
 
         /// <summary>
