@@ -23,9 +23,13 @@ namespace TaskManager.API.Client.Components.Inputs.Int
         public override bool Required
         {
             get => base.Required;
-            // Assigning Required installs a required rule that rejects both null and 0, so an
+            // Setting Required to true installs a required rule that rejects both null and 0, so an
             // empty box and a zero fail alike.
-            set => ValidationInfoBuilder = ValidationInfoBuilder.Required(f => f != 0 && f != null);
+            set
+            {
+                if (value)
+                    ValidationInfoBuilder = ValidationInfoBuilder.Required(f => f != 0 && f != null);
+            }
         }
 
         /// <summary>
