@@ -202,7 +202,8 @@ namespace TaskManager.API.Client.Components.Inputs.Selects
 
             if (IsItemSelected(item))
             {
-                Value.Remove(item);
+                if (CompareSelector is null) Value.Remove(item);
+                else Value.RemoveAll(i => Equals(CompareSelector(i), CompareSelector(item)));
             }
             else
             {
