@@ -19,7 +19,7 @@ using TaskManager.API.Client.Services;
 
 namespace TaskManager.API.Client.Components.Inputs.Selects
 {
-    public class TaskPropertyInputSelect<TItem> : BaseInput<TItem>
+    public class TaskPropertyInputSelect<TItem> : BaseInput<TItem>, IDisposable
     {
         private string Id => Attributes.Id;
 
@@ -34,6 +34,8 @@ namespace TaskManager.API.Client.Components.Inputs.Selects
         /// with a reference to this component.
         /// </summary>
         private ElementReference refComponent;
+
+        private DotNetObjectReference<TaskPropertyInputSelect<TItem>> objRef;
 
 
         [Parameter]
@@ -303,10 +305,17 @@ namespace TaskManager.API.Client.Components.Inputs.Selects
                 // Gives script a reference to this component and its outer element; through that
                 // reference script can invoke the JSInvokable HandleOutsideClick. Done on the
                 // first render only.
-                await JSRuntime.InvokeVoidAsync("initComponentClickTracking", DotNetObjectReference.Create(this), refComponent);
+                objRef = DotNetObjectReference.Create(this);
+                await JSRuntime.InvokeVoidAsync("initComponentClickTracking", objRef, refComponent);
             }
 
             await base.OnAfterRenderAsync(firstRender);
+        }
+
+        public void Dispose()
+        {
+            objRef?.Dispose();
+            base.Dispose();
         }
 
         [JSInvokable]
