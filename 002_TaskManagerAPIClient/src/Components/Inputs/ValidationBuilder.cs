@@ -9,7 +9,7 @@ namespace TaskManager.API.Client.Components.Inputs
 
         public ValidationBuilder<T> Clone()
         {
-            return new ValidationBuilder<T>() { ValidationInfos = this.ValidationInfos };
+            return new ValidationBuilder<T>() { ValidationInfos = this.ValidationInfos.ToList() };
         }
 
         private bool IsDefault<T>(T value)
@@ -47,6 +47,11 @@ namespace TaskManager.API.Client.Components.Inputs
 
         public List<ValidationInfo<T>> Validate(T entity)
         {
+            foreach (var info in this.ValidationInfos)
+            {
+                info.ValidationResult = default;
+            }
+
             foreach (var validatoinInfo in this.ValidationInfos)
             {
                 if (validatoinInfo.ValidationFunc.Invoke(entity))
