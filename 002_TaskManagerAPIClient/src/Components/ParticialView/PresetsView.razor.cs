@@ -692,7 +692,10 @@ namespace TaskManager.API.Client.Components.ParticialView
 
         protected override async Task OnParametersSetAsync()
         {
-            await CalculateVisibleTabs();
+            if (netObjectReference != null)
+            {
+                await CalculateVisibleTabs();
+            }
             await base.OnParametersSetAsync();
         }
 
@@ -702,6 +705,7 @@ namespace TaskManager.API.Client.Components.ParticialView
             {
                 netObjectReference = DotNetObjectReference.Create(this);
                 await JSRuntime.InvokeVoidAsync("initializeResizeListener", netObjectReference);
+                await CalculateVisibleTabs();
             }
 
             await base.OnAfterRenderAsync(firstRender);
