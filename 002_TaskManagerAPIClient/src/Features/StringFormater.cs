@@ -40,7 +40,7 @@ namespace TaskManager.API.Client.Features
                         liStart = false;
                     }
                     else if (sLine.Trim(new char[] { '\n', '\r', ' ' }).Count() > 6 &&
-                        sLine.Trim(new char[] { '\n', '\r', ' ' }).Substring(sLine.Trim(new char[] { '\n', '\r', ' ' }).Length - 6, 5) == "</li>")
+                        sLine.Trim(new char[] { '\n', '\r', ' ' }).Substring(sLine.Trim(new char[] { '\n', '\r', ' ' }).Length - 5) == "</li>")
                     {
                         sLinesPreformat.Add(sLine.Trim(new char[] { '\n', '\r', ' ' }) + "\n");
                     }
