@@ -62,6 +62,11 @@ namespace TaskManager.API.Client.Pages.Account
                         System.Console.WriteLine("Successful");
                         NavigationManager.NavigateTo(ReturnUrl, false);
                     }
+                    else
+                    {
+                        Errors = result.Error;
+                        ErrorOccurred = true;
+                    }
                 }
                 catch (Exception ex)
                 {
