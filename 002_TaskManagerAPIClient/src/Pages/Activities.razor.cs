@@ -251,7 +251,14 @@ namespace TaskManager.API.Client.Pages
                 SpentTimes.ReplaceBy(
                     e => e.Id == editSpentTime.Id, editSpentTime
                 );
-                await EditSpentTime(editSpentTime);
+                try
+                {
+                    await EditSpentTime(editSpentTime);
+                }
+                catch (System.Exception)
+                {
+                    AlertService.ShowError("Not saved");
+                }
             }
             else
             {
@@ -282,11 +289,18 @@ namespace TaskManager.API.Client.Pages
                 CustomerId = addSpentTime.CustomerId,
                 ModuleId = addSpentTime.ModuleId
             };
-            UserSpentTimeVM result = await TaskRest.AddUpdateUserSpentTime(req);
+            try
+            {
+                UserSpentTimeVM result = await TaskRest.AddUpdateUserSpentTime(req);
 
-            SpentTimes.Add(result);
+                SpentTimes.Add(result);
 
-            addSpentTime = new() { Start = DateTime.Now };
+                addSpentTime = new() { Start = DateTime.Now };
+            }
+            catch (System.Exception)
+            {
+                AlertService.ShowError("Not added");
+            }
 
             LoadingService.Hide();
             StateHasChanged();
@@ -337,6 +351,8 @@ namespace TaskManager.API.Client.Pages
             {
 
                 AlertService.ShowError("Not deleted");
+                LoadingService.Hide();
+                return;
             }
 
 
