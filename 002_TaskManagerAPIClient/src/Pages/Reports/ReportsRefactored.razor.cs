@@ -1058,15 +1058,15 @@ namespace TaskManager.API.Client.Pages.Reports
             return null;
         }
         /// <summary>
-        /// Same scan over a group's tasks; its result is appended to the group row's class list in
-        /// RenderReport.
+        /// Scans a group's tasks for the first non-empty class; its result is appended to the group
+        /// row's class list in RenderReport.
         /// </summary>
         private string GetReportStateClass(ReportModel report)
         {
             foreach (var t in report.Tasks)
             {
                 var state = GetTaskStateClass(t.Id);
-                if (state != null)
+                if (!string.IsNullOrEmpty(state))
                     return state;
             }
             return null;
