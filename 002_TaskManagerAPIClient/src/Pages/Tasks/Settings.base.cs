@@ -134,8 +134,8 @@ namespace TaskManager.API.Client.Pages.Tasks
                     IsAdmin = await UserService.CheckIfAdmin(CurrentUser.Id);
                     await Task.WhenAll(GetProjects(), GetAdminUsers(), GetRoles(), GetOrganizations(), GetPricingMethods());
                     ProjectDTO = Projects.FirstOrDefault();
-                    sendInviteDTO = new SendInviteDTO { OwnerId = CurrentUser.Id, ProjectId = ProjectDTO.Id };
-                    await SelectProject(ProjectDTO.Id);
+                    sendInviteDTO = new SendInviteDTO { OwnerId = CurrentUser.Id, ProjectId = ProjectDTO?.Id ?? 0 };
+                    await SelectProject(ProjectDTO?.Id ?? 0);
                 }
 
                 IsLoading = false;
@@ -217,6 +217,14 @@ namespace TaskManager.API.Client.Pages.Tasks
             ProjectDTO = Projects.FirstOrDefault(p => p.Id == projectId);
 
             await GetAdminUsersByProject(projectId);
+
+            if (ProjectDTO == null)
+            {
+                sendInviteDTO.ProjectId = projectId;
+                IsLoading = false;
+                await InvokeAsync(StateHasChanged);
+                return;
+            }
 
             if (ToolbarNumber == 0)
             {
@@ -397,8 +405,8 @@ namespace TaskManager.API.Client.Pages.Tasks
             {
                 foreach (var (projectId, userId) in selectedUsers)
                 {
-                    var teams = await ProjectService.AddRemoveTeamMember(ProjectDTO.Id, userId);
-                    Projects.FirstOrDefault(p => p.Id == ProjectDTO.Id).Teams = new List<TeamViewModel>(teams);
+                    var teams = await ProjectService.AddRemoveTeamMember(projectId, userId);
+                    Projects.FirstOrDefault(p => p.Id == projectId).Teams = new List<TeamViewModel>(teams);
                 }
                 selectedUsers = new List<(int projectId, int userId)>();
             }
