@@ -121,10 +121,11 @@ namespace TaskManager.API.Client.PopUPs
                         content.CloseElement();
                         content.OpenElement(59, "a");
                         content.AddAttribute(60, "class", "btn btn-d btn-d-blue ");
-                        content.AddAttribute(61, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () =>
+                        content.AddAttribute(61, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, async () =>
                         {
                             documentModel.IsInEditMode = false;
                             StateHasChanged();
+                            await SyncModuleModelAsync();
                         }));
                         content.AddContent(62, "Chancel");
                         content.CloseElement();
@@ -300,7 +301,9 @@ namespace TaskManager.API.Client.PopUPs
         
         private async Task SyncModuleModelAsync()
         {
+            var syncVersion = ++_syncVersion;
             Documents.Clear();
+            StateHasChanged();
 
             if (Module is null)
             {
@@ -310,12 +313,19 @@ namespace TaskManager.API.Client.PopUPs
             var moduleDocuments = await ModuleDocumentRest.GetModuleDocumentsAsync(Module.Id);
 
 
+            var documents = new List<DocumentViewModel>();
             foreach (var moduleDocument in moduleDocuments)
             {
                 var moduleDocumentRoles = await GetDocumentRole(moduleDocument.Id);
-                Documents.Add(new DocumentViewModel(moduleDocument, moduleDocumentRoles));
+                documents.Add(new DocumentViewModel(moduleDocument, moduleDocumentRoles));
             }
 
+            if (syncVersion != _syncVersion)
+            {
+                return;
+            }
+
+            Documents = documents;
             StateHasChanged();
             SyncRolesAsync();
         }
@@ -339,6 +349,7 @@ namespace TaskManager.API.Client.PopUPs
 
 
         private List<DocumentViewModel> Documents = new List<DocumentViewModel>();
+        private int _syncVersion;
         private List<IdNameDTO> Roles = new List<IdNameDTO>();
 
         
@@ -395,17 +406,17 @@ namespace TaskManager.API.Client.PopUPs
         private async Task RemoveModuleDocumentAsync(int documentId)
         {
             await ModuleDocumentRest.DeleteModuleDocumentAsync(documentId);
-            SyncModuleModelAsync();
+            await SyncModuleModelAsync();
         }
           private async Task AddDocument(AddModuleDocumentDTO addModel)
         {
             await ModuleDocumentRest.AddModuleDocumentAsync(addModel);
-            SyncModuleModelAsync();
+            await SyncModuleModelAsync();
         }
           private async Task UpdateDocument(UpdateModuleDocumentDTO updateModel)
         {
             await ModuleDocumentRest.UpdateModuleDocumentAsync(updateModel);
-            SyncModuleModelAsync();
+            await SyncModuleModelAsync();
         }
           private string addDocumentName = string.Empty;
           private string addDocumentLink = string.Empty;
