@@ -38,23 +38,23 @@ namespace TaskManager.API.Client.Services
 
         public void ShowSuccess(string message, bool autoClose = false)
         {
-            Show(message, AlertType.Success);
+            Show(message, AlertType.Success, autoClose);
         }
         public void ShowError(string message, bool autoClose = false)
         {
-            Show(message, AlertType.Error);
+            Show(message, AlertType.Error, autoClose);
         }
         public void ShowError(List<string> messages, bool autoClose = false)
         {
             foreach (var message in messages)
             {
-                Show(message, AlertType.Error);
+                Show(message, AlertType.Error, autoClose);
             }
             
         }
         public void ShowWarning(string message, bool autoClose = false)
         {
-            Show(message, AlertType.Warning);
+            Show(message, AlertType.Warning, autoClose);
         }
 
         public List<AlertViewModel> GetAlerts()
