@@ -147,10 +147,10 @@ namespace TaskManager.API.Client.Services
                     foreach (string col in colsdata)
                     {                            
                         DocumentFormat.OpenXml.Spreadsheet.Cell cell = new();
-                        if (dr[col] is decimal)
+                        if (dr[col] is decimal || dr[col] is long || dr[col] is double)
                         {
                             cell.DataType = DocumentFormat.OpenXml.Spreadsheet.CellValues.Number;
-                            decimal id = (decimal)dr[col];
+                            decimal id = Convert.ToDecimal(dr[col]);
                             cell.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(id);
                         }
                         else if (dr[col] is Int32)
