@@ -69,7 +69,7 @@ namespace TaskManager.API.Shared.DTO
                 $" \"TargetVersions\": {TargetVersions},\"Versions\": {Versions},\"States\": {States}," +
                 $"\"Subsystems\": {Subsystems},\"Departments\": {Departments},\"Submitters\": {Submitters}," +
                 $"\"Fixers\": {Fixers},\"Testers\": {Testers},\"Organizations\": {Organizations},\"Sprints\": {Sprints}," +
-                $"\"TaskTitle\": {(this.TaskTitle != null ? "\"" + this.TaskTitle + "\"" : "\"\"")}, " +
+                $"\"TaskTitle\": {(this.TaskTitle != null ? JsonSerializer.Serialize(this.TaskTitle) : "\"\"")}, " +
                 $"\"UserId\": {UserId}, \"PageName\": {(this.PageName != null ? "\"" + this.PageName + "\"" : "\"\"")}" +
                 $",\"CustomerDepartments\": {CustomerDepartments},\"Resolutions\": {Resolutions}, \"Priorities\": {Priorities}" +
                 $", \"ShowInVerContent\": {ShowInVerContent}, \"Types\": {Types}" +
