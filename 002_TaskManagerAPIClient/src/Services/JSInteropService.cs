@@ -418,10 +418,10 @@ namespace TaskManager.API.Client.Services
                 foreach (string col in columns)
                 {
                     DocumentFormat.OpenXml.Spreadsheet.Cell cl = new DocumentFormat.OpenXml.Spreadsheet.Cell();
-                    if (dr[col] is decimal)
+                    if (dr[col] is decimal || dr[col] is long || dr[col] is double)
                     {
                         cl.DataType = DocumentFormat.OpenXml.Spreadsheet.CellValues.Number;
-                        decimal id = (decimal)dr[col];
+                        decimal id = Convert.ToDecimal(dr[col]);
                         cl.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(id);
                     }
                     else if (dr[col] is Int32)
