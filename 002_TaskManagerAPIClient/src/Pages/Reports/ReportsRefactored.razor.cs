@@ -1044,15 +1044,15 @@ namespace TaskManager.API.Client.Pages.Reports
             return "updated-task";
         }
         /// <summary>
-        /// Returns the class of the first task for which GetTaskStateClass gives a non-null value,
-        /// or null when Tasks is empty.
+        /// Returns the class of the first task for which GetTaskStateClass gives a non-empty value,
+        /// or null when none does.
         /// </summary>
         private string GetFixerStateClass(ReportFixerModel fixer)
         {
             foreach (var t in fixer.Tasks)
             {
                 var state = GetTaskStateClass(t.Id);
-                if (state != null)
+                if (!string.IsNullOrEmpty(state))
                     return state;
             }
             return null;
