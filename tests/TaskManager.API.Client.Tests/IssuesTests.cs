@@ -116,6 +116,40 @@ namespace TaskManager.API.Client.Tests
         }
 
         [Fact]
+        public async Task AStoredPresetKeepsItsModuleNamedEmpty()
+        {
+            var task = AddTask("Kept in its module", 1);
+            lock (server.Store.Lock)
+            {
+                task.ModuleId = server.Store.Modules[1].Max(m => m.Id) + 1;
+                server.Store.Modules[1].Add(new Module { Id = task.ModuleId, Name = "Empty" });
+                var issues = new TaskManager.API.Shared.Filters.IssuesFilterManager();
+                var preset = issues.CreateBasePreset("Module Empty", new IdNameDTO(1, "Demo project"))
+                    .UpdateFilterSelected(issues.Modules, new IdNameDTO(task.ModuleId, "Empty")).SetShowed(issues.Modules);
+                server.Store.SavePreset(1, issues, preset);
+            }
+            using var context = await PresetPage.SignedIn(server);
+            var page = context.Render<IssuesNew>();
+            page.WaitForAssertion(() => Assert.Equal(new[] { "Kept in its module" }, PresetPage.Rows(page)));
+        }
+
+        [Fact]
+        public async Task RenamingAPresetKeepsItsSearch()
+        {
+            using var context = await PresetPage.SignedIn(server);
+            var page = context.Render<IssuesNew>();
+            PresetPage.CreatePreset(page, "Searched");
+            PresetPage.Type(page, "input[placeholder=Search]", "Login page");
+            page.WaitForAssertion(() => Assert.Equal(new[] { "Login page shows no error" }, PresetPage.Rows(page)));
+
+            page.WaitForAssertion(() => page.Find("#tabs-container img").Click());
+            PresetPage.Type(page, "input", "Searched again");
+            page.WaitForAssertion(() => PresetPage.Text(page, "button", "Update").Click());
+            page.WaitForAssertion(() => Assert.Contains("Searched again", page.Find("#tabs-container").TextContent));
+            page.WaitForAssertion(() => Assert.Equal(new[] { "Login page shows no error" }, PresetPage.Rows(page)));
+        }
+
+        [Fact]
         public async Task PresetsAreCreatedRenamedReorderedAndDeleted()
         {
             using var context = await PresetPage.SignedIn(server);
@@ -269,6 +303,24 @@ namespace TaskManager.API.Client.Tests
             PresetPage.PickFilter(page, "States", "New");
 
             page.WaitForAssertion(() => Assert.Contains($"Matches {Awaited(t => t.StateId == 1)} issues", page.Markup));
+        }
+
+        [Fact]
+        public async Task AListInACommentShowsOneBulletPerItem()
+        {
+            lock (server.Store.Lock)
+            {
+                var task = new StubTask { Id = server.Store.Tasks.Max(t => t.Id) + 1, ProjectId = 1, Title = "Listed steps", ModuleId = 1, StateId = 1, TypeId = 1, PriorityId = 4, SubmitterId = 1 };
+                task.IdInProject = task.Id;
+                server.Store.Tasks.Add(task);
+                AwaitReply(task.Id, "<ul>\n<li>One</li>\n<li>Two</li>\n</ul>");
+            }
+            using var context = await PresetPage.SignedIn(server);
+            var page = context.Render<WaitListRefactored>();
+            PresetPage.CreatePreset(page, "Lists");
+            PresetPage.Type(page, "input[placeholder=Search]", "Listed steps");
+
+            page.WaitForAssertion(() => Assert.Equal(new[] { "One", "Two" }, page.Find("tr.tr-task").QuerySelectorAll("li").Select(li => li.TextContent.Trim())));
         }
     }
 }
