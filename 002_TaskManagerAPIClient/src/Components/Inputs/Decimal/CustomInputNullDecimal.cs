@@ -54,10 +54,16 @@ namespace TaskManager.API.Client.Components.Inputs.Decimal
             get => base.Required;
             // Any non-null value counts as entered, so 0 passes here, unlike in the non-nullable
             // input; the builder returned by Required is stored back.
-            set => ValidationInfoBuilder = ValidationInfoBuilder.Required((decimal? f) =>
+            set
             {
-                return f != null || f is not null;
-            });
+                if (value)
+                {
+                    ValidationInfoBuilder = ValidationInfoBuilder.Required((decimal? f) =>
+                    {
+                        return f != null || f is not null;
+                    });
+                }
+            }
         }
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
