@@ -12,7 +12,7 @@ using TaskManager.API.Client.Services;
 
 namespace TaskManager.API.Client.Components.Inputs.Selects
 {
-    public class TaskPropertyInputMultiSelect<TItem> : BaseInput<List<TItem>>
+    public class TaskPropertyInputMultiSelect<TItem> : BaseInput<List<TItem>>, IDisposable
     {
         private string Id => Attributes.Id;
 
@@ -109,6 +109,8 @@ namespace TaskManager.API.Client.Components.Inputs.Selects
         private bool showSuggestions;
 
         private ElementReference refComponent;
+
+        private DotNetObjectReference<TaskPropertyInputMultiSelect<TItem>> objRef;
 
         #region Layout
 
@@ -221,12 +223,19 @@ namespace TaskManager.API.Client.Components.Inputs.Selects
             if (firstRender)
             {
                 await SyncDisplayValue();
-                await JSRuntime.InvokeVoidAsync("initComponentClickTracking", DotNetObjectReference.Create(this), refComponent);
+                objRef = DotNetObjectReference.Create(this);
+                await JSRuntime.InvokeVoidAsync("initComponentClickTracking", objRef, refComponent);
             }
 
 
             await base.OnAfterRenderAsync(firstRender);
 
+        }
+
+        public void Dispose()
+        {
+            objRef?.Dispose();
+            base.Dispose();
         }
 
 
