@@ -153,6 +153,20 @@ namespace TaskManager.API.Client.Tests
         }
 
         [Fact]
+        public async Task ClearingTheStartTimeSetsItToMidnight()
+        {
+            using var context = await SignedIn(server);
+            var page = context.Render<Activities>();
+            Loaded(page, "Planning meeting");
+
+            Choose(page, "thead .date-range-container");
+            Type(page, () => page.FindAll("thead .calendar-container input[type=time]")[0], "07:00");
+            Type(page, () => page.FindAll("thead .calendar-container input[type=time]")[0], "");
+
+            page.WaitForAssertion(() => Assert.Equal("00:00", page.Find("thead .time-input-range").TextContent));
+        }
+
+        [Fact]
         public async Task WithoutACommentNothingIsAddedOrSaved()
         {
             using var context = await SignedIn(server);
