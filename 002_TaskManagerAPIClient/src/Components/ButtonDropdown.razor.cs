@@ -41,7 +41,7 @@ namespace TaskManager.API.Client.Components
             }
             set
             {
-                SelectedElement = Elements.Where(p => (ValueFunc(p)).Equals(value)).FirstOrDefault();
+                SelectedElement = Elements.Where(p => EqualityComparer<TValueType>.Default.Equals(ValueFunc(p), value)).FirstOrDefault();
             }
         }
         [Parameter]
