@@ -20,8 +20,8 @@ namespace TaskManager.API.Client.Components
         [Parameter] public string Classes { get; set; } = "";
         private IEnumerable<TElement> elements;
         /// <summary>
-        /// Null reads as an empty sequence. Every set clears the typed text, including a value
-        /// re-sent on a parent re-render.
+        /// Null reads as an empty sequence. A set with another sequence clears the typed text; the
+        /// same one re-sent on a parent re-render keeps it.
         /// </summary>
         [Parameter] public IEnumerable<TElement> Elements {
             get {
@@ -31,7 +31,7 @@ namespace TaskManager.API.Client.Components
                 return elements;
             }
             set {
-                inputText = "";
+                if (!ReferenceEquals(elements, value)) inputText = "";
                 elements = value;
             }
         }
