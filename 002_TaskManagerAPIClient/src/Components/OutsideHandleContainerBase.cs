@@ -28,11 +28,11 @@ namespace TaskManager.API.Client.Components
 
         public string Id { get; set; } = "p" + Guid.NewGuid().ToString();
 
-        protected override Task OnInitializedAsync()
+        protected override async Task OnInitializedAsync()
         {
-            JSRuntime.InvokeAsync<object>("outsideClickHandler.addEvent", Id, DotNetObjectReference.Create(this));
+            await JSRuntime.InvokeAsync<object>("outsideClickHandler.addEvent", Id, DotNetObjectReference.Create(this));
 
-            return base.OnInitializedAsync();
+            await base.OnInitializedAsync();
         }
 
         [JSInvokable]
