@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
 namespace TaskManager.API.Client.Components
 {
-    public class OutsideHandleContainerBase : ProjectComponent
+    public class OutsideHandleContainerBase : ProjectComponent, IDisposable
     {
         [Parameter]
         public Action OnClickOutside { get; set; }
@@ -28,9 +28,12 @@ namespace TaskManager.API.Client.Components
 
         public string Id { get; set; } = "p" + Guid.NewGuid().ToString();
 
+        private DotNetObjectReference<OutsideHandleContainerBase> objectReference;
+
         protected override async Task OnInitializedAsync()
         {
-            await JSRuntime.InvokeAsync<object>("outsideClickHandler.addEvent", Id, DotNetObjectReference.Create(this));
+            objectReference = DotNetObjectReference.Create(this);
+            await JSRuntime.InvokeAsync<object>("outsideClickHandler.addEvent", Id, objectReference);
 
             await base.OnInitializedAsync();
         }
@@ -39,6 +42,11 @@ namespace TaskManager.API.Client.Components
         public void InvokeClickOutside()
         {
             OnClickOutside?.Invoke();
+        }
+
+        public void Dispose()
+        {
+            objectReference?.Dispose();
         }
 
 

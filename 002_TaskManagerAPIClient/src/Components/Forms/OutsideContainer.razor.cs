@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 
 namespace TaskManager.API.Client.Components.Forms
 {
-    public partial class OutsideContainer:ProjectComponent
+    public partial class OutsideContainer:ProjectComponent, IDisposable
     {
         [Parameter] public Action OnClickOutside { get; set; }
         [Parameter] public RenderFragment ChildContent { get; set; }
@@ -18,11 +18,14 @@ namespace TaskManager.API.Client.Components.Forms
 
         public string Id { get; set; }  = Guid.NewGuid().ToString();
 
+        private DotNetObjectReference<OutsideContainer> objectReference;
+
         protected override async Task OnInitializedAsync(){
+            objectReference = DotNetObjectReference.Create(this);
             await JSRuntime.InvokeAsync<Object>(
                 "outsideHandler.addEvent",
                 Id,
-                DotNetObjectReference.Create(this)
+                objectReference
             );
 
             await base.OnInitializedAsync();
@@ -34,6 +37,10 @@ namespace TaskManager.API.Client.Components.Forms
             if (!IsActive) return ;
 
             OnClickOutside?.Invoke();
+        }
+
+        public void Dispose(){
+            objectReference?.Dispose();
         }
     }
 }
