@@ -178,6 +178,19 @@ namespace TaskManager.API.Client.Tests
         }
 
         [Fact]
+        public async Task DroppingSomethingThatIsNoCardLeavesTheColumnUnmarked()
+        {
+            var (context, app) = await OpenBoard();
+            await using var _ = context;
+
+            Act(app, () => Column(app, "Testing"), e => e.DragEnter());
+            app.WaitForAssertion(() => Assert.Contains("drag-enter", Column(app, "Testing").ClassName));
+            Act(app, () => Column(app, "Testing"), e => e.Drop());
+
+            app.WaitForAssertion(() => Assert.DoesNotContain("drag-enter", Column(app, "Testing").ClassName));
+        }
+
+        [Fact]
         public async Task NewSprintTakesTheUnresolvedTasksIsEditedAndHandsThemBack()
         {
             var (context, app) = await OpenBoard();
