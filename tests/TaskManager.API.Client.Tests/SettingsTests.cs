@@ -88,6 +88,31 @@ namespace TaskManager.API.Client.Tests
         }
 
         [Fact]
+        public async Task RemovingTheOnlyProjectOfItsAdminLeavesThePageUsable()
+        {
+            var email = Name("solo").Replace(" ", "") + "@example.com";
+            var name = Name("Solo");
+            var store = server.Store;
+            lock (store.Lock)
+            {
+                var user = new StubUser { Id = store.Users.Max(u => u.Id) + 1, Email = email, Password = "Solo123!", Name = "Sol", Surname = "Owner" };
+                var project = new TaskManager.API.Shared.Entities.Project { Id = store.Projects.Max(p => p.Id) + 1, Name = name, CreatedDate = DateTime.Today, OwnerId = user.Id };
+                store.Users.Add(user);
+                store.Projects.Add(project);
+                store.Modules[project.Id] = new();
+                store.Members.Add(new StubMember { ProjectId = project.Id, UserId = user.Id, RoleIds = { 1 } });
+            }
+            using var context = server.NewContext();
+            var page = await Open(context, email, "Solo123!");
+
+            Act(page, () => Find(page, ".projectRow_title button", "Remove").Click());
+
+            page.WaitForAssertion(() => Assert.DoesNotContain(name, page.Find(".category-wrap").TextContent));
+            Assert.DoesNotContain(store.Projects, p => p.Name == name);
+            Assert.Empty(page.FindAll(".seperator-wrapper"));
+        }
+
+        [Fact]
         public async Task ModulesAreAddedWithPricingEditedDeactivatedAndRemoved()
         {
             using var context = server.NewContext();
