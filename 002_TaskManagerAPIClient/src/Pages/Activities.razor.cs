@@ -164,9 +164,16 @@ namespace TaskManager.API.Client.Pages
 
             LoadingService.Show();
             AddUpdateUserSpentTimeREQM req = new() { Comment = model.Summary, EndTime = model.EndTime, StartTime = model.StartTime };
-            UserSpentTimeVM result = await TaskRest.AddUpdateUserSpentTime(req);
+            try
+            {
+                UserSpentTimeVM result = await TaskRest.AddUpdateUserSpentTime(req);
 
-            SpentTimes.Add(result);
+                SpentTimes.Add(result);
+            }
+            catch (System.Exception)
+            {
+                AlertService.ShowError("Not added");
+            }
 
             LoadingService.Hide();
             StateHasChanged();
