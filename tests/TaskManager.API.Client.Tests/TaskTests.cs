@@ -345,5 +345,17 @@ namespace TaskManager.API.Client.Tests
             popup.WaitForAssertion(() => popup.Find("a:contains('Remove')").Click());
             popup.WaitForAssertion(() => Assert.Null(Document()));
         }
+
+        [Fact]
+        public async Task CancellingADocumentsEditShowsItsSavedNameAgain()
+        {
+            using var context = await SignedIn();
+            var popup = context.Render<ModuleDocumentsPopUp>(p => p.Add(d => d.Module, new IdNameDTO(2, "Frontend")).Add(d => d.IsOpened, true));
+
+            popup.WaitForAssertion(() => popup.Find("a:contains('Edit')").Click());
+            popup.WaitForAssertion(() => popup.Find("input.form-control.bold").Change("Renamed guide"));
+            popup.WaitForAssertion(() => popup.Find("a:contains('Chancel')").Click());
+            popup.WaitForAssertion(() => Assert.Equal("Frontend style guide", popup.Find("input.form-control-readonly.bold").GetAttribute("value")));
+        }
     }
 }
