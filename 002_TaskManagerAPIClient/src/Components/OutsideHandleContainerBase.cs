@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
 namespace TaskManager.API.Client.Components
 {
-    public class OutsideHandleContainerBase : ProjectComponent
+    public class OutsideHandleContainerBase : ProjectComponent, IDisposable
     {
         [Parameter]
         public Action OnClickOutside { get; set; }
@@ -28,17 +28,25 @@ namespace TaskManager.API.Client.Components
 
         public string Id { get; set; } = "p" + Guid.NewGuid().ToString();
 
-        protected override Task OnInitializedAsync()
-        {
-            JSRuntime.InvokeAsync<object>("outsideClickHandler.addEvent", Id, DotNetObjectReference.Create(this));
+        private DotNetObjectReference<OutsideHandleContainerBase> objectReference;
 
-            return base.OnInitializedAsync();
+        protected override async Task OnInitializedAsync()
+        {
+            objectReference = DotNetObjectReference.Create(this);
+            await JSRuntime.InvokeAsync<object>("outsideClickHandler.addEvent", Id, objectReference);
+
+            await base.OnInitializedAsync();
         }
 
         [JSInvokable]
         public void InvokeClickOutside()
         {
             OnClickOutside?.Invoke();
+        }
+
+        public void Dispose()
+        {
+            objectReference?.Dispose();
         }
 
 

@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 
 namespace TaskManager.API.Client.Components.Forms
 {
-    public partial class OutsideContainer:ProjectComponent
+    public partial class OutsideContainer:ProjectComponent, IDisposable
     {
         [Parameter] public Action OnClickOutside { get; set; }
         [Parameter] public RenderFragment ChildContent { get; set; }
@@ -18,14 +18,17 @@ namespace TaskManager.API.Client.Components.Forms
 
         public string Id { get; set; }  = Guid.NewGuid().ToString();
 
-        protected override Task OnInitializedAsync(){
-            JSRuntime.InvokeAsync<Object>(
+        private DotNetObjectReference<OutsideContainer> objectReference;
+
+        protected override async Task OnInitializedAsync(){
+            objectReference = DotNetObjectReference.Create(this);
+            await JSRuntime.InvokeAsync<Object>(
                 "outsideHandler.addEvent",
                 Id,
-                DotNetObjectReference.Create(this)
+                objectReference
             );
 
-            return base.OnInitializedAsync();
+            await base.OnInitializedAsync();
         }
 
         [JSInvokable]
@@ -34,6 +37,10 @@ namespace TaskManager.API.Client.Components.Forms
             if (!IsActive) return ;
 
             OnClickOutside?.Invoke();
+        }
+
+        public void Dispose(){
+            objectReference?.Dispose();
         }
     }
 }

@@ -1044,29 +1044,29 @@ namespace TaskManager.API.Client.Pages.Reports
             return "updated-task";
         }
         /// <summary>
-        /// Returns the class of the first task for which GetTaskStateClass gives a non-null value,
-        /// or null when Tasks is empty.
+        /// Returns the class of the first task for which GetTaskStateClass gives a non-empty value,
+        /// or null when none does.
         /// </summary>
         private string GetFixerStateClass(ReportFixerModel fixer)
         {
             foreach (var t in fixer.Tasks)
             {
                 var state = GetTaskStateClass(t.Id);
-                if (state != null)
+                if (!string.IsNullOrEmpty(state))
                     return state;
             }
             return null;
         }
         /// <summary>
-        /// Same scan over a group's tasks; its result is appended to the group row's class list in
-        /// RenderReport.
+        /// Scans a group's tasks for the first non-empty class; its result is appended to the group
+        /// row's class list in RenderReport.
         /// </summary>
         private string GetReportStateClass(ReportModel report)
         {
             foreach (var t in report.Tasks)
             {
                 var state = GetTaskStateClass(t.Id);
-                if (state != null)
+                if (!string.IsNullOrEmpty(state))
                     return state;
             }
             return null;

@@ -12,7 +12,7 @@ using TaskManager.API.Client.Services;
 
 namespace TaskManager.API.Client.Components.Inputs.Selects
 {
-    public class TaskPropertyInputMultiSelect<TItem> : BaseInput<List<TItem>>
+    public class TaskPropertyInputMultiSelect<TItem> : BaseInput<List<TItem>>, IDisposable
     {
         private string Id => Attributes.Id;
 
@@ -110,6 +110,8 @@ namespace TaskManager.API.Client.Components.Inputs.Selects
 
         private ElementReference refComponent;
 
+        private DotNetObjectReference<TaskPropertyInputMultiSelect<TItem>> objRef;
+
         #region Layout
 
         private const string MultiSelectStyle = "<style>\r\n    .property-input-multi {\r\n        border: none;\r\n        background: transparent;\r\n        color: #0f5b99;\r\n        font-size:14px;\r\n        text-wrap:wrap;\r\n    }\r\n\r\n        .property-input-multi:hover {\r\n            color: #ff008c !important\r\n        }\r\n    .property-elements-multi-select{\r\n        position: absolute;\r\n        background-color: white;\r\n        z-index: 1000;\r\n        top: 100%;\r\n        width:min-content;\r\n        box-shadow: 0px 2px 6px rgba(0, 0, 0, 0.15);\r\n        max-height:300px;\r\n        overflow-y:auto;\r\n    }\r\n\r\n\r\n        .property-elements-multi-select .tools {\r\n            display:flex;\r\n            justify-content:space-around;\r\n            width: 100%;\r\n        }\r\n\r\n        .property-elements-multi-select .element {\r\n            padding: 5px 10px 5px 10px;\r\n            cursor:pointer;\r\n            text-wrap:nowrap;\r\n            font-weight:normal;\r\n            font-size:14px;\r\n            color:initial;\r\n            display:flex;\r\n            width: -webkit-fill-available;\r\n    }\r\n\r\n    .element:hover{\r\n        background: #d4edff;\r\n    }\r\n</style>\r\n\r\n";
@@ -202,7 +204,8 @@ namespace TaskManager.API.Client.Components.Inputs.Selects
 
             if (IsItemSelected(item))
             {
-                Value.Remove(item);
+                if (CompareSelector is null) Value.Remove(item);
+                else Value.RemoveAll(i => Equals(CompareSelector(i), CompareSelector(item)));
             }
             else
             {
@@ -220,12 +223,19 @@ namespace TaskManager.API.Client.Components.Inputs.Selects
             if (firstRender)
             {
                 await SyncDisplayValue();
-                await JSRuntime.InvokeVoidAsync("initComponentClickTracking", DotNetObjectReference.Create(this), refComponent);
+                objRef = DotNetObjectReference.Create(this);
+                await JSRuntime.InvokeVoidAsync("initComponentClickTracking", objRef, refComponent);
             }
 
 
             await base.OnAfterRenderAsync(firstRender);
 
+        }
+
+        public void Dispose()
+        {
+            objRef?.Dispose();
+            base.Dispose();
         }
 
 
