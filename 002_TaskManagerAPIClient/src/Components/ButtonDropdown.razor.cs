@@ -1,126 +1,111 @@
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 using System;
-using System.Collections.Generic;
+using System.Linq.Expressions;
+using TaskManager.API.Client.Services;
+using TaskManager.API.Client.Interfaces;
 using System.Linq;
-using System.Threading.Tasks;
 
 namespace TaskManager.API.Client.Components
 {
-    public class ButtonDropdownBase<TElement, TValueType> : ComponentBase
+    public class ButtonDropdown<TElement, TValueType> : ButtonDropdownBase<TElement, TValueType> 
     {
-        [Inject]
-        private IJSRuntime? JSRuntime { get; set; }
-        private IEnumerable<TElement>? elements;
-        [Parameter]
-        public IEnumerable<TElement> Elements
+        [Inject] private EncryptionService EncryptionService { get; set; }
+        [Inject] private VersionReportPDFService VersionReportPDFService { get; set; }
+        [Inject] private NavigationService NavigationService { get; set; }
+        [Inject] private LoadingService LoadingService { get; set; }
+        [Inject] private IVersionREST VersionREST { get; set; }
+        [Inject] private IGoogleRest GoogleRest { get; set; }
+        [Inject] private IProjectRest ProjectRest { get; set; }
+        [Inject] private NavigationManager Navigation { get; set; }
+        [Inject] private LocalStorageService LocalStorageService { get; set; }
+        [Inject] private ITaskRest TaskRest { get; set; }
+        [Inject] private IFilterRest FilterRest { get; set; }
+        [Inject] private IJSInteropService JSInteropService { get; set; }
+        [Inject] private AlertService AlertService { get; set; }
+        [Inject] private IJSRuntime JSRuntime { get; set; }
+        [Inject] private ITaskExcelService TaskExcelService { get; set; }
+        [Inject] private IFileRest FileRest { get; set; }
+        [Inject] private IUserRest UserRest { get; set; }
+        [Inject] private IModuleDocumentRest ModuleDocumentRest { get; set; }
+        [Inject] private IJSRuntime JSRunTime { get; set; }
+
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            get
+            builder.OpenComponent<OutsideHandleContainer>(0);
+            builder.AddAttribute(1, "OnClickOutside", new Action(async () => await OnFocusOut()));
+            builder.AddAttribute(2, "Width", NoWidth ? "no width" : "");
+            builder.AddAttribute(3, "ChildContent", new RenderFragment(content =>
             {
-                if (elements == null)
+                content.OpenElement(4, "div");
+                content.AddAttribute(5, "class", "drop_btn_wrp " + Classes);
+
+                content.OpenElement(6, "button");
+                content.AddAttribute(7, "type", "button");
+                content.AddAttribute(8, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, async () => await OnFocus()));
+                content.AddContent(9, CaptionFunc(SelectedElement));
+                content.CloseElement();
+
+                content.AddMarkupContent(10, "\r\n        ");
+
+                content.OpenElement(11, "div");
+                content.OpenElement(12, "ul");
+                content.AddAttribute(13, "id", ListId);
+                content.AddAttribute(14, "class", "list_select selected");
+                content.AddAttribute(15, "style", "direction: ltr;");
+
+                content.OpenElement(16, "li");
+                if (IsDisabled)
                 {
-                    return Enumerable.Empty<TElement>();
+                    content.OpenElement(17, "input");
+                    content.AddAttribute(18, "id", InputId);
+                    content.AddAttribute(19, "placeholder", "Filter Items");
+                    content.AddAttribute(20, "class", "input_list");
+                    content.AddAttribute(21, "type", "text");
+                    content.AddAttribute(22, "oninput", EventCallback.Factory.Create<ChangeEventArgs>(this, (ChangeEventArgs e) => { InputText = e.Value?.ToString(); }));
+                    content.AddAttribute(23, "tabindex", TabIndex);
+                    content.AddAttribute(24, "disabled");
+                    content.AddAttribute(25, "value", BindConverter.FormatValue(InputText));
+                    content.AddAttribute(26, "onchange", EventCallback.Factory.CreateBinder(this, (string value) => { InputText = value; }, InputText));
+                    content.SetUpdatesAttributeName("value");
+                    content.CloseElement();
                 }
-                return elements;
-            }
-            set
-            {
-                if (!ReferenceEquals(elements, value)) inputText = "";
-                elements = value;
-            }
-        }
-        [Parameter]
-        public Func<TElement, string> CaptionFunc { get; set; } = null!;
-        [Parameter]
-        public Func<TElement, TValueType> ValueFunc { get; set; } = null!;
-        [Parameter]
-        public TValueType SelectedValue { get
-            {
-                if (SelectedElement == null) { return default(TValueType); }
-                return ValueFunc(SelectedElement);
-            }
-            set
-            {
-                SelectedElement = Elements.Where(p => EqualityComparer<TValueType>.Default.Equals(ValueFunc(p), value)).FirstOrDefault();
-            }
-        }
-        [Parameter]
-        public EventCallback<TValueType> SelectedValueChanged { get; set; }
-        [Parameter]
-        public EventCallback<IEnumerable<TElement>> ElementsChanged { get; set; }
-        [Parameter]
-        public Action<TValueType> ValueSelected { get; set; } = null!;
-        [Parameter]
-        public Action OnValueChange { get; set; } = null!;
-        [Parameter]
-        public Action OnOutsideClick { get; set; } = null!;
-        [Parameter]
-        public string Classes { get; set; } = "";
-        [Parameter]
-        public bool IsDisabled { get; set; } = false;
-        [Parameter]
-        public int TabIndex { get; set; } = 0;
-        [Parameter]
-        public bool IsOpened { get; set; } = false;
-        [Parameter]
-        public bool NoWidth { get; set; } = false;
+                else
+                {
+                    content.OpenElement(27, "input");
+                    content.AddAttribute(28, "id", InputId);
+                    content.AddAttribute(29, "placeholder", "Filter Items");
+                    content.AddAttribute(30, "class", "input_list");
+                    content.AddAttribute(31, "type", "text");
+                    content.AddAttribute(32, "oninput", EventCallback.Factory.Create<ChangeEventArgs>(this, (ChangeEventArgs e) => { InputText = e.Value?.ToString(); }));
+                    content.AddAttribute(33, "tabindex", TabIndex);
+                    content.AddAttribute(34, "value", BindConverter.FormatValue(InputText));
+                    content.AddAttribute(35, "onchange", EventCallback.Factory.CreateBinder(this, (string value) => { InputText = value; }, InputText));
+                    content.SetUpdatesAttributeName("value");
+                    content.CloseElement();
+                }
+                content.CloseElement();
 
-        private Task<IJSObjectReference>? _module;
-        private Task<IJSObjectReference> Module => _module ??= JSRuntime.InvokeAsync<IJSObjectReference>("import", "./js/dropdown.js").AsTask();
+                var exactMatches = Elements?.Where(p => CaptionFunc(p) == InputText?.Trim('?')).Count();
+                var shownElements = (exactMatches ?? 0) != 0
+                    ? Elements ?? Enumerable.Empty<TElement>()
+                    : Elements?.Where(p => CaptionFunc(p)?.ToLower().Contains(InputText?.ToLower().Trim('?') ?? "") ?? false) ?? Enumerable.Empty<TElement>();
 
-        public TElement SelectedElement { get; set; } = default(TElement)!;
+                foreach (var element in shownElements)
+                {
+                    content.OpenElement(36, "li");
+                    content.AddAttribute(37, "onmousedown", EventCallback.Factory.Create<MouseEventArgs>(this, _ => SelectElement(element)));
+                    content.AddContent(38, CaptionFunc(element));
+                    content.CloseElement();
+                }
 
-        private string inputText = "";
-        public string InputText { get { return inputText; } set { inputText = value;}  }
-        public string InputId { get; set; } = Guid.NewGuid().ToString();
-        public string ListId { get; set; } = Guid.NewGuid().ToString();
-
-        public string selectListDisplay = "none";
-        public bool isTopUncover = false;
-
-        protected override async Task OnAfterRenderAsync(bool firstRender)
-        {
-            if (firstRender)
-            {
-                await Task.Delay(300);
-                selectListDisplay = "block";
-            }
-        }
-
-        public async void RemoveSelection()
-        {
-            SelectedElement = default(TElement)!;
-
-            await SelectedValueChanged.InvokeAsync(SelectedValue);
-            OnValueChange?.Invoke();
-        }
-
-        public async void SelectElement(TElement element)
-        {
-            SelectedElement = element;
-
-            await SelectedValueChanged.InvokeAsync(SelectedValue);
-            if (ValueSelected != null) ValueSelected.Invoke(SelectedValue);
-            OnValueChange?.Invoke();
-
-            await OnFocusOut();
-        }
-
-        public async Task OnFocus()
-        {
-            selectListDisplay = "block";
-            await InvokeAsync(() => { StateHasChanged(); });
-            await InvokeAsync(() => { StateHasChanged(); });
-        }
-
-        public async Task OnFocusOut()
-        {
-            if(selectListDisplay == "block")
-            {
-                selectListDisplay = "none";
-                if(OnOutsideClick != null) OnOutsideClick.Invoke();
-                await InvokeAsync(() => { StateHasChanged(); });
-            }
+                content.CloseElement();
+                content.CloseElement();
+                content.CloseElement();
+            }));
+            builder.CloseComponent();
         }
     }
 }
