@@ -1,163 +1,173 @@
 using System.Collections.Generic;
-using System.Net.Http;
-using System.Threading.Tasks;
+using Microsoft.AspNetCore.Mvc;
 using Refit;
-using TaskManager.API.Shared.DTO;
+using System.Threading.Tasks;
 using TaskManager.API.Client.Models;
-using TaskManager.API.Shared.Entities;
+using TaskManager.API.Shared.DTO;
 using TaskManager.API.Shared.DTO.ApiModels;
+using TaskManager.API.Shared.Entities;
 using TaskManager.API.Shared.Models.Activities;
 using TaskManager.API.Shared.REQMs;
 using TaskManager.API.Shared.REQMs.Task;
+using Task = System.Threading.Tasks.Task;
 
 namespace TaskManager.API.Client.Interfaces
 {
     public interface ITaskRest
     {
-        public HttpClient Client { get; }
-
-        [Get("/Task/GetResolutions")]
-        Task<List<IdNameDTO>> GetResolutions();
-
-        /// <summary>
-        /// Method <c>GetFullTaskAsync</c> makes an HTTP request to server and receives task with given ID
-        /// </summary>
-        [Post("/Task/GetFullTaskAsync")]
+        [Post("/api/Tasks/Task/GetFullTask")]
         Task<FullTaskVM> GetFullTaskAsync(GetFullTaskREQM reqm);
-
-        [Post("/Task/UpdateTaskAsync")]
+        [Post("/api/Tasks/Task/Update")]
         Task<UpdateTaskVM> UpdateTaskAsync(UpdateTaskREQM reqm);
         
-        [Post("/Task/GetAttachTasks")]
+        [Post("/api/Tasks/ActivitiesReporting/GetAttachTasks")]
         Task<List<AttachTaskRESM>> GetAttachTasks(GetAttachTasksREQM reqm);
-
-        [Post("/Task/AddUpdateUserSpentTime")]
+        [Post("/api/Tasks/ActivitiesReporting/AddUpdateUserSpentTime")]
         Task<UserSpentTimeVM> AddUpdateUserSpentTime(AddUpdateUserSpentTimeREQM reqm);
-
-        [Get("/Task/GetUserSpentTimes")]
+        [Get("/api/Tasks/ActivitiesReporting/GetUserSpentTimes")]
         Task<List<UserSpentTimeVM>> GetUserSpentTimes();
-
-        [Post("/Task/DeleteUserSpentTime")]
+        [Post("/api/Tasks/ActivitiesReporting/DeleteUserSpentTime")]
         Task DeleteUserSpentTime(DeleteUserSpentTimeREQM reqm);
         
-        [Post("/Task/GeneratePdf")]
-        Task<string> GeneratePdf(PDFGenerateREQM reqm);
-
-        [Post("/Task/UpdateTaskSate")]
+        [Post("/api/Tasks/PDF/Generate")]
+        Task<string> GeneratePdf([Body] PDFGenerateREQM reqm);
+        
+        [Post("/api/Tasks/Task/UpdateState")]
         Task UpdateTaskSate(UpdateTaskStateREQM reqm);
-        
-        [Get("/Task/TaskUpdateSprint")]
-        Task<List<Sprint>> GetProjectSprints(int projectId);
-        
-        [Post("/Task/UpdateSprint")]
-        Task UpdateSprint(EditSprintDTO editSprintDTO);
 
-        [Post("/Task/TransferSprintTasks")]
-        Task TransferSprintTasks(TransferSprintTasksDTO transferSprintTasksDTO);
-        
-        [Post("/Task/TaskUpdate")]
-        Task<TaskDetailedViewModel> TaskUpdate(TaskDetailedViewModel task);
+        [Post("/api/Tasks/Task/Update")]
+        Task<TaskDetailedViewModel> TaskUpdate([FromBody] TaskDetailedViewModel task);
 
-        [Post("/Task/TaskUpdateSprint")]
-        Task<List<Sprint>> TaskUpdateSprint(UpdateTaskSprintREQM updateTaskSprint);
-        
-        [Post("/Task/TaskUpdateAppove")]
+        [Post("/api/Tasks/Task/UpdateSprint")]
+        Task<List<Sprint>> TaskUpdateSprint([FromBody] UpdateTaskSprintREQM updateTaskSprint);
+
+        [Post("/api/Tasks/Task/UpdateAprrove")]
         Task TaskUpdateAppove(UpdateTaskApproveREQM reqm);
 
-        [Post("/Task/TaskRemove")]
+        [Post("/api/Tasks/Task/Remove")]
         Task TaskRemove(RemoveTaskREQM reqm);
 
-        [Post("/Task/TaskAddSpentTime")]
-        Task<List<SpentTime>> TaskAddSpentTime(AddTaskSpentTimeREQM reqm);
+        [Post("/api/Tasks/Task/AddSpentTime")]
+        Task<List<SpentTime>> TaskAddSpentTime([FromBody] AddTaskSpentTimeREQM reqm);
 
-        [Post("/Task/TaskUpdateSpentTime")]
-        Task<List<SpentTime>> TaskUpdateSpentTime(UpdateTaskSpentTimeREQM reqm);
+        [Post("/api/Tasks/Task/UpdateSpentTime")]
+        Task<List<SpentTime>> TaskUpdateSpentTime([FromBody] UpdateTaskSpentTimeREQM reqm);
 
-        [Post("/Task/TaskDeleteSpentTime")]
+        [Post("/api/Tasks/Task/DeleteSpentTime")]
         Task<List<SpentTime>> TaskDeleteSpentTime(DeleteTaskSpentTimeREQM reqm);
 
-        [Post("/Task/RemoveTasks")]
+        [Post("/api/Tasks/Task/RemoveList")]
         Task RemoveTasks(RemoveTasksREQM reqm);
         
-        [Post("/Task/GetTasks")]
+        [Post("/api/Tasks/GetTasks/Old")]
         Task<List<TaskDTO>> GetTasks(TasksFilterDTO tasksFilterDTO);
-        
-        [Post("/Task/GetTasksByIds")]
-        Task<List<TaskDTO>> GetTasksByIds(TasksFilterDTO tasksFilterDto);
-
-        [Post("/Task/GetTasks")]
+        [Post("/api/Tasks/GetTasksByIds/Old")]
+        Task<List<TaskDTO>> GetTasksByIds([FromBody] TasksFilterDTO tasksFilterDto);
+        [Post("/api/Tasks/GetTasks/All")]
         Task<List<MobileTaskDTO>> GetTasks(TasksMobileFilterDTO tasksFilterDTO);
-
-        [Post("/Task/ResetReplyComments")]
+        [Post("/api/Tasks/ResetReplyComments")]
         Task ResetReplyComments(List<WaitListTaskDto> tasks);
-        
-        [Post("/Task/GetFilteredTasksWaitList")]
+        [Post("/api/Tasks/GetFilteredTasksWaitList")]
         Task<List<WaitListTaskDto>> GetFilteredTasksWaitList(TasksFilterDTO tasksFilterDto);
-        
-        [Get("/Task/GetWaitReplyTaskCount")]
+        [Get("/api/Tasks/GetWaitReplyTaskCount")]
         Task<int> GetWaitReplyTaskCount(int userId);
-        
-        [Get("/Task/GetPriorities")]
+
+        [Get("/api/Tasks/GetPriorities")]
         Task<List<IdNameDTO>> GetPriorities();
-        
-        [Get("/Task/GetPricingMethods")]
+
+        [Get("/api/Tasks/GetPricingMethods")]
         Task<List<IdNameDTO>> GetPricingMethods();
-        
-        [Get("/Task/GetTaskTypes")]
+
+        [Get("/api/Tasks/GetTaskTypes")]
         Task<List<IdNameDTO>> GetTaskTypes();
 
-        [Get("/Task/GetTaskDetailed2")]
+        [Get("/api/Tasks/GetTaskDetailedOld/{projectId}/{idInProject}")]
         Task<TaskDetailed> GetTaskDetailed2(int projectId, int idInProject);
-        
-        [Get("/Task/GetTaskDetailedMobile")]
-        Task<TaskDetailedViewModel> GetTaskDetailedMobile(int projectId, int idInProject);
 
-        [Get("/Task/GetSiteTasks")]
+        [Get("/api/Tasks/GetTaskDetailed/{projectId}/{idInProject}")]
+        Task<TaskDetailedViewModel> GetTaskDetailedMobile(int projectId, int idInProject);
+        
+        [Get("/api/Tasks/GetSiteTasks/{siteId}")]
         Task<List<IdNameDTO>> GetSiteTasks(int siteId);
-        
-        [Get("/Task/GetVersionTasks")]
+
+        [Get("/api/Tasks/GetVersionTasks/{versionId}")]
         Task<List<IdNameDTO>> GetVersionTasks(int versionId);
-        
-        [Get("/Task/GetSubsystemTasks")]
+
+        [Get("/api/Tasks/GetSubsystemTasks/{subsystemId}")]
         Task<List<IdNameDTO>> GetSubsystemTasks(int subsystemId);
-        
-        [Get("/Task/GetDepartmentTasks")]
+
+        [Get("/api/Tasks/GetDepartmentTasks/{teamId}")]
         Task<List<IdNameDTO>> GetDepartmentTasks(int teamId);
-        
-        [Get("/Task/GetModuleTasks")]
+
+        [Get("/api/Tasks/GetModuleTasks/{moduleId}")]
         Task<List<IdNameDTO>> GetModuleTasks(int moduleId);
-        
-        [Get("/Task/GetTaskStates")]
+
+        [Get("/api/Tasks/GetTaskStates")]
         Task<List<IdNameDTO>> GetTaskStates();
-        
-        [Get("/Task/GetSortedTaskStates")]
+
+        [Get("/api/Tasks/GetSortedTaskStates")]
         Task<List<State>> GetSortedTaskStates();
-        
-        [Post("/Task/GetSprintTasks")]
+
+        [Post("/api/Tasks/GetSprintTasks")]
         Task<List<SprintTaskDTO>> GetSprintTasks(AgileBoardFilterDTO filter);
-        
-        [Post("/Task/GetSprintTasksByIds")]
+
+        [Post("/api/Tasks/GetSprintTasksByIds")]
         Task<List<SprintTaskDTO>> GetSprintTasksByIds(AgileBoardFilterDTO filter);
-        
-        [Get("/Task/GetTaskFiles")]
+
+        [Get("/api/Tasks/GetTaskFiles/{taskId}")]
         Task<List<FileModel>> GetTaskFiles(int taskId);
-        
-        [Get("/Task/GetTaskSubsystems")]
+
+        [Get("/api/Tasks/GetTaskSubsystems/{taskId}")]
         Task<List<IdNameDTO>> GetTaskSubsystems(int taskId);
 
-        [Get("/Task/GetTaskCustomerDepartments")]
-        Task<List<IdNameDTO>> GetTaskCustomerDepartments(int taskId);
-
-        [Get("/Task/GetTaskSubfixers")]
+        [Get("/api/Tasks/GetTaskSubfixers/{taskId}")]
         Task<List<IdNameDTO>> GetTaskSubfixers(int taskId);
 
-        [Get("/Task/GetTaskTargetSites")]
+        [Get("/api/Tasks/GetTaskTargetSites/{taskId}")]
         Task<List<Site>> GetTaskTargetSites(int taskId);
-        
-        [Get("/Task/GetTaskCustomers")]
+
+        [Get("/api/Tasks/GetTaskCustomers/{taskId}")]
         Task<List<IdNameDTO>> GetTaskCustomers(int taskId);
         
-        [Get("/Task/AddTaskDraft")]
+        [Get("/api/Tasks/AddTaskDraft/{projectId}")]
         Task<int> AddTaskDraft(int projectId);
+        
+        [Get("/api/Tasks/GetTaskComments/{taskId}")]
+        Task<List<Comment>> GetTaskComments(int taskId, int? userId = null);
+
+        [Post("/api/Tasks/AddComment/")]
+        Task<List<Comment>> AddComment(AddCommentDTO addComment);
+
+        [Get("/api/Tasks/GetTaskSpentTimes/{taskId}")]
+        Task<List<SpentTime>> GetTaskSpentTimes(int taskId);
+
+        [Get("/api/Tasks/GetBacklog")]
+        Task<List<SprintTaskDTO>> GetBacklog(AgileBoardMobileFilter filter);
+
+        [Post("/api/Tasks/GetReport")]
+        Task<List<ReportDTO>> GetReport(ReportFilterDTO reportFilterDTO);
+        [Post("/api/Tasks/GetReportByIds")]
+        Task<List<ReportDTO>> GetReportByIds(ReportFilterDTO reportFilterDTO);
+
+        [Post("/api/Tasks/GetVersionReport")]
+        Task<List<VersionReportDTO>> GetReport(VersionReportFilterDTO reportFilterDTO);
+
+        [Post("/api/Tasks/GetVersionReportById")]
+        Task<List<VersionReportDTO>> GetVersionReportById(VersionReportFilterDTO reportFilterDTO);
+
+        [Get("/api/Tasks/GetResolutions")]
+        Task<List<IdNameDTO>> GetResolutions();
+
+        [Get("/api/Tasks/GetProjectSprints/{projectId}")]
+        Task<List<Sprint>> GetProjectSprints(int projectId);
+
+        [Post("/api/Tasks/UpdateSprint")]
+        Task UpdateSprint(EditSprintDTO editSprintDTO);
+
+        [Post("/api/Tasks/TransferSprintTasks")]
+        Task TransferSprintTasks(TransferSprintTasksDTO transferSprintTasksDTO);
+        
+        [Get("/api/Tasks/GetTaskCustomerDepartments/{taskId}")]
+        Task<List<IdNameDTO>> GetTaskCustomerDepartments(int taskId);
     }
 }
