@@ -6,11 +6,11 @@ namespace TaskManager.API.Client.Components
 {
     public class ProjectComponent : ComponentBase
     {
-        protected readonly string azu;
+        protected readonly string uniqueId;
 
         public ProjectComponent()
         {
-            azu = Guid.NewGuid().ToString();
+            uniqueId = Guid.NewGuid().ToString();
         }
 
         [Parameter(CaptureUnmatchedValues = true)]
