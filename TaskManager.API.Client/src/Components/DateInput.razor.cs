@@ -49,11 +49,11 @@ namespace TaskManager.API.Client.Components
                 //if input value changed, show typed value
                 if (isInputValueChanged)
                 {
-                    if (inputedDate.Length == 10 && DateTime.TryParseExact(inputedDate, "dd'/'MM'/'yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out var fooyDate))
+                    if (inputedDate.Length == 10 && DateTime.TryParseExact(inputedDate, "dd'/'MM'/'yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out var parsedDate))
                     {
                         dateError = false;
-                        NullableToValue = fooyDate;
-                        return fooyDate.ToString("dd/MM/yyyy");
+                        NullableToValue = parsedDate;
+                        return parsedDate.ToString("dd/MM/yyyy");
                     }
 
                     if (!String.IsNullOrEmpty(inputedDate))
