@@ -479,11 +479,11 @@ namespace TaskManager.API.Client.Pages.Tasks
         {
             if (selectedTasks.Count != Tasks.Count)
             {
-                foreach (var vista in Tasks)
+                foreach (var task in Tasks)
                 {
-                    if (!selectedTasks.Contains(vista.Id))
+                    if (!selectedTasks.Contains(task.Id))
                     {
-                        selectedTasks.Add(vista.Id);
+                        selectedTasks.Add(task.Id);
                     }
                 }
             }
