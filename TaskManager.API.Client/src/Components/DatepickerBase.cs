@@ -374,9 +374,9 @@ namespace TaskManager.API.Client.Components
             int month = date.Month;
             int year = date.Year;
             int daysInMonth = DateTime.DaysInMonth(year, month);
-            DateTime firstday = new DateTime(year, month, daysInMonth);
+            DateTime lastDay = new DateTime(year, month, daysInMonth);
 
-            if (firstday.DayOfWeek != DayOfWeek.Sunday)
+            if (lastDay.DayOfWeek != DayOfWeek.Sunday)
                 return 5;
             else
                 return 4;
