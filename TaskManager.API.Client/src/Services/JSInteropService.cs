@@ -150,28 +150,28 @@ namespace TaskManager.API.Client.Services
                         if (dr[col] is decimal || dr[col] is long || dr[col] is double)
                         {
                             cell.DataType = DocumentFormat.OpenXml.Spreadsheet.CellValues.Number;
-                            decimal id = Convert.ToDecimal(dr[col]);
-                            cell.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(id);
+                            decimal value = Convert.ToDecimal(dr[col]);
+                            cell.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(value);
                         }
                         else if (dr[col] is Int32)
                         {
                             cell.DataType = DocumentFormat.OpenXml.Spreadsheet.CellValues.Number;
-                            Int32 id = (Int32)dr[col];
-                            cell.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(id);
+                            Int32 value = (Int32)dr[col];
+                            cell.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(value);
                         }
                         else if (dr[col] is DateTime)
                         {
                             if (((DateTime)dr[col]).Hour == 0 && ((DateTime)dr[col]).Minute == 0)
                             {
                                 cell.DataType = DocumentFormat.OpenXml.Spreadsheet.CellValues.String;
-                                DateTime id = (DateTime)dr[col];
-                                cell.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(id.ToString("dd/MM/yyyy"));
+                                DateTime value = (DateTime)dr[col];
+                                cell.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(value.ToString("dd/MM/yyyy"));
                             }
                             else
                             {
                                 cell.DataType = DocumentFormat.OpenXml.Spreadsheet.CellValues.String;
-                                DateTime id = (DateTime)dr[col];
-                                cell.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(id.ToString("dd/MM/yyyy HH:mm"));
+                                DateTime value = (DateTime)dr[col];
+                                cell.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(value.ToString("dd/MM/yyyy HH:mm"));
                             }
                         }
                         else if (dr[col] is TimeSpan)
@@ -323,14 +323,14 @@ namespace TaskManager.API.Client.Services
                         if (dr[col] is decimal)
                         {
                             cell.DataType = DocumentFormat.OpenXml.Spreadsheet.CellValues.Number;
-                            decimal id = (decimal)dr[col];
-                            cell.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(id);
+                            decimal value = (decimal)dr[col];
+                            cell.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(value);
                         }
                         else if (dr[col] is Int32)
                         {
                             cell.DataType = DocumentFormat.OpenXml.Spreadsheet.CellValues.Number;
-                            Int32 id = (Int32)dr[col];
-                            cell.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(id);
+                            Int32 value = (Int32)dr[col];
+                            cell.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(value);
                         }
                         else if (dr[col] is DateTime)
                         {
@@ -338,14 +338,14 @@ namespace TaskManager.API.Client.Services
                             if (dateTime.Hour == 0 && dateTime.Minute == 0)
                             {
                                 cell.DataType = DocumentFormat.OpenXml.Spreadsheet.CellValues.String;
-                                DateTime id = (DateTime)dr[col];
-                                cell.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(id.ToString("dd/MM/yyyy"));
+                                DateTime value = (DateTime)dr[col];
+                                cell.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(value.ToString("dd/MM/yyyy"));
                             }
                             else
                             {
                                 cell.DataType = DocumentFormat.OpenXml.Spreadsheet.CellValues.String;
-                                DateTime id = (DateTime)dr[col];
-                                cell.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(id.ToString("dd/MM/yyyy HH:mm"));
+                                DateTime value = (DateTime)dr[col];
+                                cell.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(value.ToString("dd/MM/yyyy HH:mm"));
                             }
                         }
                         else if (dr[col] is TimeSpan)
@@ -421,14 +421,14 @@ namespace TaskManager.API.Client.Services
                     if (dr[col] is decimal || dr[col] is long || dr[col] is double)
                     {
                         cl.DataType = DocumentFormat.OpenXml.Spreadsheet.CellValues.Number;
-                        decimal id = Convert.ToDecimal(dr[col]);
-                        cl.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(id);
+                        decimal value = Convert.ToDecimal(dr[col]);
+                        cl.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(value);
                     }
                     else if (dr[col] is Int32)
                     {
                         cl.DataType = DocumentFormat.OpenXml.Spreadsheet.CellValues.Number;
-                        Int32 id = (Int32)dr[col];
-                        cl.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(id);
+                        Int32 value = (Int32)dr[col];
+                        cl.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(value);
                     }
                     else if (dr[col] is DateTime)
                     {
@@ -436,14 +436,14 @@ namespace TaskManager.API.Client.Services
                         if (dateTime.Hour == 0 && dateTime.Minute == 0)
                         {
                             cl.DataType = DocumentFormat.OpenXml.Spreadsheet.CellValues.String;
-                            DateTime id = (DateTime)dr[col];
-                            cl.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(id.ToString("dd/MM/yyyy"));
+                            DateTime value = (DateTime)dr[col];
+                            cl.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(value.ToString("dd/MM/yyyy"));
                         }
                         else
                         {
                             cl.DataType = DocumentFormat.OpenXml.Spreadsheet.CellValues.String;
-                            DateTime id = (DateTime)dr[col];
-                            cl.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(id.ToString("dd/MM/yyyy HH:mm"));
+                            DateTime value = (DateTime)dr[col];
+                            cl.CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(value.ToString("dd/MM/yyyy HH:mm"));
                         }
                     }
                     else if (dr[col] is TimeSpan)
