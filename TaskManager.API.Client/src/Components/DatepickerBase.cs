@@ -415,8 +415,7 @@ namespace TaskManager.API.Client.Components
                     last = true;
                 if (dateFirst.DayOfWeek == dayOfWeek)
                 {
-                    DateTime sat = dateFirst;
-                    saturdays.Add(sat);
+                    saturdays.Add(dateFirst);
                     if (last)
                     {
                         foreach(var le in saturdays)

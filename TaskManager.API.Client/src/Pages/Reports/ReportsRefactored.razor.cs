@@ -429,8 +429,7 @@ namespace TaskManager.API.Client.Pages.Reports
         public async Task SavePresets(Preset preset, bool syncFilters = true)
         {
             LoadingService.Show();
-            var new_p = await FilterRest.SaveReportsPreset(preset);
-            Preset savedPreset = new_p;
+            Preset savedPreset = await FilterRest.SaveReportsPreset(preset);
             Presets.ReplaceBy(r => r.Id == savedPreset.Id, savedPreset);
             await SetSelected(savedPreset);
             LoadingService.Hide();
