@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using TaskManager.API.Shared.Entities;
+using TaskManager.API.Shared.EnumModels;
 using TaskManager.API.Shared.Infrastructure;
 
 namespace TaskManager.API.Shared.DTO
@@ -35,15 +36,15 @@ namespace TaskManager.API.Shared.DTO
         public int? TargetVersionId { get; set; }
         public int? RequestedByCustomerId { get; set; }
         public int? FoundInSiteId { get; set; }
-        [RequiredIf("StateId", 5, ErrorMessage = "The Sprint required if state Closed")]
+        [RequiredIf("StateId", (int)TaskStateEnum.State.Closed, ErrorMessage = "The Sprint required if state Closed")]
         public int? SprintId { get; set; }
         public int? ContactId { get; set; }
-        [RequiredIf("StateId", 4, ErrorMessage = "Resolution required if state Fixed or Closed")]
-        [RequiredIf("StateId", 5, ErrorMessage = "Resolution required if state Fixed or Closed")]
+        [RequiredIf("StateId", (int)TaskStateEnum.State.Fixed, ErrorMessage = "Resolution required if state Fixed or Closed")]
+        [RequiredIf("StateId", (int)TaskStateEnum.State.Closed, ErrorMessage = "Resolution required if state Fixed or Closed")]
         public int? ResolutionId { get; set; }
         public bool ShowInVerContent { get; set; }
         public DateTime? TargetDate { get; set; }
-        [RequiredIf("StateId", 5, ErrorMessage = "Version required if state Closed")]
+        [RequiredIf("StateId", (int)TaskStateEnum.State.Closed, ErrorMessage = "Version required if state Closed")]
         public int? VersionId { get; set; }
         [Required(ErrorMessage = "The Department field is required")]
         public int? DepartmentId { get; set; }
@@ -53,14 +54,14 @@ namespace TaskManager.API.Shared.DTO
         public int? PricingMethodId { get; set; }
         public bool? InvoiceIssued { get; set; }
         public decimal? HourlyRate { get; set; }
-        [RequiredIfBothValuesMatch("StateId", 4, "PricingMethodId", 
-            3, ErrorMessage = "Please complete the work time report")]
+        [RequiredIfBothValuesMatch("StateId", (int)TaskStateEnum.State.Fixed, "PricingMethodId", 
+            (int)PricingMethodTypeEnum.MethodEnum.TimeByStaff, ErrorMessage = "Please complete the work time report")]
         public bool? HourlyReportCompleted { get; set; }
         public string SpentTime { get; set; } = "?";
         public DateTime SubmitTime { get; set; } = DateTime.Now;
 
         public List<IdNameDTO> SubSystems { get; set; } = new List<IdNameDTO>();
-        [RequiredIf("StateId", 5,ErrorMessage = "Target Sites required if state Closed")]
+        [RequiredIf("StateId", (int)TaskStateEnum.State.Closed,ErrorMessage = "Target Sites required if state Closed")]
         public List<Site> TargetSites { get; set; } = new List<Site>();
         public List<IdNameDTO> SubFixers { get; set; } = new List<IdNameDTO>();
 
