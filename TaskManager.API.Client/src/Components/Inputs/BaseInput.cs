@@ -158,8 +158,14 @@ namespace TaskManager.API.Client.Components.Inputs
             return !this.currentValidationInfo.Any(v => v.ValidationResult == false);
         }
 
+        /// <summary>
+        /// The reference that an input which tracks outside clicks hands to the script; released here.
+        /// </summary>
+        protected IDisposable ClickTrackingReference { get; set; }
+
         public void Dispose()
         {
+            ClickTrackingReference?.Dispose();
             if (this.ValidationTrigger != null)
             {
                 this.ValidationTrigger.ValidatesFunctions.Remove(this.Attributes.Id);

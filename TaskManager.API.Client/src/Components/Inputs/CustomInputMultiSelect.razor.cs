@@ -13,7 +13,7 @@ using TaskManager.API.Shared.Models;
 
 namespace TaskManager.API.Client.Components.Inputs
 {
-    public class CustomInputMultiSelect<T> : BaseInput<List<T>>, IDisposable
+    public class CustomInputMultiSelect<T> : BaseInput<List<T>>
     {
         [Parameter]
         public List<T> Options { get; set; } = new List<T>();
@@ -40,8 +40,6 @@ namespace TaskManager.API.Client.Components.Inputs
         public Action<bool> DropdownStateChanged { get; set; }
 
         ElementReference refComponent;
-
-        private DotNetObjectReference<CustomInputMultiSelect<T>> _objRef;
 
         /// <summary>
         /// The box (or the caller's trigger) shows the selected items' text; a click opens the list of
@@ -132,8 +130,8 @@ namespace TaskManager.API.Client.Components.Inputs
         {
             if (firstRender)
             {
-                _objRef = DotNetObjectReference.Create(this);
-                await JSRuntime.InvokeVoidAsync("initComponentClickTracking", _objRef,
+                ClickTrackingReference = DotNetObjectReference.Create(this);
+                await JSRuntime.InvokeVoidAsync("initComponentClickTracking", ClickTrackingReference,
                                    refComponent);
             }
 
@@ -226,12 +224,6 @@ namespace TaskManager.API.Client.Components.Inputs
         public CustomInputMultiSelect()
         {
             Readonly = true;
-        }
-
-        public void Dispose()
-        {
-            _objRef?.Dispose();
-            base.Dispose();
         }
 
         [Inject]

@@ -25,7 +25,7 @@ namespace TaskManager.API.Client.Components.Inputs
     /// <summary>
     /// Generic over the option type; Value holds the selected TItem and Options the items offered.
     /// </summary>
-    public class CustomInputSelect<TItem> : BaseInput<TItem>, IDisposable
+    public class CustomInputSelect<TItem> : BaseInput<TItem>
     {
         private string Id => Attributes.Id;
 
@@ -102,7 +102,6 @@ namespace TaskManager.API.Client.Components.Inputs
         /// first render.
         /// </summary>
         private ElementReference refComponent;
-        private DotNetObjectReference<CustomInputSelect<TItem>> objRef;
         public override bool Required
         {
             get => base.Required;
@@ -395,16 +394,10 @@ namespace TaskManager.API.Client.Components.Inputs
             if (firstRender)
             {
                 // Pass a .NET object reference directly to JavaScript
-                objRef = DotNetObjectReference.Create(this);
-                await JSRuntime.InvokeVoidAsync("initComponentClickTracking", objRef, refComponent);
+                ClickTrackingReference = DotNetObjectReference.Create(this);
+                await JSRuntime.InvokeVoidAsync("initComponentClickTracking", ClickTrackingReference, refComponent);
             }
             await base.OnAfterRenderAsync(firstRender);
-        }
-
-        public void Dispose()
-        {
-            objRef?.Dispose();
-            base.Dispose();
         }
 
         /// <summary>

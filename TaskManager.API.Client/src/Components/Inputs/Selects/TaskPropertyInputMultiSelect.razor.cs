@@ -12,7 +12,7 @@ using TaskManager.API.Client.Services;
 
 namespace TaskManager.API.Client.Components.Inputs.Selects
 {
-    public class TaskPropertyInputMultiSelect<TItem> : BaseInput<List<TItem>>, IDisposable
+    public class TaskPropertyInputMultiSelect<TItem> : BaseInput<List<TItem>>
     {
         private string Id => Attributes.Id;
 
@@ -109,8 +109,6 @@ namespace TaskManager.API.Client.Components.Inputs.Selects
         private bool showSuggestions;
 
         private ElementReference refComponent;
-
-        private DotNetObjectReference<TaskPropertyInputMultiSelect<TItem>> objRef;
 
         #region Layout
 
@@ -223,19 +221,13 @@ namespace TaskManager.API.Client.Components.Inputs.Selects
             if (firstRender)
             {
                 await SyncDisplayValue();
-                objRef = DotNetObjectReference.Create(this);
-                await JSRuntime.InvokeVoidAsync("initComponentClickTracking", objRef, refComponent);
+                ClickTrackingReference = DotNetObjectReference.Create(this);
+                await JSRuntime.InvokeVoidAsync("initComponentClickTracking", ClickTrackingReference, refComponent);
             }
 
 
             await base.OnAfterRenderAsync(firstRender);
 
-        }
-
-        public void Dispose()
-        {
-            objRef?.Dispose();
-            base.Dispose();
         }
 
 

@@ -19,7 +19,7 @@ using TaskManager.API.Client.Services;
 
 namespace TaskManager.API.Client.Components.Inputs.Selects
 {
-    public class TaskPropertyInputSelect<TItem> : BaseInput<TItem>, IDisposable
+    public class TaskPropertyInputSelect<TItem> : BaseInput<TItem>
     {
         private string Id => Attributes.Id;
 
@@ -34,8 +34,6 @@ namespace TaskManager.API.Client.Components.Inputs.Selects
         /// with a reference to this component.
         /// </summary>
         private ElementReference refComponent;
-
-        private DotNetObjectReference<TaskPropertyInputSelect<TItem>> objRef;
 
 
         [Parameter]
@@ -305,17 +303,11 @@ namespace TaskManager.API.Client.Components.Inputs.Selects
                 // Gives script a reference to this component and its outer element; through that
                 // reference script can invoke the JSInvokable HandleOutsideClick. Done on the
                 // first render only.
-                objRef = DotNetObjectReference.Create(this);
-                await JSRuntime.InvokeVoidAsync("initComponentClickTracking", objRef, refComponent);
+                ClickTrackingReference = DotNetObjectReference.Create(this);
+                await JSRuntime.InvokeVoidAsync("initComponentClickTracking", ClickTrackingReference, refComponent);
             }
 
             await base.OnAfterRenderAsync(firstRender);
-        }
-
-        public void Dispose()
-        {
-            objRef?.Dispose();
-            base.Dispose();
         }
 
         [JSInvokable]
