@@ -322,5 +322,19 @@ namespace TaskManager.API.Client.Tests
 
             page.WaitForAssertion(() => Assert.Equal(new[] { "One", "Two" }, page.Find("tr.tr-task").QuerySelectorAll("li").Select(li => li.TextContent.Trim())));
         }
+
+        [Fact]
+        public async Task ALinkWithAQuoteInACommentStaysOneLink()
+        {
+            const string link = "http://example.com/a'onclick='alert(1)";
+            AwaitReply(1, "See " + link);
+            using var context = await PresetPage.SignedIn(server);
+            var page = context.Render<WaitListRefactored>();
+            PresetPage.CreatePreset(page, "Links");
+
+            var anchor = page.WaitForElement("tr.tr-task a[href^=http]");
+            Assert.Equal(link, anchor.GetAttribute("href"));
+            Assert.False(anchor.HasAttribute("onclick"));
+        }
     }
 }

@@ -72,7 +72,7 @@ namespace TaskManager.API.Client.Features
                 {
                     if (sLine.Substring(0, 7) == "http://" || sLine.Substring(0, 8) == "https://")
                     {
-                        string response = "<a href='" + sLine + "' target='_blank'>" + sLine + "</a>";
+                        string response = "<a href='" + sLine.Replace("'", "&#39;") + "' target='_blank'>" + sLine + "</a>";
 
                         sLinesPreformat.Add(response);
                         continue;
