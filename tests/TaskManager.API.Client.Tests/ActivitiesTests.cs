@@ -248,5 +248,51 @@ namespace TaskManager.API.Client.Tests
             page.WaitForAssertion(() => Assert.NotNull(Row(page, "Entry to attach").QuerySelector("td:nth-child(4) img")));
             Assert.Null((await StoredWhen(context, "Entry to attach", s => s.TaskId == null)).TaskId);
         }
+
+        [Fact]
+        public async Task AttachModalThatCannotLoadLeavesNoLoaderShown()
+        {
+            using var context = await SignedIn(server);
+            await AddLastWeek(context, "Entry without a server");
+            var page = context.Render<Activities>();
+            Loaded(page, "Entry without a server");
+            // The server now answers 401, as it does once the session has ended.
+            context.Services.GetRequiredService<HttpClient>().DefaultRequestHeaders.Authorization = null;
+
+            Choose(page, () => Row(page, "Entry without a server").QuerySelector("td:nth-child(4) div"));
+
+            // The request's failure reaches the renderer, where bunit's waits would only throw it again: wait here.
+            Assert.IsType<Refit.ApiException>(await context.Renderer.UnhandledException);
+            for (var i = 0; i < 50 && page.FindAll(".overlay").Count > 0; i++)
+                await Task.Delay(100);
+            Assert.Empty(page.FindAll(".overlay"));
+            Assert.Empty(page.FindAll(".modal"));
+        }
+
+        [Fact]
+        public async Task AnotherProjectInTheAttachModalOffersItsOwnModules()
+        {
+            using var context = await SignedIn(server);
+            var projects = context.Services.GetRequiredService<IProjectRest>();
+            await projects.AddRemoveProject(new AddProjectDTO { Title = "Mobile project", UserId = 1 });
+            var projectId = (await context.Services.GetRequiredService<IFilterRest>().GetUserProjects()).Single(p => p.Name == "Mobile project").Id;
+            await projects.AddModule(new AddModuleDTO { ProjectId = projectId, NewModuleName = "Mobile app" });
+            try
+            {
+                await AddLastWeek(context, "Entry on mobile");
+                var page = context.Render<Activities>();
+                Loaded(page, "Entry on mobile");
+                Choose(page, () => Row(page, "Entry on mobile").QuerySelector("td:nth-child(4) div"));
+                Choose(page, () => page.FindAll(".modal .select-trigger")[0]);
+                Choose(page, ".modal .d-flex.mb-3 tbody tr:contains('Mobile project')");
+                Choose(page, () => page.FindAll(".modal .select-trigger")[1]);
+
+                page.WaitForAssertion(() => Assert.Equal(new[] { "Mobile app" }, page.FindAll(".modal .d-flex.mb-3 tbody tr").Select(r => r.TextContent.Trim())));
+            }
+            finally
+            {
+                await projects.AddRemoveProject(new AddProjectDTO { ProjectId = projectId });
+            }
+        }
     }
 }

@@ -152,6 +152,8 @@ namespace TaskManager.API.Client.Components.ParticialView
             builder.AddAttribute(2, "OnChange", (Action<IdNameDTO>)(e =>
             {
                 ClearOtherResources();
+                _ = SyncModules();
+                _ = SyncCustomers();
                 _ = SyncTasks();
             }));
             builder.AddAttribute(3, "DropdownStateChanged", (Action<bool>)(e =>
@@ -261,42 +263,46 @@ namespace TaskManager.API.Client.Components.ParticialView
         public async Task OpenModal(int? projectId = null, int? selectedTaskId = null, int? moduleId = null, int? customerId = null)
         {
             LoadingService.Show();
-
-            await SyncProjects();
-
-            // Установка проекта
-            if (projectId != null)
+            try
             {
-                _selectedProject = _projects.FirstOrDefault(p => p.Id == projectId);
+                await SyncProjects();
+
+                // Установка проекта
+                if (projectId != null)
+                {
+                    _selectedProject = _projects.FirstOrDefault(p => p.Id == projectId);
+                }
+                else if (_selectedProject == null)
+                {
+                    _selectedProject = _projects.FirstOrDefault();
+                }
+
+                await SyncModules();
+                await SyncCustomers();
+
+                // Установка модуля и заказчика
+                var selectedModule = _modules.FirstOrDefault(m => m.Id == moduleId);
+                var selectedCustomer = _customers.FirstOrDefault(m => m.Id == customerId);
+
+                _selectedModules.Clear();
+                if (selectedModule != null) _selectedModules.Add(selectedModule);
+
+                _selectedCustomers.Clear();
+                if (selectedCustomer != null) _selectedCustomers.Add(selectedCustomer);
+
+                await SyncTasks();
+
+                // Установка выбранной задачи
+                selectedTask = null;
+                if (selectedTaskId != null)
+                {
+                    selectedTask = _tasks.FirstOrDefault(t => t.Id == selectedTaskId);
+                }
             }
-            else if (_selectedProject == null)
+            finally
             {
-                _selectedProject = _projects.FirstOrDefault();
+                LoadingService.Hide();
             }
-
-            await SyncModules();
-            await SyncCustomers();
-
-            // Установка модуля и заказчика
-            var selectedModule = _modules.FirstOrDefault(m => m.Id == moduleId);
-            var selectedCustomer = _customers.FirstOrDefault(m => m.Id == customerId);
-
-            _selectedModules.Clear();
-            if (selectedModule != null) _selectedModules.Add(selectedModule);
-
-            _selectedCustomers.Clear();
-            if (selectedCustomer != null) _selectedCustomers.Add(selectedCustomer);
-
-            await SyncTasks();
-
-            // Установка выбранной задачи
-            selectedTask = null;
-            if (selectedTaskId != null)
-            {
-                selectedTask = _tasks.FirstOrDefault(t => t.Id == selectedTaskId);
-            }
-
-            LoadingService.Hide();
             _isModalOpened = true;
             StateHasChanged();
         }
