@@ -47,6 +47,7 @@ namespace TaskManager.API.Stub
                     store.Projects.RemoveAll(p => p.Id == dto.ProjectId);
                     store.Members.RemoveAll(m => m.ProjectId == dto.ProjectId);
                     store.Rates.RemoveAll(r => r.ProjectId == dto.ProjectId);
+                    store.Sprints.RemoveAll(s => s.ProjectId == dto.ProjectId);
                     return Results.Ok();
                 }
             });

@@ -133,6 +133,72 @@ namespace TaskManager.API.Client.Tests
                 Assert.DoesNotContain("My sprint board", Tabs(board));
         }
 
+        private static void CreatePreset(IRenderedComponent<App> app, string name)
+        {
+            Act(app, () => app.FindAll("div").SingleOrDefault(d => d.TextContent.Trim() == "+Add view" && d.ClassList.Contains("ml-3")), e => e.Click());
+            Act(app, () => PopupNow(app, "Create new view")?.QuerySelector("input"), e => e.Input(name));
+            Act(app, () => PopupNow(app, "Create new view")?.QuerySelector("button"), e => e.Click());
+        }
+
+        [Fact]
+        public async Task ANewPresetsProjectChangeOffersThatProjectsSprints()
+        {
+            var (context, app) = await OpenBoard();
+            await using var _ = context;
+            var projects = context.Services.GetRequiredService<IProjectRest>();
+            await projects.AddRemoveProject(new AddProjectDTO { Title = "Other project", UserId = 1 });
+            var projectId = (await context.Services.GetRequiredService<IFilterRest>().GetUserProjects()).Single(p => p.Name == "Other project").Id;
+            await projects.AddSprint(new AddSprintDTO { ProjectId = projectId, SprintName = "Other sprint", Start = new DateTime(2020, 1, 1), End = new DateTime(2020, 1, 14) });
+
+            try
+            {
+                CreatePreset(app, "Switching board");
+                app.WaitForAssertion(() => Assert.Contains("Switching board", Tabs(app)));
+                Act(app, () => app.FindAll(".select-trigger")[1], e => e.Click());
+                Act(app, () => app.FindAll(".select-trigger")[0], e => e.Click());
+                Act(app, () => app.FindAll("td").FirstOrDefault(td => td.TextContent.Trim() == "Other project"), e => e.Click());
+
+                app.WaitForAssertion(() => Assert.Equal("Other sprint", app.FindAll(".select-trigger")[1].TextContent.Trim()));
+            }
+            finally
+            {
+                var filters = context.Services.GetRequiredService<IFilterRest>();
+                foreach (var preset in (await filters.GetAgilePresets()).Where(p => p.Name == "Switching board"))
+                    await filters.DeletePreset(preset.Id.Value);
+                await projects.AddRemoveProject(new AddProjectDTO { ProjectId = projectId });
+            }
+        }
+
+        [Fact]
+        public async Task NoPresetIsMadeWhenTheFirstProjectHasNoSprint()
+        {
+            var (context, app) = await OpenBoard();
+            await using var _ = context;
+            var tabs = Tabs(app);
+            var projects = context.Services.GetRequiredService<IProjectRest>();
+            await projects.AddRemoveProject(new AddProjectDTO { Title = "Sprintless project", UserId = 1 });
+            var projectId = (await context.Services.GetRequiredService<IFilterRest>().GetUserProjects()).Single(p => p.Name == "Sprintless project").Id;
+            StubMember member;
+            lock (server.Store.Lock)
+            {
+                member = server.Store.Members.Single(m => m.ProjectId == 1 && m.UserId == 1);
+                server.Store.Members.Remove(member);
+            }
+            try
+            {
+                CreatePreset(app, "Sprintless board");
+
+                app.WaitForAssertion(() => Assert.Empty(app.FindAll(".overlay")));
+                Assert.Equal(tabs, Tabs(app));
+            }
+            finally
+            {
+                lock (server.Store.Lock)
+                    server.Store.Members.Add(member);
+                await projects.AddRemoveProject(new AddProjectDTO { ProjectId = projectId });
+            }
+        }
+
         [Fact]
         public async Task PresetNeedsAName()
         {

@@ -205,6 +205,7 @@ namespace TaskManager.API.Client.Pages
             LoadingService.Show();
 
             var savedPreset = await FilterRest.SaveWaitListPreset(preset);
+            savedPreset.SetFilterOnChangeFunc(filterManager.Projects, (PresetFilter e) => { ProjectChanged(); });
 
             Presets.ReplaceBy(r => r.Id == savedPreset.Id, savedPreset);
             await SetSelected(savedPreset);
@@ -262,6 +263,7 @@ namespace TaskManager.API.Client.Pages
             var basePreset = filterManager.CreateBasePreset(presetName, projects);
             var selected = await FilterRest.SaveWaitListPreset(basePreset);
             selected.UpdateFilterAll(filterManager.Projects, projects);
+            selected.SetFilterOnChangeFunc(filterManager.Projects, (PresetFilter e) => { ProjectChanged(); });
             Presets.Add(selected);
             await SetSelected(selected);
             StateHasChanged();

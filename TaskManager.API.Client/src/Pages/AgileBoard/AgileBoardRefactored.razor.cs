@@ -238,6 +238,7 @@ namespace TaskManager.API.Client.Pages.AgileBoard
         private async Task ProjectChanged()
         {
             this.LoadingService.Show();
+            this.filtersOptions.Clear();
 
             await this.TaskSyncFilterAllOptions(this.filterManager.Sprint);
             var defaultOption = this.selectedPreset.GetFilterOptions<IdNameDTO>(filterManager.Sprint).FirstOrDefault();
@@ -329,6 +330,7 @@ namespace TaskManager.API.Client.Pages.AgileBoard
         {
             LoadingService.Show();
             Preset savedPreset = await FilterRest.SaveAgilePresets(preset);
+            savedPreset.SetFilterOnChangeFunc(filterManager.Project, (e) => ProjectChanged());
             this.Presets.ReplaceBy(r => r.Id == savedPreset.Id, savedPreset);
 
             await this.SetSelected(savedPreset);
@@ -384,12 +386,18 @@ namespace TaskManager.API.Client.Pages.AgileBoard
             var model = new IDS(projects.First().Id);
 
             var sprints = await FilterRest.GetAgileSprints(model);
+            if(sprints.Count == 0)
+            {
+                LoadingService.Hide();
+                return;
+            }
             
 
             var preset = filterManager.CreateBasePreset(presetName, projects.First(), sprints.First());
             var savedPreset = await FilterRest.SaveAgilePresets(preset);
             savedPreset.UpdateFilterAll(filterManager.Project, projects);
             savedPreset.UpdateFilterAll(filterManager.Sprint, sprints);
+            savedPreset.SetFilterOnChangeFunc(filterManager.Project, (e) => ProjectChanged());
 
             this.Presets.Add(savedPreset);
             await this.SetSelected(savedPreset);

@@ -430,6 +430,7 @@ namespace TaskManager.API.Client.Pages.Reports
         {
             LoadingService.Show();
             Preset savedPreset = await FilterRest.SaveReportsPreset(preset);
+            savedPreset.SetFilterOnChangeFunc(filterManager.Project, _ => ProjectChanged());
             Presets.ReplaceBy(r => r.Id == savedPreset.Id, savedPreset);
             await SetSelected(savedPreset);
             LoadingService.Hide();
@@ -499,6 +500,7 @@ namespace TaskManager.API.Client.Pages.Reports
 
             var p = await FilterRest.SaveReportsPreset(preset);
             p.UpdateFilterAll(filterManager.Project, projects);
+            p.SetFilterOnChangeFunc(filterManager.Project, _ => ProjectChanged());
             Presets.Add(p);
             await SetSelected(p);
             StateHasChanged();

@@ -340,6 +340,7 @@ namespace TaskManager.API.Client.Pages.Tasks
         {
             LoadingService.Show();
             var savedPreset = await FilterRest.SaveIssuesPresets(preset);
+            savedPreset.SetFilterOnChangeFunc(filterManager.Project, e => ProjectChanged());
             Presets.ReplaceBy(r => r.Id == savedPreset.Id, savedPreset);
             await SetSelected(savedPreset);
             LoadingService.Hide();
@@ -390,6 +391,7 @@ namespace TaskManager.API.Client.Pages.Tasks
             var basePreset = filterManager.CreateBasePreset(presetName, projects.First());
             var presetFromSerever = await FilterRest.SaveIssuesPresets(basePreset);
             presetFromSerever.UpdateFilterAll(filterManager.Project, projects);
+            presetFromSerever.SetFilterOnChangeFunc(filterManager.Project, e => ProjectChanged());
             Presets.Add(presetFromSerever);
             await SetSelected(presetFromSerever);
 
