@@ -46,6 +46,7 @@ namespace TaskManager.API.Client.Components
 
         public void Dispose()
         {
+            _ = JSRuntime.InvokeVoidAsync("outsideClickHandler.removeEvent", Id);
             objectReference?.Dispose();
         }
 

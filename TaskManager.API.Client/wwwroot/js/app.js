@@ -55,18 +55,25 @@ window.setCheckboxValueById = function (id, value) {
 // Outside clicks: the selects register their element; the containers register their id before their element exists.
 // The capture phase tells .NET before Blazor handles the same click: the selects first (on window), then the containers
 // (on document), which read what the selects reported (PresetsView reloads when one of its filters was open).
+// A select's listener goes once its element has left the page.
 window.initComponentClickTracking = function (dotnetRef, element) {
-    window.addEventListener("click", e => {
-        if (element && element.isConnected && !e.composedPath().includes(element)) {
+    const listener = e => {
+        if (!element || !element.isConnected) {
+            window.removeEventListener("click", listener, true);
+        } else if (!e.composedPath().includes(element)) {
             dotnetRef.invokeMethodAsync("HandleOutsideClick").catch(() => { });
         }
-    }, true);
+    };
+    window.addEventListener("click", listener, true);
 };
 
 window.outsideClickHandler = {
     handlers: {},
     addEvent: function (id, dotnetRef) {
         this.handlers[id] = dotnetRef;
+    },
+    removeEvent: function (id) {
+        delete this.handlers[id];
     },
     onClick: function (e) {
         const path = e.composedPath();
@@ -84,6 +91,9 @@ document.addEventListener("click", e => window.outsideClickHandler.onClick(e), t
 window.outsideHandler = {
     addEvent: function (id, dotnetRef) {
         window.outsideClickHandler.addEvent(id, dotnetRef);
+    },
+    removeEvent: function (id) {
+        window.outsideClickHandler.removeEvent(id);
     }
 };
 

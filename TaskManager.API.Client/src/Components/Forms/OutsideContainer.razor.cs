@@ -40,6 +40,7 @@ namespace TaskManager.API.Client.Components.Forms
         }
 
         public void Dispose(){
+            _ = JSRuntime.InvokeVoidAsync("outsideHandler.removeEvent", Id);
             objectReference?.Dispose();
         }
     }
