@@ -150,6 +150,20 @@ namespace TaskManager.API.Client.Tests
         }
 
         [Fact]
+        public async Task LeavingThePageUnregistersItsOutsideClickContainers()
+        {
+            using var context = await PresetPage.SignedIn(server);
+            var page = context.Render<IssuesNew>();
+            PresetPage.CreatePreset(page, "Leaving");
+            object[] Ids(string identifier) => StubServer.Invocations(context).Where(i => i.Identifier == identifier).Select(i => i.Arguments[0]).Order().ToArray();
+            Assert.NotEmpty(Ids("outsideClickHandler.addEvent"));
+
+            await context.DisposeComponentsAsync();
+
+            Assert.Equal(Ids("outsideClickHandler.addEvent"), Ids("outsideClickHandler.removeEvent"));
+        }
+
+        [Fact]
         public async Task PresetsAreCreatedRenamedReorderedAndDeleted()
         {
             using var context = await PresetPage.SignedIn(server);
