@@ -92,9 +92,7 @@ namespace TaskManager.API.Client.Tests
             await using var _ = context;
             await context.Services.GetRequiredService<IProjectRest>().AddSprint(new AddSprintDTO { ProjectId = 1, SprintName = "Preset sprint", Start = new DateTime(2020, 1, 1), End = new DateTime(2020, 1, 14) });
 
-            Act(app, () => app.FindAll("div").SingleOrDefault(d => d.TextContent.Trim() == "+Add view" && d.ClassList.Contains("ml-3")), e => e.Click());
-            Act(app, () => PopupNow(app, "Create new view")?.QuerySelector("input"), e => e.Input("My board"));
-            Act(app, () => PopupNow(app, "Create new view")?.QuerySelector("button"), e => e.Click());
+            CreatePreset(app, "My board");
             app.WaitForAssertion(() => Assert.Contains("My board", Tabs(app)));
 
             Act(app, () => app.FindAll("#tabs-container img.pl-2").FirstOrDefault(), e => e.Click());
